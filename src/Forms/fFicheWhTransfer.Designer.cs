@@ -1,0 +1,600 @@
+namespace GalneNor.Forms
+{
+    partial class fFicheWhTransfer
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.tabSiparis = new System.Windows.Forms.TabControl();
+            this.tabGenel = new System.Windows.Forms.TabPage();
+            this.textLocCode = new System.Windows.Forms.TextBox();
+            this.cmdRafSec = new System.Windows.Forms.Button();
+            this.lbLocCode = new System.Windows.Forms.Label();
+            this.rbIn = new System.Windows.Forms.RadioButton();
+            this.rbOut = new System.Windows.Forms.RadioButton();
+            this.cmdGirisDepoSec = new System.Windows.Forms.Button();
+            this.cmdCikisDepoSec = new System.Windows.Forms.Button();
+            this.cbGirisDepo = new System.Windows.Forms.ComboBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.cmdProjeSec = new System.Windows.Forms.Button();
+            this.textProjeAdi = new System.Windows.Forms.TextBox();
+            this.label8 = new System.Windows.Forms.Label();
+            this.textProjeKod = new System.Windows.Forms.TextBox();
+            this.label9 = new System.Windows.Forms.Label();
+            this.textBelgeNo = new System.Windows.Forms.TextBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.dtTarih = new System.Windows.Forms.DateTimePicker();
+            this.cbCikisDepo = new System.Windows.Forms.ComboBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.tabSatir = new System.Windows.Forms.TabPage();
+            this.customOption = new GalneNor.Controls.customInputOption();
+            this.cmdSec = new System.Windows.Forms.Button();
+            this.cmdBul = new System.Windows.Forms.Button();
+            this.textAra = new System.Windows.Forms.TextBox();
+            this.cmdMiktar = new System.Windows.Forms.Button();
+            this.cmdKalemSil = new System.Windows.Forms.Button();
+            this.gridMalzeme = new System.Windows.Forms.DataGrid();
+            this.dataGridTableStyle1 = new System.Windows.Forms.DataGridTableStyle();
+            this.kolonKod = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.kolonAdi = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.kolonVaryantKod = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.kolonVaryantAdi = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.kolonMiktar = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.kolonBirim = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.kolonFiyat = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.kolonTutar = new System.Windows.Forms.DataGridTextBoxColumn();
+            this.tabToplam = new System.Windows.Forms.TabPage();
+            this.panPrice = new System.Windows.Forms.Panel();
+            this.labelTutar = new System.Windows.Forms.Label();
+            this.label14 = new System.Windows.Forms.Label();
+            this.label16 = new System.Windows.Forms.Label();
+            this.labelMiktar = new System.Windows.Forms.Label();
+            this.textAciklama2 = new System.Windows.Forms.TextBox();
+            this.textAciklama1 = new System.Windows.Forms.TextBox();
+            this.label6 = new System.Windows.Forms.Label();
+            this.cmdCancel = new System.Windows.Forms.Button();
+            this.cmdSave = new System.Windows.Forms.Button();
+            this.cmdReConnect = new System.Windows.Forms.Button();
+            this.tabSiparis.SuspendLayout();
+            this.tabGenel.SuspendLayout();
+            this.tabSatir.SuspendLayout();
+            this.tabToplam.SuspendLayout();
+            this.panPrice.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tabSiparis
+            // 
+            this.tabSiparis.Controls.Add(this.tabGenel);
+            this.tabSiparis.Controls.Add(this.tabSatir);
+            this.tabSiparis.Controls.Add(this.tabToplam);
+            this.tabSiparis.Location = new System.Drawing.Point(0, 20);
+            this.tabSiparis.Name = "tabSiparis";
+            this.tabSiparis.SelectedIndex = 0;
+            this.tabSiparis.Size = new System.Drawing.Size(240, 265);
+            this.tabSiparis.TabIndex = 10;
+            this.tabSiparis.SelectedIndexChanged += new System.EventHandler(this.tabSiparis_SelectedIndexChanged);
+            // 
+            // tabGenel
+            // 
+            this.tabGenel.Controls.Add(this.textLocCode);
+            this.tabGenel.Controls.Add(this.cmdRafSec);
+            this.tabGenel.Controls.Add(this.lbLocCode);
+            this.tabGenel.Controls.Add(this.rbIn);
+            this.tabGenel.Controls.Add(this.rbOut);
+            this.tabGenel.Controls.Add(this.cmdGirisDepoSec);
+            this.tabGenel.Controls.Add(this.cmdCikisDepoSec);
+            this.tabGenel.Controls.Add(this.cbGirisDepo);
+            this.tabGenel.Controls.Add(this.label1);
+            this.tabGenel.Controls.Add(this.cmdProjeSec);
+            this.tabGenel.Controls.Add(this.textProjeAdi);
+            this.tabGenel.Controls.Add(this.label8);
+            this.tabGenel.Controls.Add(this.textProjeKod);
+            this.tabGenel.Controls.Add(this.label9);
+            this.tabGenel.Controls.Add(this.textBelgeNo);
+            this.tabGenel.Controls.Add(this.label5);
+            this.tabGenel.Controls.Add(this.label4);
+            this.tabGenel.Controls.Add(this.dtTarih);
+            this.tabGenel.Controls.Add(this.cbCikisDepo);
+            this.tabGenel.Controls.Add(this.label3);
+            this.tabGenel.Location = new System.Drawing.Point(4, 25);
+            this.tabGenel.Name = "tabGenel";
+            this.tabGenel.Size = new System.Drawing.Size(232, 236);
+            this.tabGenel.Text = "Genel";
+            // 
+            // textLocCode
+            // 
+            this.textLocCode.Location = new System.Drawing.Point(73, 94);
+            this.textLocCode.Name = "textLocCode";
+            this.textLocCode.Size = new System.Drawing.Size(87, 23);
+            this.textLocCode.TabIndex = 69;
+            // 
+            // cmdRafSec
+            // 
+            this.cmdRafSec.Location = new System.Drawing.Point(172, 94);
+            this.cmdRafSec.Name = "cmdRafSec";
+            this.cmdRafSec.Size = new System.Drawing.Size(57, 23);
+            this.cmdRafSec.TabIndex = 61;
+            this.cmdRafSec.Text = "Raf Seç";
+            this.cmdRafSec.Click += new System.EventHandler(this.cmdRafSec_Click);
+            // 
+            // lbLocCode
+            // 
+            this.lbLocCode.Location = new System.Drawing.Point(3, 95);
+            this.lbLocCode.Name = "lbLocCode";
+            this.lbLocCode.Size = new System.Drawing.Size(67, 20);
+            this.lbLocCode.Text = "Raf Kodu";
+            // 
+            // rbIn
+            // 
+            this.rbIn.Location = new System.Drawing.Point(114, 8);
+            this.rbIn.Name = "rbIn";
+            this.rbIn.Size = new System.Drawing.Size(112, 20);
+            this.rbIn.TabIndex = 57;
+            this.rbIn.Text = "Rafa Yükleme";
+            // 
+            // rbOut
+            // 
+            this.rbOut.Location = new System.Drawing.Point(7, 8);
+            this.rbOut.Name = "rbOut";
+            this.rbOut.Size = new System.Drawing.Size(113, 20);
+            this.rbOut.TabIndex = 56;
+            this.rbOut.Text = "Raftan Çekme";
+            // 
+            // cmdGirisDepoSec
+            // 
+            this.cmdGirisDepoSec.Location = new System.Drawing.Point(206, 65);
+            this.cmdGirisDepoSec.Name = "cmdGirisDepoSec";
+            this.cmdGirisDepoSec.Size = new System.Drawing.Size(23, 23);
+            this.cmdGirisDepoSec.TabIndex = 47;
+            this.cmdGirisDepoSec.Text = "…";
+            this.cmdGirisDepoSec.Click += new System.EventHandler(this.cmdGirisDepoSec_Click);
+            // 
+            // cmdCikisDepoSec
+            // 
+            this.cmdCikisDepoSec.Location = new System.Drawing.Point(206, 36);
+            this.cmdCikisDepoSec.Name = "cmdCikisDepoSec";
+            this.cmdCikisDepoSec.Size = new System.Drawing.Size(23, 23);
+            this.cmdCikisDepoSec.TabIndex = 46;
+            this.cmdCikisDepoSec.Text = "…";
+            this.cmdCikisDepoSec.Click += new System.EventHandler(this.cmdCikisDepoSec_Click);
+            // 
+            // cbGirisDepo
+            // 
+            this.cbGirisDepo.Location = new System.Drawing.Point(73, 65);
+            this.cbGirisDepo.Name = "cbGirisDepo";
+            this.cbGirisDepo.Size = new System.Drawing.Size(129, 23);
+            this.cbGirisDepo.TabIndex = 39;
+            this.cbGirisDepo.SelectedIndexChanged += new System.EventHandler(this.cbGirisDepo_SelectedIndexChanged);
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(3, 66);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(70, 20);
+            this.label1.Text = "Giriş Depo";
+            // 
+            // cmdProjeSec
+            // 
+            this.cmdProjeSec.Location = new System.Drawing.Point(163, 182);
+            this.cmdProjeSec.Name = "cmdProjeSec";
+            this.cmdProjeSec.Size = new System.Drawing.Size(66, 23);
+            this.cmdProjeSec.TabIndex = 30;
+            this.cmdProjeSec.Text = "Proje Seç";
+            this.cmdProjeSec.Click += new System.EventHandler(this.cmdProjeSec_Click);
+            // 
+            // textProjeAdi
+            // 
+            this.textProjeAdi.Location = new System.Drawing.Point(65, 208);
+            this.textProjeAdi.Name = "textProjeAdi";
+            this.textProjeAdi.ReadOnly = true;
+            this.textProjeAdi.Size = new System.Drawing.Size(164, 23);
+            this.textProjeAdi.TabIndex = 29;
+            // 
+            // label8
+            // 
+            this.label8.Location = new System.Drawing.Point(3, 209);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(84, 20);
+            this.label8.Text = "Proje Adı";
+            // 
+            // textProjeKod
+            // 
+            this.textProjeKod.Location = new System.Drawing.Point(65, 182);
+            this.textProjeKod.Name = "textProjeKod";
+            this.textProjeKod.ReadOnly = true;
+            this.textProjeKod.Size = new System.Drawing.Size(92, 23);
+            this.textProjeKod.TabIndex = 28;
+            // 
+            // label9
+            // 
+            this.label9.Location = new System.Drawing.Point(3, 183);
+            this.label9.Name = "label9";
+            this.label9.Size = new System.Drawing.Size(67, 20);
+            this.label9.Text = "Proje Kod";
+            // 
+            // textBelgeNo
+            // 
+            this.textBelgeNo.Location = new System.Drawing.Point(65, 156);
+            this.textBelgeNo.MaxLength = 16;
+            this.textBelgeNo.Name = "textBelgeNo";
+            this.textBelgeNo.Size = new System.Drawing.Size(164, 23);
+            this.textBelgeNo.TabIndex = 12;
+            // 
+            // label5
+            // 
+            this.label5.Location = new System.Drawing.Point(3, 157);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(67, 20);
+            this.label5.Text = "Belge No";
+            // 
+            // label4
+            // 
+            this.label4.Location = new System.Drawing.Point(3, 126);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(37, 20);
+            this.label4.Text = "Tarih";
+            // 
+            // dtTarih
+            // 
+            this.dtTarih.CustomFormat = "dd.MM.yyyy       HH:mm";
+            this.dtTarih.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtTarih.Location = new System.Drawing.Point(65, 126);
+            this.dtTarih.Name = "dtTarih";
+            this.dtTarih.Size = new System.Drawing.Size(164, 24);
+            this.dtTarih.TabIndex = 9;
+            // 
+            // cbCikisDepo
+            // 
+            this.cbCikisDepo.Location = new System.Drawing.Point(73, 36);
+            this.cbCikisDepo.Name = "cbCikisDepo";
+            this.cbCikisDepo.Size = new System.Drawing.Size(129, 23);
+            this.cbCikisDepo.TabIndex = 8;
+            this.cbCikisDepo.SelectedIndexChanged += new System.EventHandler(this.cbCikisDepo_SelectedIndexChanged);
+            // 
+            // label3
+            // 
+            this.label3.Location = new System.Drawing.Point(3, 37);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(70, 20);
+            this.label3.Text = "Çıkış Depo";
+            // 
+            // tabSatir
+            // 
+            this.tabSatir.Controls.Add(this.customOption);
+            this.tabSatir.Controls.Add(this.cmdSec);
+            this.tabSatir.Controls.Add(this.cmdBul);
+            this.tabSatir.Controls.Add(this.textAra);
+            this.tabSatir.Controls.Add(this.cmdMiktar);
+            this.tabSatir.Controls.Add(this.cmdKalemSil);
+            this.tabSatir.Controls.Add(this.gridMalzeme);
+            this.tabSatir.Location = new System.Drawing.Point(4, 25);
+            this.tabSatir.Name = "tabSatir";
+            this.tabSatir.Size = new System.Drawing.Size(232, 236);
+            this.tabSatir.Text = "Malzeme";
+            // 
+            // customOption
+            // 
+            this.customOption.Location = new System.Drawing.Point(3, 3);
+            this.customOption.Name = "customOption";
+            this.customOption.Size = new System.Drawing.Size(32, 23);
+            this.customOption.TabIndex = 6;
+            this.customOption.Text = "customInputOption1";
+            // 
+            // cmdSec
+            // 
+            this.cmdSec.Location = new System.Drawing.Point(192, 2);
+            this.cmdSec.Name = "cmdSec";
+            this.cmdSec.Size = new System.Drawing.Size(37, 23);
+            this.cmdSec.TabIndex = 2;
+            this.cmdSec.TabStop = false;
+            this.cmdSec.Text = "Seç";
+            this.cmdSec.Click += new System.EventHandler(this.cmdSec_Click);
+            // 
+            // cmdBul
+            // 
+            this.cmdBul.Location = new System.Drawing.Point(154, 2);
+            this.cmdBul.Name = "cmdBul";
+            this.cmdBul.Size = new System.Drawing.Size(36, 23);
+            this.cmdBul.TabIndex = 1;
+            this.cmdBul.TabStop = false;
+            this.cmdBul.Text = "Bul";
+            this.cmdBul.Click += new System.EventHandler(this.cmdBul_Click);
+            // 
+            // textAra
+            // 
+            this.textAra.Location = new System.Drawing.Point(36, 3);
+            this.textAra.Name = "textAra";
+            this.textAra.Size = new System.Drawing.Size(115, 23);
+            this.textAra.TabIndex = 0;
+            this.textAra.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textAra_KeyPress);
+            // 
+            // cmdMiktar
+            // 
+            this.cmdMiktar.Location = new System.Drawing.Point(172, 207);
+            this.cmdMiktar.Name = "cmdMiktar";
+            this.cmdMiktar.Size = new System.Drawing.Size(57, 26);
+            this.cmdMiktar.TabIndex = 5;
+            this.cmdMiktar.TabStop = false;
+            this.cmdMiktar.Text = "Miktar";
+            this.cmdMiktar.Click += new System.EventHandler(this.cmdMiktar_Click);
+            // 
+            // cmdKalemSil
+            // 
+            this.cmdKalemSil.Location = new System.Drawing.Point(3, 207);
+            this.cmdKalemSil.Name = "cmdKalemSil";
+            this.cmdKalemSil.Size = new System.Drawing.Size(57, 26);
+            this.cmdKalemSil.TabIndex = 4;
+            this.cmdKalemSil.TabStop = false;
+            this.cmdKalemSil.Text = "Sil";
+            this.cmdKalemSil.Click += new System.EventHandler(this.cmdKalemSil_Click);
+            // 
+            // gridMalzeme
+            // 
+            this.gridMalzeme.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(128)))), ((int)(((byte)(128)))), ((int)(((byte)(128)))));
+            this.gridMalzeme.Location = new System.Drawing.Point(3, 28);
+            this.gridMalzeme.Name = "gridMalzeme";
+            this.gridMalzeme.RowHeadersVisible = false;
+            this.gridMalzeme.Size = new System.Drawing.Size(226, 173);
+            this.gridMalzeme.TabIndex = 3;
+            this.gridMalzeme.TableStyles.Add(this.dataGridTableStyle1);
+            this.gridMalzeme.CurrentCellChanged += new System.EventHandler(this.gridMalzeme_CurrentCellChanged);
+            // 
+            // dataGridTableStyle1
+            // 
+            this.dataGridTableStyle1.GridColumnStyles.Add(this.kolonKod);
+            this.dataGridTableStyle1.GridColumnStyles.Add(this.kolonAdi);
+            this.dataGridTableStyle1.GridColumnStyles.Add(this.kolonVaryantKod);
+            this.dataGridTableStyle1.GridColumnStyles.Add(this.kolonVaryantAdi);
+            this.dataGridTableStyle1.GridColumnStyles.Add(this.kolonMiktar);
+            this.dataGridTableStyle1.GridColumnStyles.Add(this.kolonBirim);
+            this.dataGridTableStyle1.GridColumnStyles.Add(this.kolonFiyat);
+            this.dataGridTableStyle1.GridColumnStyles.Add(this.kolonTutar);
+            // 
+            // kolonKod
+            // 
+            this.kolonKod.Format = "";
+            this.kolonKod.HeaderText = "Stok Kod";
+            this.kolonKod.MappingName = "stokKod";
+            this.kolonKod.Width = 80;
+            // 
+            // kolonAdi
+            // 
+            this.kolonAdi.Format = "";
+            this.kolonAdi.HeaderText = "Stok Adı";
+            this.kolonAdi.MappingName = "stokAdi";
+            this.kolonAdi.Width = 180;
+            // 
+            // kolonVaryantKod
+            // 
+            this.kolonVaryantKod.Format = "";
+            this.kolonVaryantKod.HeaderText = "Varyant Kod";
+            this.kolonVaryantKod.MappingName = "varyantKod";
+            this.kolonVaryantKod.Width = 0;
+            // 
+            // kolonVaryantAdi
+            // 
+            this.kolonVaryantAdi.Format = "";
+            this.kolonVaryantAdi.HeaderText = "Varyant Adı";
+            this.kolonVaryantAdi.MappingName = "varyantAdi";
+            this.kolonVaryantAdi.Width = 0;
+            // 
+            // kolonMiktar
+            // 
+            this.kolonMiktar.Format = "";
+            this.kolonMiktar.HeaderText = "Miktar";
+            this.kolonMiktar.MappingName = "miktar";
+            this.kolonMiktar.Width = 60;
+            // 
+            // kolonBirim
+            // 
+            this.kolonBirim.Format = "";
+            this.kolonBirim.HeaderText = "Birim";
+            this.kolonBirim.MappingName = "birim";
+            this.kolonBirim.Width = 60;
+            // 
+            // kolonFiyat
+            // 
+            this.kolonFiyat.Format = "";
+            this.kolonFiyat.HeaderText = "Birim Fiyat";
+            this.kolonFiyat.MappingName = "birimFiyat";
+            this.kolonFiyat.Width = 70;
+            // 
+            // kolonTutar
+            // 
+            this.kolonTutar.Format = "n2";
+            this.kolonTutar.HeaderText = "Tutar";
+            this.kolonTutar.MappingName = "tutar";
+            this.kolonTutar.Width = 70;
+            // 
+            // tabToplam
+            // 
+            this.tabToplam.Controls.Add(this.panPrice);
+            this.tabToplam.Controls.Add(this.label16);
+            this.tabToplam.Controls.Add(this.labelMiktar);
+            this.tabToplam.Controls.Add(this.textAciklama2);
+            this.tabToplam.Controls.Add(this.textAciklama1);
+            this.tabToplam.Controls.Add(this.label6);
+            this.tabToplam.Location = new System.Drawing.Point(4, 25);
+            this.tabToplam.Name = "tabToplam";
+            this.tabToplam.Size = new System.Drawing.Size(232, 236);
+            this.tabToplam.Text = "Toplam";
+            // 
+            // panPrice
+            // 
+            this.panPrice.Controls.Add(this.labelTutar);
+            this.panPrice.Controls.Add(this.label14);
+            this.panPrice.Location = new System.Drawing.Point(3, 122);
+            this.panPrice.Name = "panPrice";
+            this.panPrice.Size = new System.Drawing.Size(229, 100);
+            // 
+            // labelTutar
+            // 
+            this.labelTutar.Location = new System.Drawing.Point(94, 11);
+            this.labelTutar.Name = "labelTutar";
+            this.labelTutar.Size = new System.Drawing.Size(128, 20);
+            this.labelTutar.Text = "0,00";
+            this.labelTutar.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // label14
+            // 
+            this.label14.Location = new System.Drawing.Point(3, 11);
+            this.label14.Name = "label14";
+            this.label14.Size = new System.Drawing.Size(100, 20);
+            this.label14.Text = "Toplam Tutar";
+            // 
+            // label16
+            // 
+            this.label16.Location = new System.Drawing.Point(5, 90);
+            this.label16.Name = "label16";
+            this.label16.Size = new System.Drawing.Size(107, 20);
+            this.label16.Text = "Toplam Miktar";
+            // 
+            // labelMiktar
+            // 
+            this.labelMiktar.Location = new System.Drawing.Point(101, 90);
+            this.labelMiktar.Name = "labelMiktar";
+            this.labelMiktar.Size = new System.Drawing.Size(128, 20);
+            this.labelMiktar.Text = "0";
+            this.labelMiktar.TextAlign = System.Drawing.ContentAlignment.TopRight;
+            // 
+            // textAciklama2
+            // 
+            this.textAciklama2.Location = new System.Drawing.Point(65, 23);
+            this.textAciklama2.MaxLength = 50;
+            this.textAciklama2.Name = "textAciklama2";
+            this.textAciklama2.Size = new System.Drawing.Size(164, 23);
+            this.textAciklama2.TabIndex = 24;
+            // 
+            // textAciklama1
+            // 
+            this.textAciklama1.Location = new System.Drawing.Point(65, 1);
+            this.textAciklama1.MaxLength = 50;
+            this.textAciklama1.Name = "textAciklama1";
+            this.textAciklama1.Size = new System.Drawing.Size(164, 23);
+            this.textAciklama1.TabIndex = 23;
+            // 
+            // label6
+            // 
+            this.label6.Location = new System.Drawing.Point(3, 1);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(67, 20);
+            this.label6.Text = "Açıklama";
+            // 
+            // cmdCancel
+            // 
+            this.cmdCancel.Location = new System.Drawing.Point(176, 291);
+            this.cmdCancel.Name = "cmdCancel";
+            this.cmdCancel.Size = new System.Drawing.Size(60, 26);
+            this.cmdCancel.TabIndex = 12;
+            this.cmdCancel.Text = "Vazgeç";
+            this.cmdCancel.Click += new System.EventHandler(this.cmdCancel_Click);
+            // 
+            // cmdSave
+            // 
+            this.cmdSave.Location = new System.Drawing.Point(3, 291);
+            this.cmdSave.Name = "cmdSave";
+            this.cmdSave.Size = new System.Drawing.Size(57, 26);
+            this.cmdSave.TabIndex = 11;
+            this.cmdSave.Text = "Kaydet";
+            this.cmdSave.Click += new System.EventHandler(this.cmdSave_Click);
+            // 
+            // cmdReConnect
+            // 
+            this.cmdReConnect.Location = new System.Drawing.Point(66, 291);
+            this.cmdReConnect.Name = "cmdReConnect";
+            this.cmdReConnect.Size = new System.Drawing.Size(69, 26);
+            this.cmdReConnect.TabIndex = 22;
+            this.cmdReConnect.Text = "Y.. Bağlan";
+            this.cmdReConnect.Click += new System.EventHandler(this.cmdReConnect_Click);
+            // 
+            // fFicheWhTransfer
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.ClientSize = new System.Drawing.Size(240, 320);
+            this.Controls.Add(this.cmdReConnect);
+            this.Controls.Add(this.cmdCancel);
+            this.Controls.Add(this.cmdSave);
+            this.Controls.Add(this.tabSiparis);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "fFicheWhTransfer";
+            this.Text = "Ambar Fişi";
+            this.Load += new System.EventHandler(this.fFicheWhTransfer_Load);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.fFicheWhTransfer_Closing);
+            this.tabSiparis.ResumeLayout(false);
+            this.tabGenel.ResumeLayout(false);
+            this.tabSatir.ResumeLayout(false);
+            this.tabToplam.ResumeLayout(false);
+            this.panPrice.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.TabControl tabSiparis;
+        private System.Windows.Forms.TabPage tabGenel;
+        private System.Windows.Forms.Button cmdProjeSec;
+        private System.Windows.Forms.TextBox textProjeAdi;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.TextBox textProjeKod;
+        private System.Windows.Forms.Label label9;
+        private System.Windows.Forms.TextBox textBelgeNo;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.DateTimePicker dtTarih;
+        private System.Windows.Forms.ComboBox cbCikisDepo;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.TabPage tabSatir;
+        private System.Windows.Forms.Button cmdSec;
+        private System.Windows.Forms.Button cmdBul;
+        private System.Windows.Forms.TextBox textAra;
+        private System.Windows.Forms.Button cmdMiktar;
+        private System.Windows.Forms.Button cmdKalemSil;
+        private System.Windows.Forms.DataGrid gridMalzeme;
+        private System.Windows.Forms.DataGridTableStyle dataGridTableStyle1;
+        private System.Windows.Forms.DataGridTextBoxColumn kolonKod;
+        private System.Windows.Forms.DataGridTextBoxColumn kolonAdi;
+        private System.Windows.Forms.DataGridTextBoxColumn kolonMiktar;
+        private System.Windows.Forms.DataGridTextBoxColumn kolonBirim;
+        private System.Windows.Forms.DataGridTextBoxColumn kolonFiyat;
+        private System.Windows.Forms.DataGridTextBoxColumn kolonTutar;
+        private System.Windows.Forms.TabPage tabToplam;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label labelMiktar;
+        private System.Windows.Forms.TextBox textAciklama2;
+        private System.Windows.Forms.TextBox textAciklama1;
+        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Button cmdCancel;
+        private System.Windows.Forms.Button cmdSave;
+        private System.Windows.Forms.ComboBox cbGirisDepo;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button cmdReConnect;
+        private System.Windows.Forms.DataGridTextBoxColumn kolonVaryantKod;
+        private System.Windows.Forms.DataGridTextBoxColumn kolonVaryantAdi;
+        private System.Windows.Forms.Button cmdGirisDepoSec;
+        private System.Windows.Forms.Button cmdCikisDepoSec;
+        private GalneNor.Controls.customInputOption customOption;
+        private System.Windows.Forms.Button cmdRafSec;
+        private System.Windows.Forms.Label lbLocCode;
+        private System.Windows.Forms.RadioButton rbIn;
+        private System.Windows.Forms.RadioButton rbOut;
+        private System.Windows.Forms.TextBox textLocCode;
+        private System.Windows.Forms.Panel panPrice;
+        private System.Windows.Forms.Label labelTutar;
+        private System.Windows.Forms.Label label14;
+    }
+}
