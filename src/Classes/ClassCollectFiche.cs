@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using GalneNor.General;
 using System.Data.SqlClient;
-using GalneNor.DBClasses;
 using System.ComponentModel;
-using GalneNor.DBProcess;
 
 namespace GalneNor.Classes
 {

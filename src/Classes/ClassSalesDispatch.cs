@@ -227,8 +227,8 @@ namespace GalneNor.Classes
                     clsDatabase.clsCariBilgi cBilgi = clsDatabase.cariBilgisiAl(ret.ClientRef);
                     if (cBilgi != null)
                     {
-                        ret.ClientCode = cBilgi.ClientCode;
-                        ret.ClientName = cBilgi.ClientName;
+                        ret.ClientCode = cBilgi.cariKod;
+                        ret.ClientName = cBilgi.cariAdi;
                     }
                     ret.Dates = (DateTime)dr["Dates"];
                     ret.Credate = (DateTime)dr["Credate"];
@@ -248,8 +248,8 @@ namespace GalneNor.Classes
                     clsDatabase.clsProjectBilgi pBilgi = clsDatabase.projeBilgisiAl(ret.ProjectRef);
                     if (pBilgi != null)
                     {
-                        ret.ProjectCode = pBilgi.ProjectCode;
-                        ret.ProjectName = pBilgi.ProjectName;
+                        ret.ProjectCode = pBilgi.projeKod;
+                        ret.ProjectName = pBilgi.projeAdi;
                     }
                     cmd_detail.CommandText = "SELECT * FROM SalesDispatchesSub WHERE satisIrsaliyeID=" + ID.ToString();
                     ddr = cmd_detail.ExecuteReader();
@@ -262,10 +262,10 @@ namespace GalneNor.Classes
                         clsDatabase.clsStokBilgi sBilgi = clsDatabase.stokBilgisiAl(ln.ItemRef, ln.VariantRef);
                         if (sBilgi != null)
                         {
-                            ln.ItemCode = sBilgi.ItemCode;
-                            ln.ItemName = sBilgi.ItemName;
-                            ln.VariantCode = sBilgi.VariantCode;
-                            ln.VariantName = sBilgi.VariantName;
+                            ln.ItemCode = sBilgi.stokKod;
+                            ln.ItemName = sBilgi.stokAdi;
+                            ln.VariantCode = sBilgi.varyantKod;
+                            ln.VariantName = sBilgi.varyantAdi;
                         }
                         ln.Price = (double)ddr["Price"];
                         ln.Amount = (double)ddr["Amount"];

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GalneNor.General;
 using ICSharpCode.SharpZipLib.Zip;
-using OpenNETCF.Net;
 using System.ComponentModel;
 
 namespace GalneNor.Classes
@@ -265,8 +264,8 @@ namespace GalneNor.Classes
                     General.clsDatabase.clsProjectBilgi projeBilgi = General.clsDatabase.projeBilgisiAl(New.ProjectRef);
                     if (projeBilgi != null)
                     {
-                        New.ProjectCode = projeBilgi.ProjectCode;
-                        New.ProjectName = projeBilgi.ProjectName;
+                        New.ProjectCode = projeBilgi.projeKod;
+                        New.ProjectName = projeBilgi.projeAdi;
                     }
 
                     Komut.CommandText = "SELECT * FROM ambarFisiSub WHERE ambarFisiID=" + ID.ToString();
@@ -284,10 +283,10 @@ namespace GalneNor.Classes
                         General.clsDatabase.clsStokBilgi stokBilgi = General.clsDatabase.stokBilgisiAl(T.ItemRef, T.VariantRef);
                         if (stokBilgi != null)
                         {
-                            T.ItemCode = stokBilgi.ItemCode;
-                            T.ItemName = stokBilgi.ItemName;
-                            T.VariantCode = stokBilgi.VariantCode;
-                            T.VariantName = stokBilgi.VariantName;
+                            T.ItemCode = stokBilgi.stokKod;
+                            T.ItemName = stokBilgi.stokAdi;
+                            T.VariantCode = stokBilgi.varyantKod;
+                            T.VariantName = stokBilgi.varyantAdi;
                         }
                         T.Price = (Double)OkuyucuSIP["Price"];
                         T.Amount = (Double)OkuyucuSIP["Amount"];

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GalneNor.General;
 using ICSharpCode.SharpZipLib.Zip;
-using OpenNETCF.Net;
 using System.ComponentModel;
 
 namespace GalneNor.Classes

@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq.Expressions;
-using GalneNor.MarkVI_Library;
 using GalneNor.General;
-using GalneNor.DataLayer.DHQuickProduction.DHQuickProductionTableAdapters;
 
 namespace GalneNor.Classes
 {

@@ -333,8 +333,8 @@ namespace GalneNor.Classes
                     GalneNor.General.clsDatabase.clsCariBilgi cari = GalneNor.General.clsDatabase.cariBilgisiAl(fiche.ClientRef);
                     if (cari != null)
                     {
-                        fiche.ClientCode = cari.ClientCode;
-                        fiche.ClientName = cari.ClientName;
+                        fiche.ClientCode = cari.cariKod;
+                        fiche.ClientName = cari.cariAdi;
                     }
                     fiche.Dates = (DateTime)dr["Dates"];
                     fiche.Credate = (DateTime)dr["Credate"];
@@ -354,8 +354,8 @@ namespace GalneNor.Classes
                     GalneNor.General.clsDatabase.clsProjectBilgi proje = GalneNor.General.clsDatabase.projeBilgisiAl(fiche.ProjectRef);
                     if (proje != null)
                     {
-                        fiche.ProjectCode = proje.ProjectCode;
-                        fiche.ProjectName = proje.ProjectName;
+                        fiche.ProjectCode = proje.projeKod;
+                        fiche.ProjectName = proje.projeAdi;
                     }
                     sqlCommandSub.CommandText = "SELECT * FROM PurchaseDispatchesSub WHERE PurchaseDispatchesID=@id";
                     sqlCommandSub.Parameters.AddWithValue("@id", ID);
@@ -376,10 +376,10 @@ namespace GalneNor.Classes
                         GalneNor.General.clsDatabase.clsStokBilgi stok = GalneNor.General.clsDatabase.stokBilgisiAl(detay.ItemRef, detay.VariantRef);
                         if (stok != null)
                         {
-                            detay.ItemCode = stok.ItemCode;
-                            detay.ItemName = stok.ItemName;
-                            detay.VariantCode = stok.VariantCode;
-                            detay.VariantName = stok.VariantName;
+                            detay.ItemCode = stok.stokKod;
+                            detay.ItemName = stok.stokAdi;
+                            detay.VariantCode = stok.varyantKod;
+                            detay.VariantName = stok.varyantAdi;
                         }
                         detay.Price = (double)dr1["Price"];
                         detay.Amount = (double)dr1["Amount"];

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using GalneNor.MarkVI_Library;
 using GalneNor.General;
 
 namespace GalneNor.Classes

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using GalneNor.MarkVI_Library;
 using GalneNor.General;
 
 namespace GalneNor.Classes

@@ -1,5 +1,4 @@
 using System;
-using GalneNor.MarkVI_Library;
 using GalneNor.General;
 
 namespace GalneNor.Classes

@@ -9,7 +9,6 @@ using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 using GalneNor.Utils;
 using GalneNor.Properties;
-using LObjectIf;
 using GalneNor.Sistem;
 
 namespace GalneNor.Forms
@@ -681,7 +680,7 @@ namespace GalneNor.Forms
                 }
 
                 clsSatisIrsaliye.clsDetay malzeme = this.fis.detay[this.gridMalzeme.CurrentRowIndex];
-                FormKalemIndirim f = new FormKalemIndirim(malzeme.stokAdi, malzeme.birim, malzeme.tutar);
+                fKalemIndirim f = new fKalemIndirim(malzeme.stokAdi, malzeme.birim, malzeme.tutar);
                 f.indType1 = malzeme.indType1;
                 f.indType2 = malzeme.indType2;
                 f.indYuzde1 = malzeme.indYuzde1;

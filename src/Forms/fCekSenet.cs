@@ -157,7 +157,7 @@ namespace GalneNor.Forms
                 myCmd.Parameters.AddWithValue("@cariiD", this.ceksenet.ClientRef);
 				myCmd.Parameters.AddWithValue("@Dates", this.ceksenet.Dates);
                 myCmd.Parameters.AddWithValue("@Credate", this.ceksenet.Credate);
-                myCmd.Parameters.AddWithValue("@plasiyeriD", clsGeneral.Ayarlar.SalesmanRef);
+                myCmd.Parameters.AddWithValue("@plasiyeriD", clsGeneral.Ayarlar.plasiyerID);
 				myCmd.Parameters.AddWithValue("@toplamTutar", this.ceksenet.toplamTutar);
                 myCmd.Parameters.AddWithValue("@ortalamaYas", this.ceksenet.ortalamaYas);
                 myCmd.Parameters.AddWithValue("@projeiD", this.ceksenet.ProjectRef);
@@ -239,8 +239,8 @@ namespace GalneNor.Forms
                 // The customer fields change only when the picker returns OK. Cancelling keeps the
                 // previous choice.
                 this.ceksenet.ClientRef = frm.ID;
-                this.ceksenet.ClientCode = frm.kod;
-                this.ceksenet.ClientName = frm.adi;
+                this.ceksenet.ClientCode = frm.Kod;
+                this.ceksenet.ClientName = frm.Adi;
                 this.ceksenet.ClientBalance = frm.Bakiye;
             }
 
@@ -257,8 +257,8 @@ namespace GalneNor.Forms
                 // The project is optional. ProjectRef keeps whatever value it had when no project
                 // is picked.
                 this.ceksenet.ProjectRef = frm.ID;
-                this.ceksenet.ProjectCode = frm.kod;
-                this.ceksenet.ProjectName = frm.adi;
+                this.ceksenet.ProjectCode = frm.Kod;
+                this.ceksenet.ProjectName = frm.Adi;
             }
 
             frm.Dispose();
@@ -298,7 +298,7 @@ namespace GalneNor.Forms
                         // The first instalment keeps the serial number as typed. The next number
                         // is computed only after the row is added, so it is ready for the
                         // following pass.
-                        seriNo = clsDatabase.IncDoCode(seriNo, false, true);
+                        seriNo = clsDatabase.IncBelgeNo(seriNo, false, true);
                     }
 
                     // Passing true moves the selection to the last row, where the new instalments

@@ -360,7 +360,7 @@ namespace GalneNor.Forms
                 cmd.Parameters.AddWithValue("@cariiD", fis.ClientRef);
                 cmd.Parameters.AddWithValue("@Dates", fis.Dates);
                 cmd.Parameters.AddWithValue("@Credate", fis.Credate);
-                cmd.Parameters.AddWithValue("@plasiyeriD", clsGeneral.Ayarlar.SalesmanRef);
+                cmd.Parameters.AddWithValue("@plasiyeriD", clsGeneral.Ayarlar.plasiyerID);
                 cmd.Parameters.AddWithValue("@altindType", fis.altIndType);
                 cmd.Parameters.AddWithValue("@altindYuzde", fis.altIndYuzde);
                 cmd.Parameters.AddWithValue("@altindTutar", fis.altIndTutar);
@@ -445,8 +445,8 @@ namespace GalneNor.Forms
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 fis.ProjectRef = frm.ID;
-                fis.ProjectCode = frm.kod;
-                fis.ProjectName = frm.adi;
+                fis.ProjectCode = frm.Kod;
+                fis.ProjectName = frm.Adi;
                 cbDepo.Focus();
             }
             frm.Dispose();
@@ -457,8 +457,8 @@ namespace GalneNor.Forms
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 fis.ClientRef = frm.ID;
-                fis.ClientCode = frm.kod;
-                fis.ClientName = frm.adi;
+                fis.ClientCode = frm.Kod;
+                fis.ClientName = frm.Adi;
                 fis.ClientBalance = frm.Bakiye;
                 cbDepo.Focus();
             }
@@ -503,7 +503,7 @@ namespace GalneNor.Forms
                 {
                     clsAraBul bulunan = new clsAraBul();
                     bulunan.ItemRef = frm.ID;
-                    bulunan.isVariant = frm.isVariant;
+                    bulunan.isVariant = frm.varyantli;
 
                     // Variant items need a variant chosen. Cancelling that choice aborts the add
                     // with a message.
@@ -851,7 +851,7 @@ namespace GalneNor.Forms
             {
                 // The selection dialog returns the warehouse number as text in kod. It is parsed
                 // to int to select the matching combo row.
-                clsFormUtils.DepoSec(this.cbDepo, Int32.Parse(frm1.kod));
+                clsFormUtils.DepoSec(this.cbDepo, Int32.Parse(frm1.Kod));
                 cbDepo.Focus();
             }
             frm1.Dispose();

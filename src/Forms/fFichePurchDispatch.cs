@@ -130,7 +130,7 @@ namespace GalneNor.Forms
             this.gridMalzeme.DataSource = (object)this.fis.detay;
             this.guncelle();
             clsGeneral.KolonGenislik(false, this.gridMalzeme, this.Name + "malzeme");
-            clsFormUtils.SettingsApply((Control)this.gridMalzeme);
+            clsFormUtils.SettingsApply(this.gridMalzeme);
             Cursor.Current = Cursors.Default;
             // Admins return early here, so the price panel stays visible for them whatever their
             // price flag says.
@@ -643,7 +643,7 @@ namespace GalneNor.Forms
                 if (this.gridMalzeme.CurrentRowIndex < 0)
                     return;
                 clsAlisIrsaliye.clsDetay detay = this.fis.detay[this.gridMalzeme.CurrentRowIndex];
-                FormKalemIndirim formKalemIndirim = new FormKalemIndirim(detay.stokAdi, detay.birim, detay.tutar);
+                fKalemIndirim formKalemIndirim = new fKalemIndirim(detay.stokAdi, detay.birim, detay.tutar);
                 formKalemIndirim.indType1 = detay.indType1;
                 formKalemIndirim.indType2 = detay.indType2;
                 formKalemIndirim.indYuzde1 = detay.indYuzde1;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using GalneNor.General;
 using GalneNor.Siniflar;
-using GalneNor.BusinessLayer;
 using GalneNor.Controls;
 using GalneNor.Utils;
 using GalneNor.Properties;

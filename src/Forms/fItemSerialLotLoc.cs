@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GalneNor.General;
 using GalneNor.Siniflar;
-using GalneNor.XMLProcess;
 using System.Data.SqlClient;
 using System.Data;
 using System.ComponentModel;

@@ -8,7 +8,7 @@ using GalneNor.General;
 
 namespace GalneNor.Forms
 {
-    public partial class fListToplamaKontrol : GalneNor.General.fResultBase
+    public partial class fListToplamaKontrol : fResultBase
     {
         #region public fListToplamaKontrol()
         public fListToplamaKontrol()

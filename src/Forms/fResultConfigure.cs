@@ -5,7 +5,6 @@ using System.Data;
 using GalneNor.General;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
-using OpenNETCF.Net;
 
 namespace GalneNor.Forms
 {

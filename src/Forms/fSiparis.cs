@@ -286,7 +286,7 @@ namespace GalneNor.Forms
                 cmd.Parameters.AddWithValue("@cariiD", fis.ClientRef);
                 cmd.Parameters.AddWithValue("@Dates", fis.Dates);
                 cmd.Parameters.AddWithValue("@Credate", fis.Credate);
-                cmd.Parameters.AddWithValue("@plasiyeriD", clsGeneral.Ayarlar.SalesmanRef);
+                cmd.Parameters.AddWithValue("@plasiyeriD", clsGeneral.Ayarlar.plasiyerID);
                 cmd.Parameters.AddWithValue("@altindType", fis.altIndType);
                 cmd.Parameters.AddWithValue("@altindYuzde", fis.altIndYuzde);
                 cmd.Parameters.AddWithValue("@altindTutar", fis.altIndTutar);
@@ -379,8 +379,8 @@ namespace GalneNor.Forms
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 fis.ClientRef = frm.ID;
-                fis.ClientCode = frm.kod;
-                fis.ClientName = frm.adi;
+                fis.ClientCode = frm.Kod;
+                fis.ClientName = frm.Adi;
                 fis.ClientBalance = frm.Bakiye;
                 cbDepo.Focus();
             }
@@ -484,8 +484,8 @@ namespace GalneNor.Forms
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 fis.ProjectRef                  = frm.ID;
-                fis.ProjectCode                 = frm.kod;
-                fis.ProjectName                 = frm.adi;
+                fis.ProjectCode                 = frm.Kod;
+                fis.ProjectName                 = frm.Adi;
                 cbDepo.Focus(); // proje seçme seçilince depo focus'u ele alsın
             }
             frm.Dispose();
@@ -508,7 +508,7 @@ namespace GalneNor.Forms
                 try
                 {
                     adr.ItemRef = frm.ID;
-                    adr.isVariant = frm.isVariant;
+                    adr.isVariant = frm.varyantli;
                     if (adr.isVariant && clsFormUtils.VaryantSec(adr) == false) throw new ApplicationException("Varyant Seçilmedi");
                     if (clsFormUtils.GetItemInfo(adr, detay, true, true) == false) throw new ApplicationException("Malzeme çekilirken hata");
 
@@ -764,7 +764,7 @@ namespace GalneNor.Forms
             fResultSelect frm = new fResultSelect(fResultSelect.enumSecimTipi.depo, true);
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                clsFormUtils.DepoSec(cbDepo, Int32.Parse(frm.kod));
+                clsFormUtils.DepoSec(cbDepo, Int32.Parse(frm.Kod));
                 cbDepo.Focus();
             }
             frm.Dispose();

@@ -7,7 +7,6 @@ using GalneNor.Properties;
 using System.IO;
 using GalneNor.Forms;
 using System.Data.SqlClient;
-using GalneNor.Ayarlar;
 
 namespace GalneNor.General
 {

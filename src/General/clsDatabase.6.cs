@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data.SqlServerCe;
 using System.Data.SqlClient;
 using Microsoft.WindowsCE.Forms;
-using OpenNETCF.Net;
 
 namespace GalneNor.General
 {

@@ -9,6 +9,7 @@ namespace GalneNor.Sistem
         public string name = "";
         public int imgIndex = -1;
         public int page = 0;
+        [System.Xml.Serialization.XmlIgnore]
         public clsMenu subMenu = null;
 
         public clsMenuItem() { }
