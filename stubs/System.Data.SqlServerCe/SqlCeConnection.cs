@@ -110,6 +110,10 @@ namespace System.Data.SqlServerCe
             {
                 return;
             }
+            // The connection counts as closed from here on, so a reader opened with
+            // CommandBehavior.CloseConnection does not close it a second time.
+            SqliteConnection closing = inner;
+            inner = null;
             foreach (SqlCeDataReader reader in openReaders.ToArray())
             {
                 reader.Close();
@@ -118,9 +122,8 @@ namespace System.Data.SqlServerCe
             {
                 ActiveTransaction.Abandon();
             }
-            inner.Close();
-            inner.Dispose();
-            inner = null;
+            closing.Close();
+            closing.Dispose();
             columnTypes.Clear();
         }
 

@@ -2,8 +2,6 @@
 // SQLite through Mono.Data.Sqlite. Filling goes through SqlCeDataReader, so columns get the
 // same CLR types as there.
 
-using System;
-using System.Data;
 using System.Data.Common;
 
 namespace System.Data.SqlServerCe

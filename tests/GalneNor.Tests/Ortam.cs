@@ -59,7 +59,8 @@ namespace GalneNor.Tests
                     if (!f.Visible) continue;
                     if (f.GetType().FullName.Contains("MessageBox"))
                     {
-                        Mesajlar.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + f.Text);
+                        Mesajlar.Add(string.Join(" ", f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Where(a => a.FieldType == typeof(string)).Select(a => a.GetValue(f))) + " " + f.Text);
                         f.DialogResult = MesajCevabi;
                         continue;
                     }

@@ -115,7 +115,7 @@ namespace GalneNor.Tests
         {
             try
             {
-                if (!process.HasExited) process.Kill();
+                if (!process.HasExited) { process.Kill(); process.WaitForExit(5000); }
             }
             catch { }
             clsLogoObject.StopLObjectConnect();
