@@ -97,6 +97,11 @@ namespace GalneNor.General
             return Gonder(clsIletisim.enumType.UretimToplamaAmbarFisi, clsIletisim.SerializeToString(fis));
         }
 
+        public static bool SendHizliUretimToServerObject(GalneNor.Classes.ClassQuickProduction fis)
+        {
+            return Gonder(clsIletisim.enumType.HizliUretim, clsIletisim.SerializeToString(fis));
+        }
+
         public static bool SendSayimEmailToServerObject(clsSayimEmail email, clsIletisim.enumType tip)
         {
             return Gonder(tip, clsIletisim.SerializeToString(email));
