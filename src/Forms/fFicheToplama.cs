@@ -374,6 +374,10 @@ namespace GalneNor.Forms
                 if (!clsLogoObject.StartLObjectConnect()) { MessageBox.Show("Uzak server a bağlanılamadı!", "Dikkat"); throw new ArgumentException("bağlantı hatası", "original"); }
                 iMessage.MesajGoster("Toplama için Ambar fişi gönderiliyor...");
                 if (!clsLogoObject.SendOneToplamaIcinAmbarFisiToServerObject(fis)) throw new ArgumentException("Toplama ambar hatası", "original");
+                // The picking record that the control list reads is written after the transfer,
+                // as the loading screen does with its own record.
+                iMessage.MesajGoster("Toplama fişi gönderiliyor...");
+                if (!clsDatabase.StartSqlConnect() || !clsDatabase.SendToplamaFisiToServer(fis)) throw new ArgumentException("Toplama fisi hatası", "original");
                 iMessage.MesajGoster("");
                 ret = true;
             }

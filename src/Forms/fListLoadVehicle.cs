@@ -139,9 +139,8 @@ namespace GalneNor.Forms
                     return;
                 }
 
-                // Cell index 0 reads the first field of the bound row, KF.id, not the style's
-                // column order; index 1 is EL.sipId. Both casts assume the SQL columns stay int
-                // and non-null, and reordering the SELECT list changes what gets passed on.
+                // Cells are read in the table style's column order: 0 is the hidden KF.id and 1
+                // the hidden TF.ambarfisId. Both casts assume the columns stay int and non-null.
                 Int32 ToplamaFisiId = (Int32)gridSelect[gridSelect.CurrentRowIndex, 0];
                 Int32 ToplamaUstBaslikId = (Int32)gridSelect[gridSelect.CurrentRowIndex, 1];
 

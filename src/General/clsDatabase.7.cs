@@ -239,22 +239,24 @@ namespace GalneNor.General
                     fis.toplamaFisiID = (int)cmdS.ExecuteScalar();
 
 
-                    // @fisId stays fixed for all lines. The other two parameters are declared once
+                    // @fisId stays fixed for all lines. The other parameters are declared once
                     // and only their values change per line, so they are not re-added on every
                     // pass.
                     cmdS.Parameters.Clear();
                     cmdS.Parameters.AddWithValue("@fisId", fis.toplamaFisiID);
                     cmdS.Parameters.Add("@toplamaLineId", SqlDbType.Int);
                     cmdS.Parameters.Add("@amount", SqlDbType.Float);
+                    cmdS.Parameters.Add("@sltransId", SqlDbType.Int);
                     foreach (Siniflar.clsToplamaFisi.clsDetay detay in fis.detay)
                     {
                         // Lines with zero or negative quantity are neither sent nor given a server
                         // line id. The header is still inserted even if every line is skipped.
                         if (detay.miktar > 0)
                         {
-                            cmdS.CommandText = "insert into " + clsGeneral.Ayarlar.AsTamDonem + "TOPLAMA_FISI_LINE (fisId, toplamaLineId, amount) values( @fisId, @toplamaLineId, @amount); SELECT cast(SCOPE_IDENTITY() as int);";
+                            cmdS.CommandText = "insert into " + clsGeneral.Ayarlar.AsTamDonem + "TOPLAMA_FISI_LINE (fisId, toplamaLineId, amount, sltransId) values( @fisId, @toplamaLineId, @amount, @sltransId); SELECT cast(SCOPE_IDENTITY() as int);";
                             cmdS.Parameters["@toplamaLineId"].Value = detay.toplamaEmriLineID;
                             cmdS.Parameters["@amount"].Value = detay.miktar;
+                            cmdS.Parameters["@sltransId"].Value = detay.sltransId;
                             detay.toplamaFisiLineID = (int)cmdS.ExecuteScalar();
 
 
