@@ -546,6 +546,7 @@ public class clsToplamaFisi : clsBaseClass
                         }
                     }
                 }
+                dr.Close();
 
                 // Totals are computed once after loading, so header values are consistent before
                 // the slip is shown.
