@@ -9,7 +9,7 @@ using GalneNor.General;
 
 namespace GalneNor.Forms
 {
-    public class fCekSenet : GalneNor.Forms.fResultBase
+    public class FormCekSenet : GalneNor.Forms.fResultBase
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TabControl tabCekSenet;
@@ -47,7 +47,7 @@ namespace GalneNor.Forms
         private GalneNor.Classes.clsCekSenet ceksenet = new GalneNor.Classes.clsCekSenet();
         private System.Data.DataTable tablo = new System.Data.DataTable();
 
-        public fCekSenet(int type)
+        public FormCekSenet(int type)
         {
             InitializeComponent();
             // Type 1 is a cheque and type 2 is a promissory note. Any other value keeps the title
@@ -152,7 +152,7 @@ namespace GalneNor.Forms
 				SqlCeCommand myCmd = new SqlCeCommand();
                 myCmd.Connection = clsGeneral.ceConn;
 
-				myCmd.CommandText = "INSERT INTO cekSenet (ClientRef, Dates, Credate, SalesmanRef, toplamTutar, ortalamaYas, ProjectRef, Explanation, belgeAdet, type) values( @cariiD, @Dates, @Credate, @plasiyeriD, @toplamTutar, @ortalamaYas, @projeiD, @Explanation, @belgeAdet, @type)";
+				myCmd.CommandText = "INSERT INTO cekSenet (cariID, tarih, createTarih, plasiyerID, toplamTutar, ortalamaYas, projeID, aciklama, belgeAdet, type) values( @cariiD, @Dates, @Credate, @plasiyeriD, @toplamTutar, @ortalamaYas, @projeiD, @Explanation, @belgeAdet, @type)";
 
                 myCmd.Parameters.AddWithValue("@cariiD", this.ceksenet.ClientRef);
 				myCmd.Parameters.AddWithValue("@Dates", this.ceksenet.Dates);
@@ -703,7 +703,7 @@ namespace GalneNor.Forms
             this.cmdSave.Text = "Kaydet";
             this.cmdSave.Click += new System.EventHandler(this.cmdSave_Click);
             // 
-            // fCekSenet
+            // FormCekSenet
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;

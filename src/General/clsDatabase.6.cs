@@ -827,8 +827,7 @@ namespace GalneNor.General
                          mFicheNo = LogoFisNoKontrol(clsGeneral.sqlConn, "CSROLL", "ROLLNO", "TRCODE", Convert.ToInt32(ceReaderCekSenet["type"]));
                          createdDate = (DateTime)ceReaderCekSenet["createTarih"];
 
-                         // belgeAdeti is unboxed as short, so that column must hold a 16-bit
-                         // integer. Both amount arguments take tutar.
+                         // Both amount arguments take toplamTutar.
                          rollRef = insert_CSROLL_Logo(clsGeneral.sqlConn,
                                             (int)ceReaderCekSenet["cariID"],
                                             mFicheNo,
@@ -836,10 +835,10 @@ namespace GalneNor.General
                                             "",
                                             (DateTime)ceReaderCekSenet["tarih"],
                                             Convert.ToInt16(ceReaderCekSenet["type"]),
-                                            (int)ceReaderCekSenet["ortalamaGun"],
-                                            (short)ceReaderCekSenet["belgeAdeti"],
-                                            (double)ceReaderCekSenet["tutar"],
-                                            (double)ceReaderCekSenet["tutar"],
+                                            (int)ceReaderCekSenet["ortalamaYas"],
+                                            Convert.ToInt16(ceReaderCekSenet["belgeAdet"]),
+                                            (double)ceReaderCekSenet["toplamTutar"],
+                                            (double)ceReaderCekSenet["toplamTutar"],
                                             ((Object)ceReaderCekSenet["aciklama"]).ToString(),
                                             createdDate,
                                             (int)ceReaderCekSenet["projeID"],
@@ -869,8 +868,8 @@ namespace GalneNor.General
                                                 ((Object)ceReaderCekSenetSub["borclu"]).ToString(),
                                                 ((Object)ceReaderCekSenetSub["kefil"]).ToString(),
                                                 ((Object)ceReaderCekSenetSub["muhabirSube"]).ToString(),
-                                                (DateTime)ceReaderCekSenetSub["vadeTarih"],
-                                                (DateTime)ceReaderCekSenetSub["tanzimTarih"],
+                                                (DateTime)ceReaderCekSenetSub["vade"],
+                                                (DateTime)ceReaderCekSenetSub["tanzim"],
                                                 (double)ceReaderCekSenetSub["pul"],
                                                 (double)ceReaderCekSenetSub["tutar"],
                                                 createdDate,
@@ -893,7 +892,7 @@ namespace GalneNor.General
 
 
                              // With module 6, insertPAYTRANSFis stores DISCDUEDATE as NULL, so the
-                             // vadeTarih passed last is not written. The payment line refers to
+                             // card's due date passed last is not written. The payment line refers to
                              // the roll through rollRef.
                              insertPAYTRANSFis(clsGeneral.sqlConn,
                                              (int)ceReaderCekSenet["cariID"],
@@ -905,11 +904,11 @@ namespace GalneNor.General
                                              (double)ceReaderCekSenet["toplamTutar"],
                                              0,
                                              0,
-                                             (DateTime)ceReaderCekSenet["tanzimTarih"],
+                                             (DateTime)ceReaderCekSenetSub["tanzim"],
                                              0,
                                              (double)ceReaderCekSenet["toplamTutar"],
                                              0,
-                                             (DateTime)ceReaderCekSenet["vadeTarih"]);
+                                             (DateTime)ceReaderCekSenetSub["vade"]);
                          }
 
                          // One ledger line is written per roll, after all its cards. MODULENR is
@@ -942,7 +941,7 @@ namespace GalneNor.General
 
                          // These two calls run after the remote commit and are not part of its
                          // transaction.
-                         cariIslemBakiyeIsle((int)ceReaderCekSenet["cariID"], (double)ceReaderCekSenet["tutar"]);
+                         cariIslemBakiyeIsle((int)ceReaderCekSenet["cariID"], (double)ceReaderCekSenet["toplamTutar"]);
                          Update_Cari_Bakiye(null, (int)ceReaderCekSenet["cariID"]);
 
 
