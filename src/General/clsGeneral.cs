@@ -49,7 +49,7 @@ namespace GalneNor.General
         public static string upgradeProgram = "GalneNor";
         public static string upgradeURL;
         public static string lisansURL;
-        public static string ProgVersion = "01.00.00.00";
+        public static string ProgVersion = Surum(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
 
         public static customKeyboard adminKeyboard;
 
@@ -102,6 +102,11 @@ namespace GalneNor.General
                 clsError.Error(ex);
             }
             return false;
+        }
+
+        private static string Surum(Version v)
+        {
+            return string.Format("{0:00}.{1:00}.{2:00}.{3:00}", v.Major, v.Minor, v.Build, v.Revision);
         }
 
         public static bool IsNumeric(string text)

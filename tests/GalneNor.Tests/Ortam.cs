@@ -54,7 +54,7 @@ namespace GalneNor.Tests
             izleyici.Interval = 50;
             izleyici.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
                 {
                     if (!f.Visible) continue;
                     if (f.GetType().FullName.Contains("MessageBox"))
@@ -64,13 +64,17 @@ namespace GalneNor.Tests
                         f.DialogResult = MesajCevabi;
                         continue;
                     }
+                    // A handler runs after this tick returns, so the dialogs it opens are
+                    // answered by later ticks; one that does not take the form is queued again.
                     foreach (Func<Form, bool> isle in isleyiciler.ToList())
                     {
-                        if (isle(f))
+                        isleyiciler.Remove(isle);
+                        Form hedef = f;
+                        f.BeginInvoke((MethodInvoker)delegate
                         {
-                            isleyiciler.Remove(isle);
-                            break;
-                        }
+                            if (!hedef.Visible || !isle(hedef))
+                                isleyiciler.Add(isle);
+                        });
                     }
                 }
             };
