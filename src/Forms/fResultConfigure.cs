@@ -202,9 +202,9 @@ namespace GalneNor.Forms
             {
                 cbGonderimTipi.Items.Add(gonderimSekli);
             }
-            // Any change to the combo writes the value to settings at once, because the update
-            // mode is OnPropertyChanged.
-            cbGonderimTipi.DataBindings.Add("SelectedItem", settings, "gonderimTipi", true, DataSourceUpdateMode.OnPropertyChanged);
+            // SelectedItem has no change event, so the value reaches settings when the combo is
+            // validated, i.e. when the focus leaves it (as it does when Kaydet is pressed).
+            cbGonderimTipi.DataBindings.Add("SelectedItem", settings, "gonderimTipi", true, DataSourceUpdateMode.OnValidation);
 
 
             // The NumericUpDown writes straight to the settings copy. Its range limits what can be
