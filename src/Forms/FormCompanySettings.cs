@@ -102,9 +102,9 @@ namespace GalneNor.Forms
                 // CurrentRowIndex is -1 when no row is selected.
                 if (index < 0) { MessageBox.Show("Listeden silinecek şirketi seçiniz","Dikkat"); return; }
                 clsCompany o = listCompany[gridList.CurrentRowIndex];
-                // The profile whose settingsName equals clsGeneral.SettingFile is the one in use
-                // and cannot be deleted.
-                if (o.settingsName == clsGeneral.SettingFile) { MessageBox.Show("Şu an üzerinde çalıştığınız şirket\nİşlem yapılamaz","Dikkat"); return; }
+                // The profile whose settings file is clsGeneral.SettingFile is the one in use and
+                // cannot be deleted.
+                if (clsGeneral.ProgramPath + o.settingsName == clsGeneral.SettingFile) { MessageBox.Show("Şu an üzerinde çalıştığınız şirket\nİşlem yapılamaz","Dikkat"); return; }
                 if (MessageBox.Show(o.name + " adlı şirket ayarlarını silmek istiyor musunuz?", "Onay", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     o.Delete();
