@@ -34,6 +34,7 @@ namespace GalneNor.Tests
             f1.Dispose();
             Assert.Empty(Ortam.Mesajlar);
             Assert.Equal(new object[] { clsAyarlar.enumGonderimTipi.Database, clsAyarlar.enumGonderimTipi.LogoObject }, gonderimler);
+            Assert.Equal("T77", clsGeneral.Ayarlar.termCode);
 
             Ortam.Baslat(klasor);
             Assert.Equal("T77", clsGeneral.Ayarlar.termCode);
@@ -49,6 +50,31 @@ namespace GalneNor.Tests
             using (fResultConfigure f = new fResultConfigure())
                 Assert.Equal(DialogResult.Cancel, f.ShowDialog());
             Assert.Contains(Ortam.Mesajlar, m => m.Contains("Yetkiniz yok!"));
+        }
+
+        [Fact]
+        public void ServerSettings_ServerTestConnectsToTheErpAndFailsWithAWrongPassword()
+        {
+            Ortam.Baslat();
+            using (Sunucu s = Sunucu.Erp())
+            using (fResultConfigure f = new fResultConfigure())
+            {
+                Ortam.Mesajlar.Clear();
+                f.Show();
+                Application.DoEvents();
+                Ortam.Cagir(f, "cmdServerTest_Click", null, EventArgs.Empty);
+                Assert.Contains(Ortam.Mesajlar, m => m.Contains("Bağlantı başarılı"));
+
+                Ortam.Mesajlar.Clear();
+                Ortam.Bul<TextBox>(f, "textPassword").Text = "yanlis";
+                Ortam.Cagir(f, "cmdServerTest_Click", null, EventArgs.Empty);
+                Assert.Contains(Ortam.Mesajlar, m => m.Contains("Uzak server a bağlanılamadı!"));
+
+                Ortam.Mesajlar.Clear();
+                Ortam.Bul<TextBox>(f, "textServerPort").Text = "port";
+                Ortam.Cagir(f, "cmdServerTest_Click", null, EventArgs.Empty);
+                Assert.Contains(Ortam.Mesajlar, m => m.Contains("Port numarası sayısal"));
+            }
         }
 
         [Fact]
