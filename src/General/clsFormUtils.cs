@@ -370,7 +370,7 @@ namespace GalneNor.General
                 SqlCeDataReader sdr = cmd.ExecuteReader();
                 if (sdr.Read())
                 {
-                    sonuc = (int)sdr["katsayi"];
+                    sonuc = Convert.ToInt32(sdr["katsayi"]);
                 }
                 sdr.Close();
                 sdr.Dispose();
