@@ -59,7 +59,7 @@ namespace GalneNor.Tests
                     if (!f.Visible) continue;
                     if (f.GetType().FullName.Contains("MessageBox"))
                     {
-                        Mesajlar.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + f.Text);
+                        Mesajlar.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + " " + f.Text + " " + f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(f));
                         f.DialogResult = MesajCevabi;
                         continue;
                     }
