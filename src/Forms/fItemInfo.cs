@@ -304,6 +304,8 @@ namespace GalneNor.Forms
 
 				// Forces the text boxes to refresh after the Enter handler cleared them.
 				malzeme.PropertyGuncelle();
+				// Mono's simple bindings do not follow PropertyChanged, so the boxes read the values here.
+				foreach (Control c in tabSatir.Controls) foreach (Binding b in c.DataBindings) b.ReadValue();
 
 			}
 			catch (Exception hata)
