@@ -161,7 +161,7 @@ namespace GalneNor.Forms
                 case enumSecimTipi.raf:
                     this.Text = "Raf Seçimi";
                     SELECT_ISIM = "raf";
-                    SELECT_SQL = "select CODE from " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION ";
+                    SELECT_SQL = "select LOGICALREF locId, CODE locCode, NAME locName from " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION ";
                     this.cmdKod.Text = "Raf Kodu";
 
                     cols = new DataGridTextBoxColumn();
