@@ -955,7 +955,7 @@ CREATE TABLE "AS_001_01_TOPLAMA_FISI" (
   "toplamaId" int,
   "tarih" datetime,
   "aciklama" nvarchar(101) COLLATE NOCASE,
-  "ambarfisId" int
+  "ambarfisId" int DEFAULT 0
 );
 CREATE TABLE "AS_001_01_TOPLAMA_FISI_LINE" (
   "id" INTEGER PRIMARY KEY AUTOINCREMENT,
