@@ -69,6 +69,8 @@ namespace GalneNor.Forms
             // grid ignores the column styles.
             gridMalzeme.TableStyles[0].MappingName = fis.detay.GetType().Name;
             gridMalzeme.DataSource = fis.detay;
+            // Mono's grid takes a current row only once it has a window; its tab page is not shown yet.
+            GC.KeepAlive(gridMalzeme.Handle);
             guncelle();
 
             General.clsGeneral.KolonGenislik(false, gridMalzeme, Name + "malzeme");

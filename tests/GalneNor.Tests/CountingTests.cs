@@ -1,0 +1,224 @@
+using System;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.Linq;
+using System.Windows.Forms;
+using GalneNor.Forms;
+using GalneNor.General;
+using Xunit;
+
+namespace GalneNor.Tests
+{
+    /// <summary>
+    /// Counting: the count list, the count fiche, sending to the ERP and the results.
+    /// </summary>
+    public class CountingTests
+    {
+        private static object Yerel(string sql, params object[] degerler)
+        {
+            using (SqlCeCommand c = new SqlCeCommand(sql, clsGeneral.ceConn))
+            {
+                for (int i = 0; i < degerler.Length; i++)
+                    c.Parameters.AddWithValue("@p" + i, degerler[i]);
+                return c.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// Warehouse 1, item 101 (barcode 111, untracked) and item 102 (barcode 222, lot-tracked)
+        /// in the local cards.
+        /// </summary>
+        private static void YerelKartlar()
+        {
+            Yerel("insert into depo (depoNo, depoAdi) values (1, 'Merkez')");
+            Yerel("insert into stok (stokID, stokKod, stokAdi, kdv, TrackType, LocTracking) values (101, 'A1', 'Vida', 18, 0, 0)");
+            Yerel("insert into stok (stokID, stokKod, stokAdi, kdv, TrackType, LocTracking) values (102, 'L1', 'Boya', 18, 1, 0)");
+            Yerel("insert into barkod (USREF, UOMREF, birim, barkod, stokID, CON1, CON2, sira) values (5, 23, 'ADET', '111', 101, 1, 1, 1)");
+            Yerel("insert into barkod (USREF, UOMREF, birim, barkod, stokID, CON1, CON2, sira) values (5, 23, 'ADET', '222', 102, 1, 1, 1)");
+        }
+
+        /// <summary>
+        /// Enters a count through the list's "Yeni": 3 of item 101 and lot LOT7 of item 102 twice.
+        /// </summary>
+        private static void SayimGir(fListCounting liste)
+        {
+            Ortam.Sonraki(f =>
+            {
+                if (!(f is fFicheCounting)) return false;
+                Ortam.Bul<TextBox>(f, "textAciklama").Text = "Raf 1";
+                Ortam.Bul<ComboBox>(f, "cbDepo").SelectedIndex = 0;
+                Ortam.Bul<TabControl>(f, "tabSiparis").SelectedIndex = 1;
+                TextBox ara = Ortam.Bul<TextBox>(f, "textAra");
+                foreach (string barkod in new[] { "111", "111", "111", "222", "222" })
+                {
+                    if (barkod == "222")
+                        Ortam.Sonraki(s =>
+                        {
+                            if (!(s is fItemSerialLotLoc)) return false;
+                            Ortam.Bul<TextBox>(s, "textLotNo").Text = "LOT7";
+                            Ortam.Cagir(s, "cmdTamam_Click", null, EventArgs.Empty);
+                            return true;
+                        });
+                    ara.Text = barkod;
+                    ara.Select(0, 0);
+                    Ortam.Cagir(f, "cmdBul_Click", null, EventArgs.Empty);
+                }
+                Ortam.Cagir(f, "cmdSave_Click", null, EventArgs.Empty);
+                return true;
+            });
+            Ortam.Cagir(liste, "cmdYeni_Click", null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The same items in the ERP, as of yesterday in warehouse 1: 5 of item 101 and 1 of lot
+        /// LOT7 of item 102.
+        /// </summary>
+        private static void ErpStok(Sunucu s)
+        {
+            s.Sql("insert into LG_001_ITEMS (LOGICALREF, CODE, NAME, CARDTYPE, ACTIVE, TRACKTYPE, LOCTRACKING, VAT, UNITSETREF) values (101, 'A1', 'Vida', 1, 0, 0, 0, 18, 5)");
+            s.Sql("insert into LG_001_ITEMS (LOGICALREF, CODE, NAME, CARDTYPE, ACTIVE, TRACKTYPE, LOCTRACKING, VAT, UNITSETREF) values (102, 'L1', 'Boya', 1, 0, 1, 0, 18, 5)");
+            s.Sql("insert into LG_001_UNITSETL (LOGICALREF, UNITSETREF, CODE, LINENR, MAINUNIT, DIVUNIT) values (23, 5, 'ADET', 1, 1, 0)");
+            s.Sql("insert into LG_001_ITMUNITA (ITEMREF, UNITLINEREF, LINENR, CONVFACT1, CONVFACT2) values (101, 23, 1, 1, 1)");
+            s.Sql("insert into LG_001_ITMUNITA (ITEMREF, UNITLINEREF, LINENR, CONVFACT1, CONVFACT2) values (102, 23, 1, 1, 1)");
+            s.Sql("insert into LG_001_01_STINVTOT (STOCKREF, INVENNO, DATE_, ONHAND) values (101, 1, @p0, 5)", DateTime.Today.AddDays(-1));
+            s.Sql("insert into LG_001_01_SERILOTN (LOGICALREF, CODE, NAME, ITEMREF) values (9, 'LOT7', 'LOT7', 102)");
+            s.Sql("insert into LG_001_01_SLTRANS (ITEMREF, INVENNO, LOCREF, SLREF, STFICHEREF, STTRANSREF, UOMREF, REMAMOUNT, AMOUNT, EXPDATE, CANCELLED, LPRODSTAT, EXIMFCTYPE, STATUS, IOCODE, DATE_) " +
+                "values (102, 1, 0, 9, 70, 71, 23, 1, 1, @p0, 0, 0, 0, 0, 1, @p0)", DateTime.Today.AddDays(-1));
+        }
+
+        [Fact]
+        public void AcilanSayim_YenidenKaydedilir_SilinenSayimGider()
+        {
+            Ortam.Baslat();
+            YerelKartlar();
+            fListCounting liste = new fListCounting();
+            liste.Show();
+            Application.DoEvents();
+            SayimGir(liste);
+
+            // Open the count, drop its lot line and save it again.
+            Ortam.Sonraki(f =>
+            {
+                if (!(f is fFicheCounting)) return false;
+                Ortam.Bul<TabControl>(f, "tabSiparis").SelectedIndex = 1;
+                Ortam.Bul<DataGrid>(f, "gridMalzeme").CurrentRowIndex = 1;
+                Ortam.Cagir(f, "cmdKalemSil_Click", null, EventArgs.Empty);
+                Ortam.Cagir(f, "cmdSave_Click", null, EventArgs.Empty);
+                return true;
+            });
+            Ortam.Cagir(liste, "cmdAc_Click", null, EventArgs.Empty);
+            Assert.Equal(1L, Convert.ToInt64(Yerel("select count(*) from sayim")));
+            Assert.Equal(101, Convert.ToInt32(Yerel("select stokID from sayimSub")));
+            Assert.Equal(0L, Convert.ToInt64(Yerel("select count(*) from Sltrans")));
+            Assert.Equal(1L, Convert.ToInt64(Yerel("select count(*) from Serilot")));
+
+            Ortam.Cagir(liste, "cmdSil_Click", null, EventArgs.Empty);
+            Assert.Equal(0L, Convert.ToInt64(Yerel("select count(*) from sayim")));
+            Assert.Equal(0L, Convert.ToInt64(Yerel("select count(*) from sayimSub")));
+            Assert.Equal(0, ((DataTable)Ortam.Bul<DataGrid>(liste, "gridSelect").DataSource).Rows.Count);
+            liste.Close();
+        }
+
+        [Fact]
+        public void GonderilmisSayim_AcilmazVeTekrarGonderilmez()
+        {
+            Ortam.Baslat();
+            Yerel("insert into sayim (tarih, createTarih, aciklama, depoID, transfer) values (@p0, @p0, 'Eski', 1, 1)", DateTime.Now);
+            fListCounting liste = new fListCounting();
+            liste.Show();
+            Application.DoEvents();
+            Ortam.Mesajlar.Clear();
+            Ortam.Cagir(liste, "cmdAc_Click", null, EventArgs.Empty);
+            Ortam.Cagir(liste, "cmdGonder_Click", null, EventArgs.Empty);
+            Assert.Contains(Ortam.Mesajlar, m => m.Contains("değiştirilemez"));
+            Assert.Contains(Ortam.Mesajlar, m => m.Contains("daha önce gönderildi"));
+            liste.Close();
+        }
+
+        [Fact]
+        public void Sayim_GonderilirSonucuAlinir_EksikFisiGider()
+        {
+            Ortam.Baslat();
+            YerelKartlar();
+            clsGeneral.aktifKullanici.sayimBelgeAktar = true;
+            clsGeneral.aktifKullanici.email = "depo@ornek.com";
+            using (Sunucu erp = Sunucu.Erp())
+            using (Sunucu lobj = Sunucu.LObject())
+            {
+                ErpStok(erp);
+                fListCounting liste = new fListCounting();
+                liste.Show();
+                Application.DoEvents();
+                SayimGir(liste);
+                DataTable tablo = (DataTable)Ortam.Bul<DataGrid>(liste, "gridSelect").DataSource;
+                Assert.Equal("Raf 1", tablo.Rows.Cast<DataRow>().Single()["aciklama"]);
+                Assert.Equal("Merkez", tablo.Rows[0]["depoAdi"]);
+                Assert.Equal("Hayır", tablo.Rows[0]["gonderildi"]);
+                int id = Convert.ToInt32(tablo.Rows[0]["id"]);
+
+                Ortam.Cagir(liste, "cmdGonder_Click", null, EventArgs.Empty);
+                tablo = (DataTable)Ortam.Bul<DataGrid>(liste, "gridSelect").DataSource;
+                Assert.Equal("Evet", tablo.Rows[0]["gonderildi"]);
+                Assert.Equal("Raf 1", erp.Sql("select aciklama from AS_LG_001_01_MSAYIM where depoID=1"));
+                Assert.Equal(3.0, erp.Sql("select miktar from AS_LG_001_01_MSAYIMLINE where stokID=101"));
+                Assert.Equal(2.0, erp.Sql("select amount from AS_LG_001_01_MSAYIMSLTRANS where slcode='LOT7'"));
+
+                // A sent count is sent no more: the list refuses it, and the sender skips it.
+                Ortam.Mesajlar.Clear();
+                Ortam.Cagir(liste, "cmdGonder_Click", null, EventArgs.Empty);
+                Assert.Contains(Ortam.Mesajlar, m => m.Contains("daha önce gönderildi"));
+                Assert.True(clsDatabase.StartSqlConnect());
+                Assert.True(clsDatabase.SendSayimToServer(id));
+                clsDatabase.StopSqlConnect();
+                Assert.Equal(1, erp.Sql("select count(*) from AS_LG_001_01_MSAYIM"));
+                Assert.Equal(2, erp.Sql("select count(*) from AS_LG_001_01_MSAYIMLINE"));
+
+                DataTable sonuc = null;
+                Ortam.Sonraki(f =>
+                {
+                    if (!(f is fReportCounting)) return false;
+                    sonuc = (DataTable)Ortam.Bul<DataGrid>(f, "gridSayimSonucu").DataSource;
+                    Ortam.Cagir(f, "cmdEmailGonder_Click", null, EventArgs.Empty);
+                    Ortam.Cagir(f, "cmdSayimEksikGonder_Click", null, EventArgs.Empty);
+                    Ortam.Cagir(f, "cmdClose_Click", null, EventArgs.Empty);
+                    return true;
+                });
+                Ortam.Cagir(liste, "cmdSonuc_Click", null, EventArgs.Empty);
+
+                DataRow vida = sonuc.Select("CODE='A1'").Single();
+                Assert.Equal(5m, vida["ONHAND"]);
+                Assert.Equal(3m, vida["SAYIM"]);
+                Assert.Equal(2m, vida["EKSIK"]);
+                DataRow boya = sonuc.Select("CODE='L1' AND SLCODE='LOT7'").Single();
+                Assert.Equal(1m, boya["ONHAND"]);
+                Assert.Equal(2m, boya["SAYIM"]);
+                Assert.Equal(1m, boya["FAZLA"]);
+                string[] belgeler = lobj.Belgeler();
+                Assert.Equal(2, belgeler.Length);
+                Assert.EndsWith("_sayimEmail.xml", belgeler[0]);
+                Assert.EndsWith("_sayimEksikFisi.xml", belgeler[1]);
+                string email = System.IO.File.ReadAllText(belgeler[0]);
+                Assert.Contains("<Email>depo@ornek.com</Email>", email);
+                // The results wait in a tempdb table that the e-mail names.
+                string sonucTablo = System.Text.RegularExpressions.Regex.Match(email, "<tablo>(.*)</tablo>").Groups[1].Value;
+                Assert.Equal(2.0, erp.Sql("select sum(eksik) from " + sonucTablo));
+                Assert.Contains("<depoID>1</depoID>", System.IO.File.ReadAllText(belgeler[1]));
+
+                // Only the counted: the lot line against its stock line.
+                Ortam.Bul<CheckBox>(liste, "chkSayilan").Checked = true;
+                Ortam.Sonraki(f =>
+                {
+                    if (!(f is fReportCounting)) return false;
+                    sonuc = (DataTable)Ortam.Bul<DataGrid>(f, "gridSayimSonucu").DataSource;
+                    Ortam.Cagir(f, "cmdClose_Click", null, EventArgs.Empty);
+                    return true;
+                });
+                Ortam.Cagir(liste, "cmdSonuc_Click", null, EventArgs.Empty);
+                boya = sonuc.Rows.Cast<DataRow>().Single();
+                Assert.Equal("LOT7", boya["SLCODE"]);
+                Assert.Equal(1m, boya["FAZLA"]);
+                liste.Close();
+            }
+        }
+    }
+}
