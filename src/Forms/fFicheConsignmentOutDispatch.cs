@@ -11,7 +11,7 @@ using GalneNor.General;
 using System.Data.SqlServerCe;
 namespace GalneNor.Forms
 {
-    public class fFicheConsignmentOutDispatch : fResultBase
+    public class fFicheConsignmentOut : fResultBase
     {
         private IContainer components;
         private Button cmdCancel;
@@ -85,7 +85,7 @@ namespace GalneNor.Forms
 
         private ClassConsignmentOutDispatch fis = new ClassConsignmentOutDispatch();
 
-        public fFicheConsignmentOutDispatch()
+        public fFicheConsignmentOut()
 
         {
             InitializeComponent();
@@ -356,7 +356,7 @@ namespace GalneNor.Forms
 
                 SqlCeCommand cmd = new SqlCeCommand();
                 cmd.Connection = clsGeneral.ceConn;
-                cmd.CommandText = "INSERT INTO konCikisIrsaliye (ClientRef, Dates, Credate, SalesmanRef, altIndType, altIndYuzde, altIndTutar, ProjectRef, Explanation1, Explanation2, Explanation3, Explanation4, SourceIndex, DoCode, toplamTutar) values( @cariiD, @Dates, @Credate, @plasiyeriD, @altindType, @altindYuzde, @altindTutar, @projeiD, @Explanation1, @Explanation2, @Explanation3, @Explanation4, @depoiD, @DoCode, @toplamTutar)";
+                cmd.CommandText = "INSERT INTO konCikisIrsaliye (cariID, tarih, createTarih, plasiyerID, altIndType, altIndYuzde, altIndTutar, projeID, aciklama1, aciklama2, aciklama3, aciklama4, depoID, belgeNo, toplamTutar) values( @cariiD, @Dates, @Credate, @plasiyeriD, @altindType, @altindYuzde, @altindTutar, @projeiD, @Explanation1, @Explanation2, @Explanation3, @Explanation4, @depoiD, @DoCode, @toplamTutar)";
                 cmd.Parameters.AddWithValue("@cariiD", fis.ClientRef);
                 cmd.Parameters.AddWithValue("@Dates", fis.Dates);
                 cmd.Parameters.AddWithValue("@Credate", fis.Credate);
@@ -384,7 +384,7 @@ namespace GalneNor.Forms
                 // Each line refers to the header through that ID. The command is prepared once and
                 // only the parameter values change for each line. If any line fails, the lines
                 // already inserted and the header remain. No transaction wraps these inserts.
-                cmd.CommandText = "INSERT INTO konCikisIrsaliyeSub ( konCikisIrsaliyeID, ItemRef, VariantRef, Usref, Uomref, Conv1, Conv2, Amount, Price, Vat, indType1, indYuzde1, indTutar1, indType2, indYuzde2, indTutar2, UnitCode) values ( @koncikisirsaliyeiD, @stokiD, @varyantiD, @Usref, @Uomref, @Conv1, @Conv2, @Amount, @Price, @Vat, @indType1, @indYuzde1, @indTutar1, @indType2, @indYuzde2, @indTutar2, @UnitCode)";
+                cmd.CommandText = "INSERT INTO konCikisIrsaliyeSub ( konCikisIrsaliyeID, stokID, varyantID, USREF, UOMREF, CON1, CON2, miktar, birimFiyat, kdv, indType1, indYuzde1, indTutar1, indType2, indYuzde2, indTutar2, birim) values ( @koncikisirsaliyeiD, @stokiD, @varyantiD, @Usref, @Uomref, @Conv1, @Conv2, @Amount, @Price, @Vat, @indType1, @indYuzde1, @indTutar1, @indType2, @indYuzde2, @indTutar2, @UnitCode)";
                 cmd.Parameters.AddWithValue("@konCikisirsaliyeiD", clientinvoiceID);
                 cmd.Parameters.Add("@stokiD", SqlDbType.Int);
                 cmd.Parameters.Add("@varyantiD", SqlDbType.Int);
@@ -469,7 +469,7 @@ namespace GalneNor.Forms
         {
             try
             {
-                SqlCeCommand cmd = new SqlCeCommand("select depoNo, SourceName from depo order by SourceName", clsGeneral.ceConn);
+                SqlCeCommand cmd = new SqlCeCommand("select depoNo, depoAdi from depo order by depoAdi", clsGeneral.ceConn);
                 SqlCeDataReader reader = cmd.ExecuteReader();
                 cbDepo.Items.Clear();
                 while (reader.Read())
@@ -501,15 +501,15 @@ namespace GalneNor.Forms
                 ClassConsignmentOutDispatch.clsDetay malzeme = new ClassConsignmentOutDispatch.clsDetay();
                 try
                 {
-                    clsAraBul bulunan = new clsAraBul();
-                    bulunan.ItemRef = frm.ID;
-                    bulunan.isVariant = frm.varyantli;
+                    Siniflar.clsAraBul bulunan = new Siniflar.clsAraBul();
+                    bulunan.stokID = frm.ID;
+                    bulunan.varyantli = frm.varyantli;
 
                     // Variant items need a variant chosen. Cancelling that choice aborts the add
                     // with a message.
-                    if (bulunan.isVariant && !clsFormUtils.VaryantSec(bulunan)) { throw new ApplicationException("Varyant Seçilmedi"); }
+                    if (bulunan.varyantli && !clsFormUtils.VaryantSec(bulunan)) { throw new ApplicationException("Varyant Seçilmedi"); }
 
-                    if (!clsFormUtils.GetItemInfo(bulunan, malzeme, true, true)) { throw new ApplicationException("Malzeme çekilirken hata"); }
+                    if (!clsFormUtils.MalzemeBilgisiAl(bulunan, malzeme, true, true)) { throw new ApplicationException("Malzeme çekilirken hata"); }
 
                     // The wrapper list is new, but it holds the same line objects as fis.detay. If
                     // MalzemeArttir reports true, an existing line was changed in place. Otherwise
@@ -551,15 +551,15 @@ namespace GalneNor.Forms
 
             try
             {
-                clsAraBul bulunan = new clsAraBul();
+                Siniflar.clsAraBul bulunan = new Siniflar.clsAraBul();
                 // The text is tried as a barcode first, and as a stock code only if no barcode
                 // matches.
                 if (!clsFormUtils.BarkodAra(textAra.Text, bulunan) && !clsFormUtils.StokAra(textAra.Text, bulunan)) { throw new ApplicationException("Malzeme bulunamadı"); }
 
-                if (bulunan.isVariant && !clsFormUtils.VaryantSec(bulunan)) { throw new ApplicationException("Varyant Seçilmedi"); }
+                if (bulunan.varyantli && !clsFormUtils.VaryantSec(bulunan)) { throw new ApplicationException("Varyant Seçilmedi"); }
 
                 ClassConsignmentOutDispatch.clsDetay malzeme = new ClassConsignmentOutDispatch.clsDetay();
-                if (!clsFormUtils.GetItemInfo(bulunan, malzeme, true, true)) { throw new ApplicationException("Malzeme çekilirken hata"); }
+                if (!clsFormUtils.MalzemeBilgisiAl(bulunan, malzeme, true, true)) { throw new ApplicationException("Malzeme çekilirken hata"); }
 
                 if (!clsFormUtils.MalzemeArttir(bulunan, gridMalzeme, new BindingList<ClassFicheLines>(fis.detay.OfType<ClassFicheLines>().ToList())))
                 {

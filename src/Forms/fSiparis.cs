@@ -10,7 +10,7 @@ using GalneNor.Utils;
 
 namespace GalneNor.Forms
 {
-    public class fSiparis : fResultBase
+    public class FormSiparis : fResultBase
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TabControl tabSiparis;
@@ -84,7 +84,7 @@ namespace GalneNor.Forms
 
         Classes.ClassOrder fis = new Classes.ClassOrder();
 
-        public fSiparis()
+        public FormSiparis()
         {
             InitializeComponent();
         }
@@ -280,7 +280,7 @@ namespace GalneNor.Forms
                 // insert, all on the shared connection.
                 SqlCeCommand cmd = new SqlCeCommand();
                 cmd.Connection = clsGeneral.ceConn;
-                cmd.CommandText = "INSERT INTO Orders (ClientRef, Dates, Credate, SalesmanRef, altIndType, altIndYuzde, altIndTutar, ProjectRef, Explanation1, Explanation2, Explanation3, Explanation4, SourceIndex, DoCode, toplamTutar) " +
+                cmd.CommandText = "INSERT INTO siparis (cariID, tarih, createTarih, plasiyerID, altIndType, altIndYuzde, altIndTutar, projeID, aciklama1, aciklama2, aciklama3, aciklama4, depoID, belgeNo, toplamTutar) " +
                 "values( @cariiD, @Dates, @Credate, @plasiyeriD, @altindType, @altindYuzde, @altindTutar, @projeiD, @Explanation1, @Explanation2, @Explanation3, @Explanation4, @depoiD, @DoCode, @toplamTutar)";
 
                 cmd.Parameters.AddWithValue("@cariiD", fis.ClientRef);
@@ -309,8 +309,8 @@ namespace GalneNor.Forms
                 cmd.CommandText = "select cast( @@identity as int)";
                 int subeKod = (int)cmd.ExecuteScalar();
 
-                cmd.CommandText = "INSERT INTO OrdersSub ( OrficheRef, ItemRef, VariantRef, Usref, Uomref, Conv1, Conv2, Amount, Price, Vat, "
-                + "indType1, indYuzde1, indTutar1, indType2, indYuzde2, indTutar2, UnitCode) values ( @siparisiD, @stokiD, @varyantiD, @Usref, @Uomref, "
+                cmd.CommandText = "INSERT INTO siparisSub ( siparisID, stokID, varyantID, USREF, UOMREF, CON1, CON2, miktar, birimFiyat, kdv, "
+                + "indType1, indYuzde1, indTutar1, indType2, indYuzde2, indTutar2, birim) values ( @siparisiD, @stokiD, @varyantiD, @Usref, @Uomref, "
                 + "@Conv1, @Conv2, @Amount, @Price, @Vat, @indType1, @indYuzde1, @indTutar1, @indType2, @indYuzde2, @indTutar2, @UnitCode)";
 
                 // The header key is fixed for all lines; the remaining parameters are declared
@@ -395,7 +395,7 @@ namespace GalneNor.Forms
         {
             try
             {
-                SqlCeCommand cmd = new SqlCeCommand("select depoNo, SourceName from depo order by SourceName", clsGeneral.ceConn);
+                SqlCeCommand cmd = new SqlCeCommand("select depoNo, depoAdi from depo order by depoAdi", clsGeneral.ceConn);
                 SqlCeDataReader dr = cmd.ExecuteReader();
                 cbDepo.Items.Clear();
                 while (dr.Read())
@@ -433,14 +433,14 @@ namespace GalneNor.Forms
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                Classes.clsAraBul adr = new Classes.clsAraBul();
+                Siniflar.clsAraBul adr = new Siniflar.clsAraBul();
                 if (clsFormUtils.BarkodAra(textAra.Text, adr) == false && clsFormUtils.StokAra(textAra.Text, adr) == false) throw new ApplicationException("Malzeme bulunamadı");
 
                 // Variant items need the user to pick a variant; cancelling that picker stops the
                 // add.
-                if (adr.isVariant && clsFormUtils.VaryantSec(adr) == false) throw new ApplicationException("Varyant Seçilmedi");
+                if (adr.varyantli && clsFormUtils.VaryantSec(adr) == false) throw new ApplicationException("Varyant Seçilmedi");
                 Classes.ClassOrder.clsDetay detay = new Classes.ClassOrder.clsDetay();
-                if (clsFormUtils.GetItemInfo(adr,detay,true,true) == false) throw new ApplicationException("Malzeme çekilirken hata");
+                if (clsFormUtils.MalzemeBilgisiAl(adr,detay,true,true) == false) throw new ApplicationException("Malzeme çekilirken hata");
 
                 // detaya malzeme ekle
                 BindingList<Classes.ClassFicheLines> fisDetay = new BindingList<Classes.ClassFicheLines>(fis.detay.OfType<Classes.ClassFicheLines>().ToList());
@@ -503,14 +503,14 @@ namespace GalneNor.Forms
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 Cursor.Current = Cursors.WaitCursor;
-                Classes.clsAraBul adr = new Classes.clsAraBul();
+                Siniflar.clsAraBul adr = new Siniflar.clsAraBul();
                 Classes.ClassOrder.clsDetay detay = new Classes.ClassOrder.clsDetay();
                 try
                 {
-                    adr.ItemRef = frm.ID;
-                    adr.isVariant = frm.varyantli;
-                    if (adr.isVariant && clsFormUtils.VaryantSec(adr) == false) throw new ApplicationException("Varyant Seçilmedi");
-                    if (clsFormUtils.GetItemInfo(adr, detay, true, true) == false) throw new ApplicationException("Malzeme çekilirken hata");
+                    adr.stokID = frm.ID;
+                    adr.varyantli = frm.varyantli;
+                    if (adr.varyantli && clsFormUtils.VaryantSec(adr) == false) throw new ApplicationException("Varyant Seçilmedi");
+                    if (clsFormUtils.MalzemeBilgisiAl(adr, detay, true, true) == false) throw new ApplicationException("Malzeme çekilirken hata");
 
                     // detaya malzeme ekle
                     BindingList<Classes.ClassFicheLines> fisDetay = new BindingList<Classes.ClassFicheLines>(fis.detay.OfType<Classes.ClassFicheLines>().ToList());
@@ -1443,7 +1443,7 @@ namespace GalneNor.Forms
             this.label10.Size = new System.Drawing.Size(100, 20);
             this.label10.Text = "Toplam İndirim";
             // 
-            // fSiparis
+            // FormSiparis
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;

@@ -512,6 +512,39 @@ namespace GalneNor.General
         }
 
         /// <summary>
+        /// The same for a line of the English-named documents (GalneNor.Classes): the details are
+        /// read as above and copied across under the English names.
+        /// </summary>
+        public static bool MalzemeBilgisiAl(clsAraBul bulunan, Classes.ClassFicheLines malzeme, bool birimFiyat, bool kampanya)
+        {
+            baseFicheDetail m = new baseFicheDetail();
+            if (!MalzemeBilgisiAl(bulunan, m, birimFiyat, kampanya))
+                return false;
+            malzeme.ItemRef = m.stokID;
+            malzeme.ItemCode = m.stokKod;
+            malzeme.ItemName = m.stokAdi;
+            malzeme.VariantRef = m.varyantID;
+            malzeme.VariantCode = m.varyantKod;
+            malzeme.VariantName = m.varyantAdi;
+            malzeme.Vat = m.kdv;
+            malzeme.Price = m.birimFiyat;
+            malzeme.indType1 = m.indType1;
+            malzeme.indYuzde1 = m.indYuzde1;
+            malzeme.indTutar1 = m.indTutar1;
+            malzeme.indType2 = m.indType2;
+            malzeme.indYuzde2 = m.indYuzde2;
+            malzeme.indTutar2 = m.indTutar2;
+            malzeme.UnitCode = m.birim;
+            malzeme.Usref = m.USREF;
+            malzeme.Uomref = m.UOMREF;
+            malzeme.Conv1 = m.CON1;
+            malzeme.Conv2 = m.CON2;
+            malzeme.DivUnit = m.DIVUNIT;
+            malzeme.Amount = m.miktar;
+            return true;
+        }
+
+        /// <summary>
         /// Overload that adds one unit.
         /// </summary>
         public static bool MalzemeArttir(clsAraBul bulunan, DataGrid grid, BindingList<baseFicheDetail> detay)
@@ -558,6 +591,23 @@ namespace GalneNor.General
             }
             return bulundu;
         }
+        /// <summary>
+        /// The same for the lines of the English-named documents (GalneNor.Classes).
+        /// </summary>
+        public static bool MalzemeArttir(clsAraBul bulunan, DataGrid grid, BindingList<Classes.ClassFicheLines> detay)
+        {
+            for (int i = 0; i < detay.Count; i++)
+            {
+                if (detay[i].ItemRef == bulunan.stokID && detay[i].VariantRef == bulunan.varyantID && detay[i].UnitCode == bulunan.birim)
+                {
+                    detay[i].Amount += (bulunan.birimliMiktar) ? bulunan.miktar : 1;
+                    grid.CurrentRowIndex = i;
+                    return true;
+                }
+            }
+            return false;
+        }
+
         /// <summary>
         /// Only the first line for the item is considered. It is used only when its remaining
         /// quantity covers malzeme.miktar.
