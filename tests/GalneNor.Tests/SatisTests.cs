@@ -109,8 +109,7 @@ namespace GalneNor.Tests
         {
             Kartlar();
             Stok(13, "S13", "Peynir", 30.0, 2, "B13");
-            clsGeneral.Ayarlar.server = "127.0.0.1";
-            clsGeneral.Ayarlar.serverPort = 9;
+            using (Sunucu erp = Sunucu.Erp())
             using (Sunucu s = Sunucu.LObject())
             using (FormSatisIrsaliye f = new FormSatisIrsaliye(false))
             {
@@ -137,7 +136,7 @@ namespace GalneNor.Tests
         }
 
         [Fact]
-        public void SalesOrder_WithADiscountedLine_IsSavedForSendInfo()
+        public void SalesOrder_WithADiscountedLine_IsSavedAndSentToTheErp()
         {
             Kartlar();
             using (FormSiparis f = new FormSiparis())
@@ -160,6 +159,17 @@ namespace GalneNor.Tests
             Assert.Equal(30.0, (double)Yerel("select toplamTutar from siparis where transfer=0 and cariID=5 and depoID=7"));
             Assert.Equal(10.0, (double)Yerel("select indYuzde1 from siparisSub where stokID=12 and indType1=1"));
             Assert.Equal(2, Convert.ToInt32(Yerel("select count(*) from siparisSub")));
+
+            // Send info: the order goes to ORFICHE/ORFLINE, its discount as a line of its own.
+            using (Sunucu s = Sunucu.Erp())
+            {
+                Assert.True(clsDatabase.StartSqlConnect());
+                Assert.True(clsDatabase.SendSiparisToServer());
+                Assert.Equal(30.0, Convert.ToDouble(s.Sql("select GROSSTOTAL from LG_001_01_ORFICHE where TRCODE=1 and CLIENTREF=5 and SOURCEINDEX=7")));
+                Assert.Equal(2, Convert.ToInt32(s.Sql("select count(*) from LG_001_01_ORFLINE where LINETYPE=0")));
+                Assert.Equal(2.0, Convert.ToDouble(s.Sql("select TOTAL from LG_001_01_ORFLINE where LINETYPE=2")));
+            }
+            Assert.True((bool)Yerel("select transfer from siparis"));
         }
 
         [Fact]
