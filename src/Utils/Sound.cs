@@ -13,6 +13,10 @@ namespace GalneNor.Utils
         {
             try
             {
+                // Mono's player spins on a pool thread for ever when there is no sound card, so
+                // a machine without one stays silent here.
+                if (Environment.OSVersion.Platform == PlatformID.Unix && !Directory.Exists("/dev/snd"))
+                    return;
                 SoundPlayer player = new SoundPlayer(new MemoryStream(wav));
                 if (async)
                     player.Play();
