@@ -57,10 +57,10 @@ namespace GalneNor.Forms
         }
 
         /// <summary>
-        /// Looks the text up as the other fiche screens do (barcode, then stock code) and copies
-        /// the item into satir.
+        /// Looks the text up as the other fiche screens do (barcode, then stock code) and fills
+        /// satir with the item.
         /// </summary>
-        private void MalzemeBul(string ara, Classes.ClassFicheLines satir)
+        private clsAraBul MalzemeBul(string ara, Classes.ClassFicheLines satir)
         {
             clsAraBul bulunan = new clsAraBul();
             if (!clsFormUtils.BarkodAra(ara, bulunan))
@@ -69,28 +69,9 @@ namespace GalneNor.Forms
             if (bulunan.varyantli)
                 if (!clsFormUtils.VaryantSec(bulunan))
                     throw new ApplicationException("Varyant Seçilmedi");
-
-            baseFicheDetail malzeme = new baseFicheDetail();
-            if (!clsFormUtils.MalzemeBilgisiAl(bulunan, malzeme, true, false))
+            if (!clsFormUtils.MalzemeBilgisiAl(bulunan, satir, true, false))
                 throw new ApplicationException("Malzeme çekilirken hata");
-
-            satir.ItemRef = malzeme.stokID;
-            satir.ItemCode = malzeme.stokKod;
-            satir.ItemName = malzeme.stokAdi;
-            satir.VariantRef = malzeme.varyantID;
-            satir.VariantCode = malzeme.varyantKod;
-            satir.VariantName = malzeme.varyantAdi;
-            satir.TrackType = malzeme.TrackType;
-            satir.LocTracking = malzeme.LocTracking;
-            satir.UnitCode = malzeme.birim;
-            satir.Usref = malzeme.USREF;
-            satir.Uomref = malzeme.UOMREF;
-            satir.Conv1 = malzeme.CON1;
-            satir.Conv2 = malzeme.CON2;
-            satir.DivUnit = malzeme.DIVUNIT;
-            satir.Price = malzeme.birimFiyat;
-            satir.Vat = malzeme.kdv;
-            satir.Amount = malzeme.miktar;
+            return bulunan;
         }
 
         private void textUretilecekKod_KeyPress(object sender, KeyPressEventArgs e)
@@ -142,7 +123,7 @@ namespace GalneNor.Forms
         }
 
         /// <summary>
-        /// Kullanılan malzeme okutma: the same item, variant and unit adds to its line.
+        /// Kullanılan malzeme okutma: a scan of an item already on the slip adds to its line.
         /// </summary>
         private void cmdBul_Click(object sender, EventArgs e)
         {
@@ -152,17 +133,12 @@ namespace GalneNor.Forms
             try
             {
                 Classes.ClassQuickProduction.clsDetay malzeme = new Classes.ClassQuickProduction.clsDetay();
-                MalzemeBul(textAra.Text, malzeme);
-
-                Classes.ClassQuickProduction.clsDetay satir = fis.detay.FirstOrDefault(c => c.ItemRef == malzeme.ItemRef && c.VariantRef == malzeme.VariantRef && c.UnitCode == malzeme.UnitCode);
-                if (satir != null)
-                    satir.Amount += malzeme.Amount;
-                else
+                clsAraBul bulunan = MalzemeBul(textAra.Text, malzeme);
+                if (!clsFormUtils.MalzemeArttir(bulunan, gridMalzeme, new BindingList<Classes.ClassFicheLines>(fis.detay.OfType<Classes.ClassFicheLines>().ToList())))
                 {
                     fis.detay.Add(malzeme);
-                    satir = malzeme;
+                    gridMalzeme.CurrentRowIndex = fis.detay.Count - 1;
                 }
-                gridMalzeme.CurrentRowIndex = fis.detay.IndexOf(satir);
                 guncelle();
                 Sound.ResourceSound(Properties.Resources.okey, true);
             }
