@@ -77,6 +77,11 @@ namespace GalneNor.General
             return Gonder(clsIletisim.enumType.TalepAmbarFisi, clsIletisim.SerializeToString(fis));
         }
 
+        public static bool SendDevirFisiToServerObject(clsDevirFisi fis)
+        {
+            return Gonder(clsIletisim.enumType.DevirFisi, clsIletisim.SerializeToString(fis));
+        }
+
         public static bool SendOneToplamaIcinAmbarFisiToServerObject(clsToplamaFisi fis)
         {
             return Gonder(clsIletisim.enumType.ToplamaAmbarFisi, clsIletisim.SerializeToString(fis));
