@@ -124,13 +124,63 @@ namespace GalneNor.Classes
         }
 
         /// <summary>
-        /// Ignores ID and returns a new empty object of another type. It never reads stored data.
+        /// Reads the slip and its lines from fireFisi/fireFisiSub; an empty slip if no header row
+        /// matches, null if any step throws.
         /// </summary>
-        public static ClassWarehouseTransfer Load(int ID)
+        public static ClassWastageFiche Load(int ID)
         {
             try
             {
-                ClassWarehouseTransfer _temp = new ClassWarehouseTransfer();
+                ClassWastageFiche _temp = new ClassWastageFiche();
+                System.Data.SqlServerCe.SqlCeCommand Komut = new System.Data.SqlServerCe.SqlCeCommand("SELECT * FROM fireFisi WHERE id=@id", General.clsGeneral.ceConn);
+                Komut.Parameters.AddWithValue("@id", ID);
+                System.Data.SqlServerCe.SqlCeDataReader Okuyucu = Komut.ExecuteReader();
+                if (Okuyucu.Read())
+                {
+                    _temp.Dates = (DateTime)Okuyucu["tarih"];
+                    _temp.Credate = (DateTime)Okuyucu["createTarih"];
+                    _temp.DoCode = Okuyucu["belgeNo"].ToString();
+                    _temp.Explanation1 = Okuyucu["aciklama1"].ToString();
+                    _temp.Explanation2 = Okuyucu["aciklama2"].ToString();
+                    _temp.SourceIndex = (Int32)Okuyucu["depoID"];
+                    _temp.ProjectRef = (Int32)Okuyucu["projeID"];
+                    General.clsDatabase.clsProjectBilgi projeBilgi = General.clsDatabase.projeBilgisiAl(_temp.ProjectRef);
+                    if (projeBilgi != null)
+                    {
+                        _temp.ProjectCode = projeBilgi.projeKod;
+                        _temp.ProjectName = projeBilgi.projeAdi;
+                    }
+                    System.Data.SqlServerCe.SqlCeCommand Komut2 = new System.Data.SqlServerCe.SqlCeCommand("SELECT * FROM fireFisiSub WHERE fireFisiID=@id", General.clsGeneral.ceConn);
+                    Komut2.Parameters.AddWithValue("@id", ID);
+                    System.Data.SqlServerCe.SqlCeDataReader Okuyucu2 = Komut2.ExecuteReader();
+                    while (Okuyucu2.Read())
+                    {
+                        clsDetay T = new clsDetay();
+                        _temp.detay.Add(T);
+                        T.ItemRef = (Int32)Okuyucu2["stokID"];
+                        T.VariantRef = (Int32)Okuyucu2["varyantID"];
+                        General.clsDatabase.clsStokBilgi stokBilgi = General.clsDatabase.stokBilgisiAl(T.ItemRef, T.VariantRef);
+                        if (stokBilgi != null)
+                        {
+                            T.ItemCode = stokBilgi.stokKod;
+                            T.ItemName = stokBilgi.stokAdi;
+                            T.VariantCode = stokBilgi.varyantKod;
+                            T.VariantName = stokBilgi.varyantAdi;
+                        }
+                        T.Price = (Double)Okuyucu2["birimFiyat"];
+                        T.Amount = (Double)Okuyucu2["miktar"];
+                        T.UnitCode = Okuyucu2["birim"].ToString();
+                        T.Conv1 = (Double)Okuyucu2["CON1"];
+                        T.Conv2 = (Double)Okuyucu2["CON2"];
+                        T.Usref = (Int32)Okuyucu2["USREF"];
+                        T.Uomref = (Int32)Okuyucu2["UOMREF"];
+                    }
+                    Okuyucu2.Close();
+                    Komut2.Dispose();
+                }
+                Okuyucu.Close();
+                Komut.Dispose();
+                _temp.TotalCal();
                 return _temp;
             }
             catch (Exception err)

@@ -16,7 +16,7 @@ namespace GalneNor.General
         {
             ServisTest,
             sayimEmail, sayimEksikFisi, sayimFazlaFisi,
-            SatisIrsaliye, AlisIrsaliye, DevirFisi, AmbarFisi, TalepAmbarFisi,
+            SatisIrsaliye, AlisIrsaliye, DevirFisi, FireFisi, SarfFisi, AmbarFisi, TalepAmbarFisi,
             SiparisSatis, SiparisAlis, ToplamaAmbarFisi, ToplamaKontrolIrsaliye,
             AracYuklemeAmbarFisi, UretimToplamaAmbarFisi, HizliUretim
         }

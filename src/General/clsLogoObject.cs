@@ -82,6 +82,16 @@ namespace GalneNor.General
             return Gonder(clsIletisim.enumType.DevirFisi, clsIletisim.SerializeToString(fis));
         }
 
+        public static bool SendFireFisiToServerObject(GalneNor.Classes.ClassWastageFiche fis)
+        {
+            return Gonder(clsIletisim.enumType.FireFisi, clsIletisim.SerializeToString(fis));
+        }
+
+        public static bool SendSarfFisiToServerObject(clsSarfFisi fis)
+        {
+            return Gonder(clsIletisim.enumType.SarfFisi, clsIletisim.SerializeToString(fis));
+        }
+
         public static bool SendOneToplamaIcinAmbarFisiToServerObject(clsToplamaFisi fis)
         {
             return Gonder(clsIletisim.enumType.ToplamaAmbarFisi, clsIletisim.SerializeToString(fis));

@@ -107,16 +107,63 @@ namespace GalneNor.Siniflar
         }
 
         /// <summary>
-        /// Returns a new, empty clsAmbarFisi without reading anything, so ID has no effect.
+        /// Reads the slip and its lines from sarfFisi/sarfFisiSub; an empty slip if no header row
+        /// matches, null if any step throws.
         /// </summary>
-        public static clsAmbarFisi Load(int ID)
+        public static clsSarfFisi Load(int ID)
         {
             try
             {
-                clsAmbarFisi fis = new clsAmbarFisi();
-
-
-
+                clsSarfFisi fis = new clsSarfFisi();
+                SqlCeCommand cmd = new SqlCeCommand("SELECT * FROM sarfFisi WHERE id=@id", clsGeneral.ceConn);
+                cmd.Parameters.AddWithValue("@id", ID);
+                SqlCeDataReader rd = cmd.ExecuteReader();
+                if (rd.Read())
+                {
+                    fis.tarih = (DateTime)rd["tarih"];
+                    fis.createTarih = (DateTime)rd["createTarih"];
+                    fis.belgeNo = rd["belgeNo"].ToString();
+                    fis.aciklama1 = rd["aciklama1"].ToString();
+                    fis.aciklama2 = rd["aciklama2"].ToString();
+                    fis.depoID = (int)rd["depoID"];
+                    fis.projeID = (int)rd["projeID"];
+                    clsDatabase.clsProjectBilgi PI = clsDatabase.projeBilgisiAl(fis.projeID);
+                    if (PI != null)
+                    {
+                        fis.projeKod = PI.projeKod;
+                        fis.projeAdi = PI.projeAdi;
+                    }
+                    SqlCeCommand cmd2 = new SqlCeCommand("SELECT * FROM sarfFisiSub WHERE sarfFisiID=@id", clsGeneral.ceConn);
+                    cmd2.Parameters.AddWithValue("@id", ID);
+                    SqlCeDataReader rd2 = cmd2.ExecuteReader();
+                    while (rd2.Read())
+                    {
+                        clsDetay DT = new clsDetay();
+                        fis.detay.Add(DT);
+                        DT.stokID = (int)rd2["stokID"];
+                        DT.varyantID = (int)rd2["varyantID"];
+                        clsDatabase.clsStokBilgi SInfo = clsDatabase.stokBilgisiAl(DT.stokID, DT.varyantID);
+                        if (SInfo != null)
+                        {
+                            DT.stokKod = SInfo.stokKod;
+                            DT.stokAdi = SInfo.stokAdi;
+                            DT.varyantKod = SInfo.varyantKod;
+                            DT.varyantAdi = SInfo.varyantAdi;
+                        }
+                        DT.birimFiyat = (double)rd2["birimFiyat"];
+                        DT.miktar = (double)rd2["miktar"];
+                        DT.birim = rd2["birim"].ToString();
+                        DT.CON1 = (double)rd2["CON1"];
+                        DT.CON2 = (double)rd2["CON2"];
+                        DT.USREF = (int)rd2["USREF"];
+                        DT.UOMREF = (int)rd2["UOMREF"];
+                    }
+                    rd2.Close();
+                    cmd2.Dispose();
+                }
+                rd.Close();
+                cmd.Dispose();
+                fis.TotalCal();
                 return fis;
             }
             catch

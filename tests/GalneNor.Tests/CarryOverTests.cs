@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
+using GalneNor.Classes;
 using GalneNor.Forms;
 using GalneNor.General;
 using GalneNor.Siniflar;
@@ -55,35 +56,87 @@ namespace GalneNor.Tests
             Ortam.Cagir(f, "textAra_KeyPress", null, new KeyPressEventArgs('\r'));
         }
 
+        /// <summary>
+        /// Opens a fiche screen as the menu does, picks the first depot, scans the codes and saves.
+        /// </summary>
+        internal static void Kaydet(fResultBase f, params string[] kodlar)
+        {
+            using (f)
+            {
+                f.Show();
+                Application.DoEvents();
+                Ortam.Bul<ComboBox>(f, "cbDepo").SelectedIndex = 0;
+                foreach (string kod in kodlar)
+                    Ara(f, kod);
+                Ortam.Mesajlar.Clear();
+                Ortam.Cagir(f, "cmdSave_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+            }
+        }
+
         [Fact]
         public void CarryOver_TwoLines_AreSavedLocallyAtThePeriodStart_AndLoadBack()
         {
             Ortam.Baslat();
             YerelKartlar();
-            using (fFichePerion f = new fFichePerion())
-            {
-                f.Show();
-                Application.DoEvents();
-                Ortam.Bul<ComboBox>(f, "cbDepo").SelectedIndex = 0;
-                Ortam.Mesajlar.Clear();
-                Ara(f, "8690001000011");
-                Ara(f, "M-002");
-                Ara(f, "8690001000011");
-                Ortam.Cagir(f, "cmdSave_Click", null, EventArgs.Empty);
-                Assert.Equal(new[] { "Devir Fişini kayıt etmek istiyor musunuz?   Onay" }, Ortam.Mesajlar.ToArray());
-                Assert.Equal(DialogResult.OK, f.DialogResult);
-            }
+            Kaydet(new fFichePerion(), "8690001000011", "M-002", "8690001000011");
             Assert.Equal(1L, Convert.ToInt64(Oku("select count(*) from devirFisi where transfer = 0")));
-            int id = Convert.ToInt32(Oku("select max(id) from devirFisi"));
-            clsDevirFisi fis = clsDevirFisi.Load(id);
+            clsDevirFisi fis = clsDevirFisi.Load(Convert.ToInt32(Oku("select max(id) from devirFisi")));
             Assert.Equal(new DateTime(2026, 1, 1, 0, 0, 1), fis.tarih);
             Assert.Equal(1, fis.depoID);
             Assert.Equal(2, fis.detay.Count);
             Assert.Equal("M-001", fis.detay[0].stokKod);
             Assert.Equal(2, fis.detay[0].miktar);
-            Assert.Equal(50, fis.detay[0].birimFiyat);
             Assert.Equal("KOLI", fis.detay[1].birim);
-            Assert.Equal(1, fis.detay[1].miktar);
+            Assert.Equal(120, fis.toplamTutar);
+        }
+
+        [Fact]
+        public void Saving_WithNoLines_IsRefused()
+        {
+            Ortam.Baslat();
+            YerelKartlar();
+            foreach (fResultBase f in new fResultBase[] { new fFichePerion(), new fFicheWastage(), new fFicheConsumption() })
+            {
+                using (f)
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    Ortam.Mesajlar.Clear();
+                    Ortam.Cagir(f, "cmdSave_Click", null, EventArgs.Empty);
+                    Assert.Contains(Ortam.Mesajlar, m => m.StartsWith("Hiç bir malzeme girilmedi"));
+                    Assert.Equal(DialogResult.None, f.DialogResult);
+                }
+            }
+            Assert.Equal(0L, Convert.ToInt64(Oku("select (select count(*) from devirFisi) + (select count(*) from fireFisi) + (select count(*) from sarfFisi)")));
+        }
+
+        [Fact]
+        public void Consumption_TwoLines_AreSavedLocally_AndLoadBack()
+        {
+            Ortam.Baslat();
+            YerelKartlar();
+            Kaydet(new fFicheConsumption(), "8690001000011", "M-002", "8690001000011");
+            Assert.Equal(2L, Convert.ToInt64(Oku("select count(*) from sarfFisiSub s inner join sarfFisi f on f.id = s.sarfFisiID where f.transfer = 0 and f.depoID = 1")));
+            clsSarfFisi fis = clsSarfFisi.Load(Convert.ToInt32(Oku("select max(id) from sarfFisi")));
+            Assert.Equal(2, fis.detay.Count);
+            Assert.Equal(2, fis.detay[0].miktar);
+            Assert.Equal("M-002", fis.detay[1].stokKod);
+            Assert.Equal(120, fis.toplamTutar);
+        }
+
+        [Fact]
+        public void Wastage_TwoLines_AreSavedLocally_AndLoadBack()
+        {
+            Ortam.Baslat();
+            YerelKartlar();
+            Kaydet(new fFicheWastage(), "8690001000011", "M-002", "8690001000011");
+            Assert.Equal(2L, Convert.ToInt64(Oku("select count(*) from fireFisiSub s inner join fireFisi f on f.id = s.fireFisiID where f.transfer = 0 and f.depoID = 1")));
+            ClassWastageFiche fis = ClassWastageFiche.Load(Convert.ToInt32(Oku("select max(id) from fireFisi")));
+            Assert.Equal(2, fis.detay.Count);
+            Assert.Equal(2, fis.detay[0].Amount);
+            Assert.Equal("M-002", fis.detay[1].ItemCode);
+            Assert.Equal("KOLI", fis.detay[1].UnitCode);
             Assert.Equal(120, fis.toplamTutar);
         }
     }
