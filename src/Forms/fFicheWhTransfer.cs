@@ -498,8 +498,8 @@ namespace GalneNor.Forms
                 clsAmbarFisiOnline.clsDetay detay = fis.detay[gridMalzeme.CurrentRowIndex];
 
                 // Quantity cannot be edited on a line with SL entries, because its quantity is the
-                // sum of those entries. Lines whose InsertAmount is 0 are blocked the same way.
-                if (detay.InsertAmount == 0 || detay.SL.Count > 0)
+                // sum of those entries.
+                if (detay.SL.Count > 0)
                 {
                     MessageBox.Show("Stok yerli üründe, miktar değişimi kapalı", "Dikkat");
                     return;
