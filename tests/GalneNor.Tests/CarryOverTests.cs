@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using GalneNor.Classes;
@@ -52,7 +54,9 @@ namespace GalneNor.Tests
         {
             Ortam.Bul<TabControl>(f, "tabSiparis").SelectedIndex = 1;
             Application.DoEvents();
-            Ortam.Bul<TextBox>(f, "textAra").Text = kod;
+            TextBox ara = Ortam.Bul<TextBox>(f, "textAra");
+            ara.Text = "";
+            ara.Text = kod;
             Ortam.Cagir(f, "textAra_KeyPress", null, new KeyPressEventArgs('\r'));
         }
 
@@ -138,6 +142,35 @@ namespace GalneNor.Tests
             Assert.Equal("M-002", fis.detay[1].ItemCode);
             Assert.Equal("KOLI", fis.detay[1].UnitCode);
             Assert.Equal(120, fis.toplamTutar);
+        }
+
+        [Fact]
+        public void WithALotLine_EachFicheGoesToTheObjectServer_AndNothingLocally()
+        {
+            Ortam.Baslat();
+            YerelKartlar();
+            using (Sunucu erp = Sunucu.Erp())
+            using (Sunucu s = Sunucu.LObject())
+            {
+                foreach (fResultBase f in new fResultBase[] { new fFichePerion(), new fFicheWastage(), new fFicheConsumption() })
+                {
+                    Ortam.Sonraki(d =>
+                    {
+                        if (!(d is fItemSerialLotLoc)) return false;
+                        Ortam.Bul<TextBox>(d, "textLotNo").Text = "L-9";
+                        Ortam.Cagir(d, "cmdTamam_Click", null, EventArgs.Empty);
+                        return true;
+                    });
+                    Kaydet(f, "8690001000011", "8690001000035");
+                }
+                string[] belgeler = s.Belgeler();
+                Assert.Equal(new[] { "DevirFisi", "FireFisi", "SarfFisi" }, belgeler.Select(b => Path.GetFileNameWithoutExtension(b).Substring(5)).ToArray());
+                Assert.All(belgeler, b => Assert.Contains("<SeriLotNo>L-9</SeriLotNo>", File.ReadAllText(b)));
+                Assert.Equal(1, clsIletisim.FromXml<clsDevirFisi>(File.ReadAllText(belgeler[0])).detay[1].SL.Count);
+                Assert.Equal(new[] { 101, 103 }, clsIletisim.FromXml<ClassWastageFiche>(File.ReadAllText(belgeler[1])).detay.Select(d => d.ItemRef).ToArray());
+                Assert.Equal(new[] { 101, 103 }, clsIletisim.FromXml<clsSarfFisi>(File.ReadAllText(belgeler[2])).detay.Select(d => d.stokID).ToArray());
+                Assert.Equal(0L, Convert.ToInt64(Oku("select (select count(*) from devirFisi) + (select count(*) from fireFisi) + (select count(*) from sarfFisi)")));
+            }
         }
     }
 }
