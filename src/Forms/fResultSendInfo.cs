@@ -66,7 +66,8 @@ namespace GalneNor.Forms
                 clsDatabase.StopSqlConnect();
 
                 List<int> satis = Bekleyenler("satisIrsaliye"), alis = Bekleyenler("alisIrsaliye");
-                if (satis.Count + alis.Count == 0)
+                List<int> devir = Bekleyenler("devirFisi"), fire = Bekleyenler("fireFisi"), sarf = Bekleyenler("sarfFisi");
+                if (satis.Count + alis.Count + devir.Count + fire.Count + sarf.Count == 0)
                     return;
                 mesaj.MesajGoster("Belgeler gönderiliyor...");
                 if (!clsLogoObject.StartLObjectConnect())
@@ -78,6 +79,12 @@ namespace GalneNor.Forms
                     Belge("Satış irsaliyesi " + id, "satisIrsaliye", id, clsLogoObject.SendSatisIrsaliyeToServerObject(clsSatisIrsaliye.Load(id)));
                 foreach (int id in alis)
                     Belge("Alış irsaliyesi " + id, "alisIrsaliye", id, clsLogoObject.SendAlisIrsaliyeToServerObject(clsAlisIrsaliye.Load(id)));
+                foreach (int id in devir)
+                    Belge("Devir fişi " + id, "devirFisi", id, clsLogoObject.SendDevirFisiToServerObject(clsDevirFisi.Load(id)));
+                foreach (int id in fire)
+                    Belge("Fire fişi " + id, "fireFisi", id, clsLogoObject.SendFireFisiToServerObject(GalneNor.Classes.ClassWastageFiche.Load(id)));
+                foreach (int id in sarf)
+                    Belge("Sarf fişi " + id, "sarfFisi", id, clsLogoObject.SendSarfFisiToServerObject(clsSarfFisi.Load(id)));
                 clsLogoObject.StopLObjectConnect();
             }
             catch (Exception ex)

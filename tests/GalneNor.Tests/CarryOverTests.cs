@@ -172,5 +172,29 @@ namespace GalneNor.Tests
                 Assert.Equal(0L, Convert.ToInt64(Oku("select (select count(*) from devirFisi) + (select count(*) from fireFisi) + (select count(*) from sarfFisi)")));
             }
         }
+
+        [Fact]
+        public void SendInfo_SendsTheLocallySavedFiches_AndMarksThemSent()
+        {
+            Ortam.Baslat();
+            YerelKartlar();
+            Kaydet(new fFichePerion(), "8690001000011", "M-002");
+            Kaydet(new fFicheWastage(), "8690001000011", "M-002");
+            Kaydet(new fFicheConsumption(), "8690001000011", "M-002");
+            using (Sunucu erp = Sunucu.Erp())
+            using (Sunucu s = Sunucu.LObject())
+            {
+                using (fResultSendInfo f = new fResultSendInfo())
+                {
+                    f.Show();
+                    Ortam.Cagir(f, "cmdGonder_Click", null, EventArgs.Empty);
+                    f.Close();
+                }
+                string[] belgeler = s.Belgeler();
+                Assert.Equal(new[] { "DevirFisi", "FireFisi", "SarfFisi" }, belgeler.Select(b => Path.GetFileNameWithoutExtension(b).Substring(5)).ToArray());
+                Assert.Equal(new[] { 101, 102 }, clsIletisim.FromXml<ClassWastageFiche>(File.ReadAllText(belgeler[1])).detay.Select(d => d.ItemRef).ToArray());
+                Assert.Equal(0L, Convert.ToInt64(Oku("select (select count(*) from devirFisi where transfer = 0) + (select count(*) from fireFisi where transfer = 0) + (select count(*) from sarfFisi where transfer = 0)")));
+            }
+        }
     }
 }
