@@ -65,10 +65,19 @@ namespace GalneNor.Tests
         /// </summary>
         internal static void Kaydet(fResultBase f, params string[] kodlar)
         {
+            Kaydet(f, null, kodlar);
+        }
+
+        /// <summary>
+        /// As Kaydet, with once run on the screen before the scans.
+        /// </summary>
+        internal static void Kaydet(fResultBase f, Action<Form> once, params string[] kodlar)
+        {
             using (f)
             {
                 f.Show();
                 Application.DoEvents();
+                if (once != null) once(f);
                 Ortam.Bul<ComboBox>(f, "cbDepo").SelectedIndex = 0;
                 foreach (string kod in kodlar)
                     Ara(f, kod);
@@ -134,13 +143,25 @@ namespace GalneNor.Tests
         {
             Ortam.Baslat();
             YerelKartlar();
-            Kaydet(new fFicheWastage(), "8690001000011", "M-002", "8690001000011");
+            using (Sunucu erp = Sunucu.Erp())
+            {
+                Ortam.Sonraki(d =>
+                {
+                    if (!(d is fResultSelect)) return false;
+                    Ortam.Cagir(d, "cmdBul_Click", null, EventArgs.Empty);
+                    Ortam.Cagir(d, "cmdSec_Click", null, EventArgs.Empty);
+                    if (d.DialogResult != DialogResult.OK) d.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
+                Kaydet(new fFicheWastage(), f => Ortam.Cagir(f, "cmdProjeSec_Click", null, EventArgs.Empty), "8690001000011", "M-002", "8690001000011");
+            }
             Assert.Equal(2L, Convert.ToInt64(Oku("select count(*) from fireFisiSub s inner join fireFisi f on f.id = s.fireFisiID where f.transfer = 0 and f.depoID = 1")));
             ClassWastageFiche fis = ClassWastageFiche.Load(Convert.ToInt32(Oku("select max(id) from fireFisi")));
             Assert.Equal(2, fis.detay.Count);
             Assert.Equal(2, fis.detay[0].Amount);
             Assert.Equal("M-002", fis.detay[1].ItemCode);
             Assert.Equal("KOLI", fis.detay[1].UnitCode);
+            Assert.Equal("P-9", fis.ProjectCode);
             Assert.Equal(120, fis.toplamTutar);
         }
 
