@@ -1,6 +1,6 @@
 namespace GalneNor.Forms
 {
-    partial class fListSozlesme
+    partial class FormOnlineAlisSiparis
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -64,6 +64,7 @@ namespace GalneNor.Forms
             this.cmdAlisaCevir.Size = new System.Drawing.Size(80, 26);
             this.cmdAlisaCevir.TabIndex = 37;
             this.cmdAlisaCevir.Text = "Alışa Çevir";
+            this.cmdAlisaCevir.Click += new System.EventHandler(this.cmdAlisaCevir_Click);
             // 
             // kolonTutar
             // 
@@ -79,6 +80,7 @@ namespace GalneNor.Forms
             this.cmdOnayla.Size = new System.Drawing.Size(62, 26);
             this.cmdOnayla.TabIndex = 35;
             this.cmdOnayla.Text = "Onayla";
+            this.cmdOnayla.Click += new System.EventHandler(this.cmdOnayla_Click);
             // 
             // cmdCancel
             // 
@@ -87,6 +89,7 @@ namespace GalneNor.Forms
             this.cmdCancel.Size = new System.Drawing.Size(60, 26);
             this.cmdCancel.TabIndex = 36;
             this.cmdCancel.Text = "Kapat";
+            this.cmdCancel.Click += new System.EventHandler(this.cmdCancel_Click);
             // 
             // cmdKod
             // 
@@ -136,6 +139,7 @@ namespace GalneNor.Forms
             this.gridSelect.Size = new System.Drawing.Size(240, 203);
             this.gridSelect.TabIndex = 32;
             this.gridSelect.TableStyles.Add(this.dataGridTableStyle1);
+            this.gridSelect.CurrentCellChanged += new System.EventHandler(this.gridSelect_CurrentCellChanged);
             // 
             // dataGridTableStyle1
             // 
@@ -184,6 +188,7 @@ namespace GalneNor.Forms
             this.Controls.Add(this.gridSelect);
             this.Controls.Add(this.cmdRefresh);
             this.Name = "fListSozlesme";
+            this.Text = "Sipariş K. Alış";
             this.Load += new System.EventHandler(this.fListSozlesme_Load);
             this.ResumeLayout(false);
 
@@ -192,7 +197,7 @@ namespace GalneNor.Forms
         private System.Windows.Forms.DataGridTextBoxColumn kolonBelgeNo;
         private System.Windows.Forms.DataGridTextBoxColumn kolonCariKod;
         private System.Windows.Forms.DataGridTextBoxColumn kolonCariAdi;
-        private System.Windows.Forms.Button cmdAlisaCevir;
+        protected System.Windows.Forms.Button cmdAlisaCevir;
         private System.Windows.Forms.DataGridTextBoxColumn kolonTutar;
         private System.Windows.Forms.Button cmdOnayla;
         private System.Windows.Forms.Button cmdCancel;

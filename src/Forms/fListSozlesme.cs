@@ -10,10 +10,13 @@ using GalneNor.General;
 
 namespace GalneNor.Forms
 {
-    public partial class fListSozlesme : GalneNor.Forms.fResultBase
+    public partial class FormOnlineAlisSiparis : GalneNor.Forms.fResultBase
     {
-      
-       public fListSozlesme()
+       // The same list serves open sales orders (fListSalesOrder): TRCODE 1, turned into a sales
+       // dispatch.
+       protected bool satis = false;
+
+       public FormOnlineAlisSiparis()
         {
             InitializeComponent();
         }
@@ -59,7 +62,7 @@ namespace GalneNor.Forms
                 // STATUS is shown as one character: 1 becomes "Ö", 2 becomes "X", 4 becomes a
                 // blank and any other value "?". The click handlers map these characters back to
                 // the numbers, so the two mappings must stay in step.
-                sqlStr += " (case STATUS  when 1 then 'Ö' when 2 then 'X' when 4 then ' ' else '?' end) as DURUM, F.FICHENO , F.LOGICALREF, F.DATE_, F.DOCODE, " + (clsGeneral.aktifKullanici.siparisGenelFiyatGoremez ? "" :" F.NETTOTAL, ") +" C.CODE, C.DEFINITION_  from " + clsGeneral.Ayarlar.LogoTamDonem + "ORFICHE F LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "CLCARD C ON C.LOGICALREF = F.CLIENTREF  WHERE F.TRCODE = 2  AND F.LOGICALREF IN (SELECT ORDFICHEREF FROM " + clsGeneral.Ayarlar.LogoTamDonem + "ORFLINE WHERE CLOSED=0 AND AMOUNT>SHIPPEDAMOUNT)  ORDER BY F.DATE_ DESC";
+                sqlStr += " (case STATUS  when 1 then 'Ö' when 2 then 'X' when 4 then ' ' else '?' end) as DURUM, F.FICHENO , F.LOGICALREF, F.DATE_, F.DOCODE, " + (clsGeneral.aktifKullanici.siparisGenelFiyatGoremez ? "" :" F.NETTOTAL, ") +" C.CODE, C.DEFINITION_  from " + clsGeneral.Ayarlar.LogoTamDonem + "ORFICHE F LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "CLCARD C ON C.LOGICALREF = F.CLIENTREF  WHERE F.TRCODE = " + (satis ? "1" : "2") + "  AND F.LOGICALREF IN (SELECT ORDFICHEREF FROM " + clsGeneral.Ayarlar.LogoTamDonem + "ORFLINE WHERE CLOSED=0 AND AMOUNT>SHIPPEDAMOUNT)  ORDER BY F.DATE_ DESC";
 
 
 
@@ -143,7 +146,7 @@ namespace GalneNor.Forms
                 }
 
 
-                FormSiparisToSatis fForm = new FormSiparisToSatis(id, false, siparisTamamive);
+                FormSiparisToSatis fForm = new FormSiparisToSatis(id, satis, siparisTamamive);
                 Cursor.Current = Cursors.WaitCursor;
                 if (fForm.ShowDialog() == DialogResult.OK)
                 {

@@ -67,6 +67,16 @@ namespace GalneNor.General
             return Gonder(clsIletisim.enumType.AlisIrsaliye, clsIletisim.SerializeToString(fis));
         }
 
+        public static bool SendOneOnlineSiparisToSatisToServerObject(clsOnlineSiparis fis)
+        {
+            return Gonder(clsIletisim.enumType.SiparisSatis, clsIletisim.SerializeToString(fis));
+        }
+
+        public static bool SendOneOnlineSiparisToAlisToServerObject(clsOnlineSiparis fis)
+        {
+            return Gonder(clsIletisim.enumType.SiparisAlis, clsIletisim.SerializeToString(fis));
+        }
+
         public static bool SendOneOnlineAmbarFisiToServerObject(clsAmbarFisiOnline fis)
         {
             return Gonder(clsIletisim.enumType.AmbarFisi, clsIletisim.SerializeToString(fis));
