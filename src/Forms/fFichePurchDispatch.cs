@@ -452,10 +452,12 @@ namespace GalneNor.Forms
                     if (flag)
                     {
                         if (this.BilgiGonder())
+                        {
+                            Cursor.Current = Cursors.Default;
+                            int num = (int)MessageBox.Show("Alış " + (this.fis.iade ? "İade " : "") + "İrsaliyesi başarı ile kaydedildi.", "Dikkat");
                             this.DialogResult = DialogResult.OK;
+                        }
                         Cursor.Current = Cursors.Default;
-                        int num = (int)MessageBox.Show("Alış " + (this.fis.iade ? "İade " : "") + "İrsaliyesi başarı ile kaydedildi.", "Dikkat");
-                        this.DialogResult = DialogResult.OK;
                     }
                     else
                     {
