@@ -29,7 +29,7 @@ namespace GalneNor.General
             try
             {
                 IAsyncResult r = client.BeginConnect(ayarlar.LObjectServer, ayarlar.LObjectPort, null, null);
-                if (!r.AsyncWaitHandle.WaitOne(10000) || !client.Connected)
+                if (!r.AsyncWaitHandle.WaitOne(10000))
                     throw new SocketException((int)SocketError.TimedOut);
                 client.EndConnect(r);
                 client.ReceiveTimeout = client.SendTimeout = zamanAsimi;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using GalneNor.Forms;
@@ -38,7 +39,10 @@ namespace GalneNor.Tests
         {
             string klasor = Ortam.Baslat();
             File.WriteAllText(Path.Combine(klasor, "GalneNor.exe"), "eski");
-            int port = 18766;
+            TcpListener bos = new TcpListener(IPAddress.Loopback, 0);
+            bos.Start();
+            int port = ((IPEndPoint)bos.LocalEndpoint).Port;
+            bos.Stop();
             clsGeneral.upgradeURL = "http://127.0.0.1:" + port + "/upgrade.xml";
             byte[] zip;
             using (MemoryStream ms = new MemoryStream())
