@@ -29,7 +29,7 @@ namespace GalneNor.General
             try
             {
                 IAsyncResult r = client.BeginConnect(ayarlar.LObjectServer, ayarlar.LObjectPort, null, null);
-                if (!r.AsyncWaitHandle.WaitOne(10000) || !client.Connected)
+                if (!r.AsyncWaitHandle.WaitOne(10000))
                     throw new SocketException((int)SocketError.TimedOut);
                 client.EndConnect(r);
                 client.ReceiveTimeout = client.SendTimeout = zamanAsimi;
@@ -65,6 +65,16 @@ namespace GalneNor.General
         public static bool SendAlisIrsaliyeToServerObject(clsAlisIrsaliye fis)
         {
             return Gonder(clsIletisim.enumType.AlisIrsaliye, clsIletisim.SerializeToString(fis));
+        }
+
+        public static bool SendOneOnlineSiparisToSatisToServerObject(clsOnlineSiparis fis)
+        {
+            return Gonder(clsIletisim.enumType.SiparisSatis, clsIletisim.SerializeToString(fis));
+        }
+
+        public static bool SendOneOnlineSiparisToAlisToServerObject(clsOnlineSiparis fis)
+        {
+            return Gonder(clsIletisim.enumType.SiparisAlis, clsIletisim.SerializeToString(fis));
         }
 
         public static bool SendOneOnlineAmbarFisiToServerObject(clsAmbarFisiOnline fis)
