@@ -29,7 +29,7 @@ namespace GalneNor.General
             try
             {
                 IAsyncResult r = client.BeginConnect(ayarlar.LObjectServer, ayarlar.LObjectPort, null, null);
-                if (!r.AsyncWaitHandle.WaitOne(10000) || !client.Connected)
+                if (!r.AsyncWaitHandle.WaitOne(10000))
                     throw new SocketException((int)SocketError.TimedOut);
                 client.EndConnect(r);
                 client.ReceiveTimeout = client.SendTimeout = zamanAsimi;
@@ -67,6 +67,16 @@ namespace GalneNor.General
             return Gonder(clsIletisim.enumType.AlisIrsaliye, clsIletisim.SerializeToString(fis));
         }
 
+        public static bool SendOneOnlineSiparisToSatisToServerObject(clsOnlineSiparis fis)
+        {
+            return Gonder(clsIletisim.enumType.SiparisSatis, clsIletisim.SerializeToString(fis));
+        }
+
+        public static bool SendOneOnlineSiparisToAlisToServerObject(clsOnlineSiparis fis)
+        {
+            return Gonder(clsIletisim.enumType.SiparisAlis, clsIletisim.SerializeToString(fis));
+        }
+
         public static bool SendOneOnlineAmbarFisiToServerObject(clsAmbarFisiOnline fis)
         {
             return Gonder(clsIletisim.enumType.AmbarFisi, clsIletisim.SerializeToString(fis));
@@ -75,6 +85,21 @@ namespace GalneNor.General
         public static bool SendOneOnlineTalepToAmbarFisiToServerObject(clsOnlineTalepFisi fis)
         {
             return Gonder(clsIletisim.enumType.TalepAmbarFisi, clsIletisim.SerializeToString(fis));
+        }
+
+        public static bool SendDevirFisiToServerObject(clsDevirFisi fis)
+        {
+            return Gonder(clsIletisim.enumType.DevirFisi, clsIletisim.SerializeToString(fis));
+        }
+
+        public static bool SendFireFisiToServerObject(GalneNor.Classes.ClassWastageFiche fis)
+        {
+            return Gonder(clsIletisim.enumType.FireFisi, clsIletisim.SerializeToString(fis));
+        }
+
+        public static bool SendSarfFisiToServerObject(clsSarfFisi fis)
+        {
+            return Gonder(clsIletisim.enumType.SarfFisi, clsIletisim.SerializeToString(fis));
         }
 
         public static bool SendOneToplamaIcinAmbarFisiToServerObject(clsToplamaFisi fis)
