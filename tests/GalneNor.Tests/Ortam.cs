@@ -72,8 +72,18 @@ namespace GalneNor.Tests
                         Form hedef = f;
                         f.BeginInvoke((MethodInvoker)delegate
                         {
-                            if (!hedef.Visible || !isle(hedef))
-                                isleyiciler.Add(isle);
+                            try
+                            {
+                                if (!hedef.Visible || !isle(hedef))
+                                    isleyiciler.Add(isle);
+                            }
+                            catch (Exception ex)
+                            {
+                                // A failing handler closes its dialog, so the test fails
+                                // instead of waiting for ever.
+                                Mesajlar.Add("HATA: " + ex);
+                                hedef.Close();
+                            }
                         });
                     }
                 }
