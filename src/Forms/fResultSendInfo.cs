@@ -63,7 +63,6 @@ namespace GalneNor.Forms
                 mesaj.MesajGoster("Sayımlar gönderiliyor...");
                 foreach (int id in Bekleyenler("sayim"))
                     Yaz("Sayım " + id, clsDatabase.SendSayimToServer(id));
-                clsDatabase.StopSqlConnect();
 
                 List<int> satis = Bekleyenler("satisIrsaliye"), alis = Bekleyenler("alisIrsaliye");
                 List<int> devir = Bekleyenler("devirFisi"), fire = Bekleyenler("fireFisi"), sarf = Bekleyenler("sarfFisi");
@@ -85,7 +84,6 @@ namespace GalneNor.Forms
                     Belge("Fire fişi " + id, "fireFisi", id, clsLogoObject.SendFireFisiToServerObject(GalneNor.Classes.ClassWastageFiche.Load(id)));
                 foreach (int id in sarf)
                     Belge("Sarf fişi " + id, "sarfFisi", id, clsLogoObject.SendSarfFisiToServerObject(clsSarfFisi.Load(id)));
-                clsLogoObject.StopLObjectConnect();
             }
             catch (Exception ex)
             {
