@@ -4,18 +4,12 @@ using GalneNor.Forms;
 using GalneNor.General;
 using Xunit;
 
+using static GalneNor.Tests.Ortam;
+
 namespace GalneNor.Tests
 {
     public class BilgiGonderTests
     {
-        private static object Yerel(string sql, params object[] degerler)
-        {
-            SqlCeCommand cmd = new SqlCeCommand(sql, clsGeneral.ceConn);
-            for (int i = 0; i < degerler.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, degerler[i]);
-            return cmd.ExecuteScalar();
-        }
-
         /// <summary>
         /// An unsent order, cash collection, cheque roll, count and sales dispatch, as the
         /// screens save them.

@@ -9,6 +9,8 @@ using GalneNor.General;
 using GalneNor.Siniflar;
 using Xunit;
 
+using static GalneNor.Tests.Ortam;
+
 namespace GalneNor.Tests
 {
     /// <summary>
@@ -17,19 +19,6 @@ namespace GalneNor.Tests
     /// </summary>
     public class CarryOverTests
     {
-        internal static void Yerel(string sql, params object[] degerler)
-        {
-            SqlCeCommand cmd = new SqlCeCommand(sql, clsGeneral.ceConn);
-            for (int i = 0; i < degerler.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, degerler[i]);
-            cmd.ExecuteNonQuery();
-        }
-
-        internal static object Oku(string sql)
-        {
-            return new SqlCeCommand(sql, clsGeneral.ceConn).ExecuteScalar();
-        }
-
         /// <summary>
         /// Two depots, a period, a project and two items: M-001 and M-002 plain, M-003 lot-tracked.
         /// </summary>
@@ -93,8 +82,8 @@ namespace GalneNor.Tests
             Ortam.Baslat();
             YerelKartlar();
             Kaydet(new fFichePerion(), "8690001000011", "M-002", "8690001000011");
-            Assert.Equal(1L, Convert.ToInt64(Oku("select count(*) from devirFisi where transfer = 0")));
-            clsDevirFisi fis = clsDevirFisi.Load(Convert.ToInt32(Oku("select max(id) from devirFisi")));
+            Assert.Equal(1L, Convert.ToInt64(Yerel("select count(*) from devirFisi where transfer = 0")));
+            clsDevirFisi fis = clsDevirFisi.Load(Convert.ToInt32(Yerel("select max(id) from devirFisi")));
             Assert.Equal(new DateTime(2026, 1, 1, 0, 0, 1), fis.tarih);
             Assert.Equal(1, fis.depoID);
             Assert.Equal(2, fis.detay.Count);
@@ -121,7 +110,7 @@ namespace GalneNor.Tests
                     Assert.Equal(DialogResult.None, f.DialogResult);
                 }
             }
-            Assert.Equal(0L, Convert.ToInt64(Oku("select (select count(*) from devirFisi) + (select count(*) from fireFisi) + (select count(*) from sarfFisi)")));
+            Assert.Equal(0L, Convert.ToInt64(Yerel("select (select count(*) from devirFisi) + (select count(*) from fireFisi) + (select count(*) from sarfFisi)")));
         }
 
         [Fact]
@@ -130,8 +119,8 @@ namespace GalneNor.Tests
             Ortam.Baslat();
             YerelKartlar();
             Kaydet(new fFicheConsumption(), "8690001000011", "M-002", "8690001000011");
-            Assert.Equal(2L, Convert.ToInt64(Oku("select count(*) from sarfFisiSub s inner join sarfFisi f on f.id = s.sarfFisiID where f.transfer = 0 and f.depoID = 1")));
-            clsSarfFisi fis = clsSarfFisi.Load(Convert.ToInt32(Oku("select max(id) from sarfFisi")));
+            Assert.Equal(2L, Convert.ToInt64(Yerel("select count(*) from sarfFisiSub s inner join sarfFisi f on f.id = s.sarfFisiID where f.transfer = 0 and f.depoID = 1")));
+            clsSarfFisi fis = clsSarfFisi.Load(Convert.ToInt32(Yerel("select max(id) from sarfFisi")));
             Assert.Equal(2, fis.detay.Count);
             Assert.Equal(2, fis.detay[0].miktar);
             Assert.Equal("M-002", fis.detay[1].stokKod);
@@ -155,8 +144,8 @@ namespace GalneNor.Tests
                 });
                 Kaydet(new fFicheWastage(), f => Ortam.Cagir(f, "cmdProjeSec_Click", null, EventArgs.Empty), "8690001000011", "M-002", "8690001000011");
             }
-            Assert.Equal(2L, Convert.ToInt64(Oku("select count(*) from fireFisiSub s inner join fireFisi f on f.id = s.fireFisiID where f.transfer = 0 and f.depoID = 1")));
-            ClassWastageFiche fis = ClassWastageFiche.Load(Convert.ToInt32(Oku("select max(id) from fireFisi")));
+            Assert.Equal(2L, Convert.ToInt64(Yerel("select count(*) from fireFisiSub s inner join fireFisi f on f.id = s.fireFisiID where f.transfer = 0 and f.depoID = 1")));
+            ClassWastageFiche fis = ClassWastageFiche.Load(Convert.ToInt32(Yerel("select max(id) from fireFisi")));
             Assert.Equal(2, fis.detay.Count);
             Assert.Equal(2, fis.detay[0].Amount);
             Assert.Equal("M-002", fis.detay[1].ItemCode);
@@ -190,7 +179,7 @@ namespace GalneNor.Tests
                 Assert.Equal(1, clsIletisim.FromXml<clsDevirFisi>(File.ReadAllText(belgeler[0])).detay[1].SL.Count);
                 Assert.Equal(new[] { 101, 103 }, clsIletisim.FromXml<ClassWastageFiche>(File.ReadAllText(belgeler[1])).detay.Select(d => d.ItemRef).ToArray());
                 Assert.Equal(new[] { 101, 103 }, clsIletisim.FromXml<clsSarfFisi>(File.ReadAllText(belgeler[2])).detay.Select(d => d.stokID).ToArray());
-                Assert.Equal(0L, Convert.ToInt64(Oku("select (select count(*) from devirFisi) + (select count(*) from fireFisi) + (select count(*) from sarfFisi)")));
+                Assert.Equal(0L, Convert.ToInt64(Yerel("select (select count(*) from devirFisi) + (select count(*) from fireFisi) + (select count(*) from sarfFisi)")));
             }
         }
 
@@ -214,7 +203,7 @@ namespace GalneNor.Tests
                 string[] belgeler = s.Belgeler();
                 Assert.Equal(new[] { "DevirFisi", "FireFisi", "SarfFisi" }, belgeler.Select(b => Path.GetFileNameWithoutExtension(b).Substring(5)).ToArray());
                 Assert.Equal(new[] { 101, 102 }, clsIletisim.FromXml<ClassWastageFiche>(File.ReadAllText(belgeler[1])).detay.Select(d => d.ItemRef).ToArray());
-                Assert.Equal(0L, Convert.ToInt64(Oku("select (select count(*) from devirFisi where transfer = 0) + (select count(*) from fireFisi where transfer = 0) + (select count(*) from sarfFisi where transfer = 0)")));
+                Assert.Equal(0L, Convert.ToInt64(Yerel("select (select count(*) from devirFisi where transfer = 0) + (select count(*) from fireFisi where transfer = 0) + (select count(*) from sarfFisi where transfer = 0)")));
             }
         }
     }

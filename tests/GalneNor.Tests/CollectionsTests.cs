@@ -6,15 +6,12 @@ using GalneNor.Forms;
 using GalneNor.General;
 using Xunit;
 
+using static GalneNor.Tests.Ortam;
+
 namespace GalneNor.Tests
 {
     public class CollectionsTests
     {
-        private static object Yerel(string sql)
-        {
-            return new SqlCeCommand(sql, clsGeneral.ceConn).ExecuteScalar();
-        }
-
         private static void CariEkle()
         {
             new SqlCeCommand("insert into cari (cariID, cariKod, cariAdi, cariBakiye, islemBakiye) values (7, 'C007', 'Yedi Ticaret', 5000, 0)", clsGeneral.ceConn).ExecuteNonQuery();

@@ -7,6 +7,8 @@ using GalneNor.Forms;
 using GalneNor.General;
 using Xunit;
 
+using static GalneNor.Tests.Ortam;
+
 namespace GalneNor.Tests
 {
     /// <summary>
@@ -14,16 +16,6 @@ namespace GalneNor.Tests
     /// </summary>
     public class CountingTests
     {
-        private static object Yerel(string sql, params object[] degerler)
-        {
-            using (SqlCeCommand c = new SqlCeCommand(sql, clsGeneral.ceConn))
-            {
-                for (int i = 0; i < degerler.Length; i++)
-                    c.Parameters.AddWithValue("@p" + i, degerler[i]);
-                return c.ExecuteScalar();
-            }
-        }
-
         /// <summary>
         /// Warehouse 1, item 101 (barcode 111, untracked) and item 102 (barcode 222, lot-tracked)
         /// in the local cards.

@@ -4,15 +4,12 @@ using GalneNor.Forms;
 using GalneNor.General;
 using Xunit;
 
+using static GalneNor.Tests.Ortam;
+
 namespace GalneNor.Tests
 {
     public class KartGuncelleTests
     {
-        private static object Yerel(string sql)
-        {
-            return new SqlCeCommand(sql, clsGeneral.ceConn).ExecuteScalar();
-        }
-
         /// <summary>
         /// Puts one of each card into the ERP stand-in.
         /// </summary>

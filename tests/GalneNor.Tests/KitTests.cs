@@ -8,6 +8,8 @@ using GalneNor.General;
 using GalneNor.Siniflar;
 using Xunit;
 
+using static GalneNor.Tests.Ortam;
+
 namespace GalneNor.Tests
 {
     /// <summary>
@@ -16,14 +18,6 @@ namespace GalneNor.Tests
     /// </summary>
     public class KitTests
     {
-        private static void Yerel(string sql, params object[] degerler)
-        {
-            SqlCeCommand cmd = new SqlCeCommand(sql, clsGeneral.ceConn);
-            for (int i = 0; i < degerler.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, degerler[i]);
-            cmd.ExecuteNonQuery();
-        }
-
         /// <summary>
         /// Item M-001 in the ERP: 118 VAT-inclusive at 18 % VAT, units ADET (barcode
         /// 8690001000011) and KOLI of 12, a 10 % campaign and shelf A-01 of warehouse 0.
@@ -41,24 +35,6 @@ namespace GalneNor.Tests
             s.Sql("insert into LG_001_CMPGNLINE(CAMPCARDREF, LINETYPE, CONDITION, CONDITEMCODE, FORMULA) values(7, 1, 'P1', 'M-001', 'P1*10')");
             s.Sql("insert into LG_001_LOCATION(LOGICALREF, CODE, NAME, INVENNR, WIDTH, LENGTH, HEIGHT) values(41, 'A-01', 'Raf A1', 0, 1, 2, 1)");
             s.Sql("insert into AS_001_ITEMSLOCASSIGN(itemId, locId) values(101, 41)");
-        }
-
-        /// <summary>
-        /// The item steps of the menu's card update (FormMain.Guncelle), from the ERP stand-in.
-        /// </summary>
-        private static void KartGuncelle()
-        {
-            using (fResultMessage m = new fResultMessage("Güncelleme", true, 11))
-            {
-                m.Show();
-                Assert.True(clsDatabase.StartSqlConnect());
-                Assert.True(clsDatabase.Update_Stok(m));
-                Assert.True(clsDatabase.Update_Fiyat(m));
-                Assert.True(clsDatabase.Update_Kampanya(m));
-                Assert.True(clsDatabase.Update_Barkod(m));
-                clsDatabase.StopSqlConnect();
-                m.Close();
-            }
         }
 
         private static void Ara(Form f, string kod)
@@ -84,7 +60,7 @@ namespace GalneNor.Tests
             using (Sunucu s = Sunucu.Erp())
             {
                 ErpMalzeme(s, 0, 0);
-                KartGuncelle();
+                KartGuncelleTests.Guncelle();
                 using (fResultPriceView f = new fResultPriceView())
                 {
                     f.Show();
@@ -130,7 +106,7 @@ namespace GalneNor.Tests
             using (Sunucu s = Sunucu.Erp())
             {
                 ErpMalzeme(s, 0, 0);
-                KartGuncelle();
+                KartGuncelleTests.Guncelle();
                 // A second label for the same unit, printed after the card update.
                 s.Sql("insert into LG_001_UNITBARCODE(ITMUNITAREF, ITEMREF, BARCODE, TYP, WBARCODESHIFT, VARIANTREF) values(301, 101, '8690001000035', 0, 0, 0)");
                 using (fResultPriceView f = new fResultPriceView())
@@ -157,7 +133,7 @@ namespace GalneNor.Tests
             using (Sunucu s = Sunucu.Erp())
             {
                 ErpMalzeme(s, 0, 1);
-                KartGuncelle();
+                KartGuncelleTests.Guncelle();
                 using (fItemInfo f = new fItemInfo())
                 {
                     f.Show();
@@ -277,7 +253,7 @@ namespace GalneNor.Tests
                 ErpMalzeme(s, 1, 1);
                 s.Sql("insert into LG_001_01_SERILOTN(LOGICALREF, CODE, NAME, ITEMREF) values(61, 'L-77', 'Lot 77', 101)");
                 s.Sql("insert into LG_001_01_SLTRANS(LOGICALREF, ITEMREF, INVENNO, LOCREF, SLREF, STFICHEREF, STTRANSREF, UOMREF, REMAMOUNT, AMOUNT, EXPDATE, UINFO7, CANCELLED, LPRODSTAT, EXIMFCTYPE, STATUS, IOCODE, DATE_) values(501, 101, 0, 41, 61, 71, 81, 23, 5, 5, @p0, 0, 0, 0, 0, 0, 1, @p1)", DateTime.Today.AddMonths(6), DateTime.Today.AddDays(-1));
-                KartGuncelle();
+                KartGuncelleTests.Guncelle();
 
                 // As a sales dispatch line for warehouse 0 does it.
                 clsAraBul bulunan = new clsAraBul();

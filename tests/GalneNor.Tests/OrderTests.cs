@@ -9,6 +9,8 @@ using GalneNor.General;
 using GalneNor.Siniflar;
 using Xunit;
 
+using static GalneNor.Tests.Ortam;
+
 namespace GalneNor.Tests
 {
     /// <summary>
@@ -17,14 +19,6 @@ namespace GalneNor.Tests
     /// </summary>
     public class OrderTests
     {
-        private static object Yerel(string sql, params object[] degerler)
-        {
-            SqlCeCommand cmd = new SqlCeCommand(sql, clsGeneral.ceConn);
-            for (int i = 0; i < degerler.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, degerler[i]);
-            return cmd.ExecuteScalar();
-        }
-
         /// <summary>
         /// Warehouse 7, supplier 5 and items 11 and 12 (barcodes B11, B12) on the device, as the
         /// card update leaves them; item 13 (B13) is lot-tracked.
@@ -86,14 +80,6 @@ insert into LG_001_01_ORFLINE(LOGICALREF, ORDFICHEREF, STOCKREF, VARIANTREF, LIN
         private static object Cagir(FormOnlineAlisSiparis liste, string metod)
         {
             return typeof(FormOnlineAlisSiparis).GetMethod(metod, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(liste, new object[] { null, EventArgs.Empty });
-        }
-
-        private static void Okut(Form f, string barkod)
-        {
-            TextBox ara = Ortam.Bul<TextBox>(f, "textAra");
-            ara.Text = barkod;
-            ara.Select(0, 0);
-            Ortam.Cagir(f, "cmdBul_Click", null, EventArgs.Empty);
         }
 
         private static string[] Liste(Form liste)

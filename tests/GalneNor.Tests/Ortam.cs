@@ -92,6 +92,31 @@ namespace GalneNor.Tests
         }
 
         /// <summary>
+        /// Runs SQL on the local database with its values as @p0, @p1…; the first column of the
+        /// first row comes back.
+        /// </summary>
+        public static object Yerel(string sql, params object[] degerler)
+        {
+            using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, clsGeneral.ceConn))
+            {
+                for (int i = 0; i < degerler.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, degerler[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// A barcode typed into a fiche screen's search box and looked up with its Bul button.
+        /// </summary>
+        public static void Okut(Form f, string barkod)
+        {
+            TextBox ara = Bul<TextBox>(f, "textAra");
+            ara.Text = barkod;
+            ara.Select(0, 0);
+            Cagir(f, "cmdBul_Click", null, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// The named control of a form (searched through its children).
         /// </summary>
         public static T Bul<T>(Control ust, string ad) where T : Control

@@ -5,6 +5,8 @@ using GalneNor.Forms;
 using GalneNor.General;
 using Xunit;
 
+using static GalneNor.Tests.Ortam;
+
 namespace GalneNor.Tests
 {
     /// <summary>
@@ -13,14 +15,6 @@ namespace GalneNor.Tests
     /// </summary>
     public class SatisTests
     {
-        private static object Yerel(string sql, params object[] degerler)
-        {
-            SqlCeCommand cmd = new SqlCeCommand(sql, clsGeneral.ceConn);
-            for (int i = 0; i < degerler.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, degerler[i]);
-            return cmd.ExecuteScalar();
-        }
-
         /// <summary>
         /// A warehouse, a customer and two items with one barcode each, as the card update leaves
         /// them in the local database.
@@ -54,14 +48,6 @@ namespace GalneNor.Tests
                 return true;
             });
             Ortam.Cagir(f, "cmdCariSelect_Click", null, EventArgs.Empty);
-        }
-
-        private static void Okut(Form f, string barkod)
-        {
-            TextBox ara = Ortam.Bul<TextBox>(f, "textAra");
-            ara.Text = barkod;
-            ara.Select(0, 0);
-            Ortam.Cagir(f, "cmdBul_Click", null, EventArgs.Empty);
         }
 
         private static void Kaydet(Form f)
