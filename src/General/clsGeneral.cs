@@ -31,7 +31,6 @@ namespace GalneNor.General
         public static BindingList<clsAyarlar.clsKullanici> kullanicilar;
         public static clsRegister Register;
         public static clsLastControl LastControl;
-        public static clsAdminWifiID AdminWifiID;
 
         public static SqlConnection sqlConn;
         public static SqlCeConnection ceConn;
@@ -92,7 +91,6 @@ namespace GalneNor.General
                     Register.deviceID = clsMachineID.GetDeviceID();
                 }
                 LastControl = clsLastControl.Load() ?? new clsLastControl();
-                AdminWifiID = clsAdminWifiID.Load() ?? new clsAdminWifiID();
 
                 adminKeyboard = new customKeyboard(Ayarlar.exKeyboard);
                 return aktifKullanici != null;
