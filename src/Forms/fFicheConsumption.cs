@@ -274,7 +274,7 @@ namespace GalneNor.Forms
                 }
                 if (bulunan.LocTracking == 1 || bulunan.TrackType == 1 || bulunan.TrackType == 2)  // Stok yeri veya lot takipliyse
                 {
-                    fItemSerialLotLoc fiLot = new fItemSerialLotLoc(bulunan, siparisDetay, false, true); // Seri ler gösterilsin
+                    fItemSerialLotLoc fiLot = new fItemSerialLotLoc(bulunan, siparisDetay, true, false, "", 7, fis.depoID, fis.depoID, null); // Depodaki stoktan seçilsin
                     if (fiLot.ShowDialog() != DialogResult.OK)
                     {
                         fiLot.Dispose();

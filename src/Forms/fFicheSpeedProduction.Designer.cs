@@ -162,6 +162,8 @@ namespace GalneNor.Forms
             // 
             // dtTarih
             // 
+            this.dtTarih.CustomFormat = "dd.MM.yyyy       HH:mm";
+            this.dtTarih.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dtTarih.Location = new System.Drawing.Point(65, 89);
             this.dtTarih.Name = "dtTarih";
             this.dtTarih.Size = new System.Drawing.Size(164, 24);

@@ -901,12 +901,12 @@ namespace GalneNor.General
                                              1,
                                              rollRef,
                                              Convert.ToInt16(ceReaderCekSenet["type"]),
-                                             (double)ceReaderCekSenet["toplamTutar"],
+                                             (double)ceReaderCekSenetSub["tutar"],
                                              0,
                                              0,
                                              (DateTime)ceReaderCekSenetSub["tanzim"],
                                              0,
-                                             (double)ceReaderCekSenet["toplamTutar"],
+                                             (double)ceReaderCekSenetSub["tutar"],
                                              0,
                                              (DateTime)ceReaderCekSenetSub["vade"]);
                          }

@@ -280,13 +280,15 @@ namespace GalneNor.General
             {
                 string field = "stokKod";
                 //barkod normal
-                SqlCeCommand cmd = new SqlCeCommand("select stokID, varyantli from stok where " + field + "=@stokKod", clsGeneral.ceConn);
+                SqlCeCommand cmd = new SqlCeCommand("select stokID, varyantli, TrackType, LocTracking from stok where " + field + "=@stokKod", clsGeneral.ceConn);
                 cmd.Parameters.AddWithValue("@stokKod", barkod);
                 SqlCeDataReader sdr = cmd.ExecuteReader();
                 if (sdr.Read())
                 {
                     bulunan.stokID = (int)sdr["stokID"];
                     bulunan.varyantli = ((short)sdr["varyantli"] == 1) ? true : false;
+                    bulunan.TrackType = (short)sdr["TrackType"];
+                    bulunan.LocTracking = (short)sdr["LocTracking"];
                     stokVar = true;
                 }
                 sdr.Close();
@@ -300,6 +302,8 @@ namespace GalneNor.General
                     {
                         bulunan.stokID = frm.ID;
                         bulunan.varyantli = frm.varyantli;
+                        bulunan.TrackType = frm.Tracktype;
+                        bulunan.LocTracking = frm.Loctracking;
                         stokVar = true;
                     }
                     frm.Dispose();

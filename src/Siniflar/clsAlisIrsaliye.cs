@@ -406,6 +406,7 @@ namespace GalneNor.Siniflar
                 if (Cmd1 != null) Cmd1.Dispose();
                 if (cmd2 != null) cmd2.Dispose();
 
+                a.TotalCal();
                 return a;
             }
             catch (Exception e)

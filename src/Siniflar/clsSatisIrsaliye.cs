@@ -364,6 +364,7 @@ namespace GalneNor.Siniflar
                 if (bulk_qu != null)
                     bulk_qu.Dispose();
 
+                fis.TotalCal();
                 return fis;
             }
             catch (Exception ex)

@@ -286,6 +286,8 @@ namespace GalneNor.Siniflar
                 if (reader.Read())
                 {
                     result.uretimID = (int)reader["LOGICALREF"];
+                    // The picked stock is looked up in the device's warehouse, the document's source.
+                    result.depoID = Convert.ToInt32(clsGeneral.Ayarlar.ambarNo);
                     result.fisTarih = (DateTime)reader["TARIH"];
                     result.fisNo = reader["FICHENO"].ToString();
                     result.belgeNo = "";

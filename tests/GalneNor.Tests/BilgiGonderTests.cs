@@ -11,8 +11,8 @@ namespace GalneNor.Tests
     public class BilgiGonderTests
     {
         /// <summary>
-        /// An unsent order, cash collection, cheque roll, count and sales dispatch, as the
-        /// screens save them.
+        /// An unsent order, cash collection, cheque roll, count, sales dispatch and purchase
+        /// dispatch, as the screens save them.
         /// </summary>
         private static void BekleyenBelgeler()
         {
@@ -23,6 +23,8 @@ namespace GalneNor.Tests
             Yerel("insert into siparisSub" + satir.Replace("(stokID", "(siparisID, stokID").Replace("values (1", "values (1, 1"));
             Yerel("insert into satisIrsaliye" + baslik, t);
             Yerel("insert into satisIrsaliyeSub" + satir.Replace("(stokID", "(satisIrsaliyeID, stokID").Replace("values (1", "values (1, 1"));
+            Yerel("insert into alisIrsaliye" + baslik, t);
+            Yerel("insert into alisIrsaliyeSub" + satir.Replace("(stokID", "(alisIrsaliyeID, stokID").Replace("values (1", "values (1, 1"));
             Yerel("insert into nakitTahsilat (tarih, createTarih, cariID, plasiyerID, tutar, aciklama, genelAciklama, projeID, kasaID, transfer) values (@p0, @p0, 1, 1, 50, '', '', 0, 1, 0)", t);
             Yerel("insert into cekSenet (type, cariID, plasiyerID, tarih, createTarih, aciklama, toplamTutar, belgeAdet, ortalamaYas, projeID, transfer) values (1, 1, 1, @p0, @p0, '', 300, 1, 30, 0, 0)", t);
             Yerel("insert into cekSenetSub (cekSenetID, vade, tanzim, pul, tutar, seriNo, borclu, kefil, bankaAdi, odemeYeri, muhabirSube, subeKodu, hesapNo) values (1, @p0, @p1, 0, 300, 'S1', '', '', 'Banka', '', '', '', '')", t.AddDays(30), t);
@@ -60,10 +62,13 @@ namespace GalneNor.Tests
                 Assert.Equal(1, erp.Sql("select count(*) from LG_001_01_CSROLL"));
                 Assert.Equal(1, erp.Sql("select count(*) from LG_001_01_CSCARD"));
                 Assert.Equal(1, erp.Sql("select count(*) from AS_LG_001_01_MSAYIM"));
-                foreach (string tablo in new[] { "siparis", "satisIrsaliye", "nakitTahsilat", "cekSenet", "sayim" })
+                foreach (string tablo in new[] { "siparis", "satisIrsaliye", "alisIrsaliye", "nakitTahsilat", "cekSenet", "sayim" })
                     Assert.Equal(0, Yerel("select count(*) from " + tablo + " where transfer = 0"));
-                Assert.Single(lobj.Belgeler());
+                Assert.Equal(2, lobj.Belgeler().Length);
                 Assert.EndsWith("_SatisIrsaliye.xml", lobj.Belgeler()[0]);
+                Assert.EndsWith("_AlisIrsaliye.xml", lobj.Belgeler()[1]);
+                // Sent from the local rows, each dispatch carries the totals of its 2 × 100 line.
+                Assert.All(lobj.Belgeler(), b => Assert.Contains("<toplamTutar>200</toplamTutar>", System.IO.File.ReadAllText(b)));
             }
         }
 
@@ -79,7 +84,7 @@ namespace GalneNor.Tests
             }
             BekleyenBelgeler();
             Gonder();
-            foreach (string tablo in new[] { "siparis", "satisIrsaliye", "nakitTahsilat", "cekSenet", "sayim" })
+            foreach (string tablo in new[] { "siparis", "satisIrsaliye", "alisIrsaliye", "nakitTahsilat", "cekSenet", "sayim" })
                 Assert.Equal(1, Yerel("select count(*) from " + tablo + " where transfer = 0"));
         }
     }

@@ -162,23 +162,32 @@ namespace GalneNor.Tests
             using (Sunucu erp = Sunucu.Erp())
             using (Sunucu s = Sunucu.LObject())
             {
-                foreach (fResultBase f in new fResultBase[] { new fFichePerion(), new fFicheWastage(), new fFicheConsumption() })
+                TransferTests.ErpKartlar(erp);
+                // The lot item is typed by its code. The carry-over brings lot L-1 in; wastage and
+                // consumption take it out of the stock that depot 1 holds.
+                Ortam.Sonraki(d =>
                 {
-                    Ortam.Sonraki(d =>
-                    {
-                        if (!(d is fItemSerialLotLoc)) return false;
-                        Ortam.Bul<TextBox>(d, "textLotNo").Text = "L-9";
-                        Ortam.Cagir(d, "cmdTamam_Click", null, EventArgs.Empty);
-                        return true;
-                    });
-                    Kaydet(f, "8690001000011", "8690001000035");
+                    if (!(d is fItemSerialLotLoc)) return false;
+                    Ortam.Bul<TextBox>(d, "textLotNo").Text = "L-1";
+                    Ortam.Cagir(d, "cmdTamam_Click", null, EventArgs.Empty);
+                    return true;
+                });
+                Kaydet(new fFichePerion(), "8690001000011", "M-003");
+                foreach (fResultBase f in new fResultBase[] { new fFicheWastage(), new fFicheConsumption() })
+                {
+                    TransferTests.LotSec();
+                    Kaydet(f, "8690001000011", "M-003");
                 }
                 string[] belgeler = s.Belgeler();
                 Assert.Equal(new[] { "DevirFisi", "FireFisi", "SarfFisi" }, belgeler.Select(b => Path.GetFileNameWithoutExtension(b).Substring(5)).ToArray());
-                Assert.All(belgeler, b => Assert.Contains("<SeriLotNo>L-9</SeriLotNo>", File.ReadAllText(b)));
+                Assert.All(belgeler, b => Assert.Contains("<SeriLotNo>L-1</SeriLotNo>", File.ReadAllText(b)));
                 Assert.Equal(1, clsIletisim.FromXml<clsDevirFisi>(File.ReadAllText(belgeler[0])).detay[1].SL.Count);
-                Assert.Equal(new[] { 101, 103 }, clsIletisim.FromXml<ClassWastageFiche>(File.ReadAllText(belgeler[1])).detay.Select(d => d.ItemRef).ToArray());
-                Assert.Equal(new[] { 101, 103 }, clsIletisim.FromXml<clsSarfFisi>(File.ReadAllText(belgeler[2])).detay.Select(d => d.stokID).ToArray());
+                ClassWastageFiche fire = clsIletisim.FromXml<ClassWastageFiche>(File.ReadAllText(belgeler[1]));
+                Assert.Equal(new[] { 101, 103 }, fire.detay.Select(d => d.ItemRef).ToArray());
+                Assert.Equal(501, fire.detay[1].SL.Single().sourceSLRef);
+                clsSarfFisi sarf = clsIletisim.FromXml<clsSarfFisi>(File.ReadAllText(belgeler[2]));
+                Assert.Equal(new[] { 101, 103 }, sarf.detay.Select(d => d.stokID).ToArray());
+                Assert.Equal(501, sarf.detay[1].SL.Single().sourceSLRef);
                 Assert.Equal(0L, Convert.ToInt64(Yerel("select (select count(*) from devirFisi) + (select count(*) from fireFisi) + (select count(*) from sarfFisi)")));
             }
         }

@@ -74,6 +74,7 @@ namespace GalneNor.Tests
                 Assert.Equal(1, Convert.ToInt32(s.Sql("select count(*) from LG_001_01_CSROLL where CARDREF = 7 and DOCCOUNT = 3 and TOTAL = 3000")));
                 Assert.Equal(3, Convert.ToInt32(s.Sql("select count(*) from LG_001_01_CSCARD where DOC = 1 and AMOUNT = 1000 and BANKNAME = 'Ziraat'")));
                 Assert.Equal(3, Convert.ToInt32(s.Sql("select count(*) from LG_001_01_CSTRANS")));
+                Assert.Equal(3000.0, Convert.ToDouble(s.Sql("select sum(TOTAL) from LG_001_01_PAYTRANS where CARDREF = 7")));
                 Assert.Equal(true, Yerel("select transfer from cekSenet"));
             }
         }

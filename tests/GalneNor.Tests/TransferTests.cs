@@ -18,7 +18,7 @@ namespace GalneNor.Tests
         /// The ERP side of the local cards: M-001 and M-003 in unit ADET, lot L-1 of M-003 in
         /// stock in depot 1.
         /// </summary>
-        private static void ErpKartlar(Sunucu s)
+        internal static void ErpKartlar(Sunucu s)
         {
             s.Sql("insert into L_CAPIWHOUSE (FIRMNR, NR, NAME) values (1, 2, N'ŞUBE')");
             s.Sql("insert into LG_001_UNITSETL(LOGICALREF, UNITSETREF, CODE, MAINUNIT, DIVUNIT) values(23, 5, 'ADET', 1, 0)");
@@ -34,7 +34,7 @@ namespace GalneNor.Tests
         /// <summary>
         /// The next serial/lot dialog takes lot L-1 from the stock it lists.
         /// </summary>
-        private static void LotSec()
+        internal static void LotSec()
         {
             Ortam.Sonraki(d =>
             {
