@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
+using System.Drawing;
 using System.IO;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -72,7 +73,10 @@ namespace GalneNor.General
                 lisansURL = ConfigurationManager.AppSettings["lisansURL"] ?? "http://127.0.0.1:8765/lisans?";
                 upgradeURL = ConfigurationManager.AppSettings["upgradeURL"] ?? "http://127.0.0.1:8766/upgrade.xml";
 
-                clsFormUtils.wideScreen = Screen.PrimaryScreen.Bounds.Width >= 480;
+                // The forms are drawn at double size on a VGA handheld (192 dpi), not on a wide
+                // desktop screen (96 dpi).
+                using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+                    clsFormUtils.wideScreen = g.DpiX >= 192;
                 if (clsFormUtils.wideScreen)
                 {
                     customBattery.w = 2;
@@ -80,7 +84,16 @@ namespace GalneNor.General
                 }
 
                 BindingList<clsCompany> companies = clsCompany.ListCompany();
-                companies[0].SetCurrentSettings();
+                clsCompany company = companies[0];
+                if (companies.Count > 1)
+                {
+                    using (fResultCompany f = new fResultCompany(companies))
+                    {
+                        f.ShowDialog();
+                        company = f.Secilen;
+                    }
+                }
+                company.SetCurrentSettings();
                 if (Ayarlar == null)
                     return false;
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using GalneNor.Forms;
 using GalneNor.General;
@@ -33,6 +34,23 @@ namespace GalneNor.Tests
             Assert.Equal("Merkez", oku.ExecuteScalar());
             Assert.NotNull(clsGeneral.Register);
             Assert.NotNull(clsGeneral.LastControl);
+
+            // With a second profile, the start asks which to open and works on the one chosen.
+            Assert.True(new clsCompany("Sube").Save(false));
+            Ortam.Sonraki(d =>
+            {
+                if (!(d is fResultCompany)) return false;
+                var liste = Ortam.Bul<ListBox>(d, "listCompany");
+                Assert.Equal(new[] { "[Varsayılan]", "Sube" }, liste.Items.Cast<clsCompany>().Select(c => c.name));
+                liste.SelectedIndex = 1;
+                Ortam.Bul<Button>(d, "cmdTamam").PerformClick();
+                return true;
+            });
+            Ortam.Baslat(klasor);
+            Assert.Equal(Path.Combine(klasor, "CompanySube.xml"), clsGeneral.SettingFile);
+            Assert.True(File.Exists(Path.Combine(klasor, "CompanySube.sdf")));
+            Assert.NotEqual("T42", clsGeneral.Ayarlar.termCode);
+            Assert.Equal(0L, Convert.ToInt64(Ortam.Yerel("select count(*) from depo")));
         }
 
         [Fact]
