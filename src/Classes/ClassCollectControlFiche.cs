@@ -475,6 +475,7 @@ namespace GalneNor.Classes
         public static ClassCollectControlFiche Load(int id)
         {
             ClassCollectControlFiche fs = new ClassCollectControlFiche();
+            SqlDataReader r = null;
 
             try
             {
@@ -499,7 +500,7 @@ namespace GalneNor.Classes
                 // The casts below unbox straight from the reader. The column types must match
                 // exactly, for example Int16 for SOURCEINDEX, and a NULL value throws, which sends
                 // control to the catch.
-                SqlDataReader r = cmd.ExecuteReader();
+                r = cmd.ExecuteReader();
                 if (r.Read())
                 {
 
@@ -534,7 +535,7 @@ namespace GalneNor.Classes
                     fs.RcRate = (double)r["REPORTRATE"];
                     // Convert.ToInt32 is used here rather than a cast, so the value does not have
                     // to be stored as exactly Int32.
-                    fs.isDoShip = Convert.ToInt32(r["ISDOSHIP"]);
+                    fs.isDoShip = r["ISDOSHIP"] == DBNull.Value ? 0 : Convert.ToInt32(r["ISDOSHIP"]);
                     fs.TradingGrp = r["TRADINGGRP"].ToString();
                     fs.CustOrdNo = r["CUSTORDNO"].ToString();
                     fs.DocTrakingNr = r["DOCTRACKINGNR"].ToString();
@@ -653,6 +654,7 @@ namespace GalneNor.Classes
             }
             catch (Exception ex)
             {
+                if (r != null) r.Close();
                 MessageBox.Show(ex.Message, "Hata");
                 return null;
             }
