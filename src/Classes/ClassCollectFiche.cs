@@ -289,6 +289,7 @@ namespace GalneNor.Classes
         public static ClassCollectFiche Load(int id, int sipId)
         {
             ClassCollectFiche fis = new ClassCollectFiche();
+            SqlDataReader OrfRdr = null;
             try
             {
                 //Ana Bilgiler
@@ -321,7 +322,7 @@ namespace GalneNor.Classes
 
                 + " WHERE E.toplamaId=" + id.ToString() + " AND E.sipId=" + sipId.ToString();
 
-                SqlDataReader OrfRdr = OrfCom.ExecuteReader();
+                OrfRdr = OrfCom.ExecuteReader();
 
                 if (OrfRdr.Read())
                 {
@@ -371,9 +372,9 @@ namespace GalneNor.Classes
 
 
                     // The RIGHT JOIN keeps every order line, including discount lines (LINETYPE 2)
-                    // that have no picking line of their own. The filter L.CODE IS NOT NULL,
-                    // however, drops any row without a picking location, so discount rows survive
-                    // only if they also join to a location.
+                    // that have no picking line of their own. The filter L.CODE IS NOT NULL drops
+                    // item rows without a picking location; general discounts and the line discounts
+                    // of picked lines are kept.
                     OrfCom.CommandText = "SELECT "
                         + "E.id emirLineId, E.amount emirMiktar, E.stId, L.LOGICALREF locId, L.CODE locCode "
                         + "," + (clsGeneral.Ayarlar.isSubstring ? "SUBSTRING(I.CODE,PATINDEX('%.%',I.CODE)+1,LEN(I.CODE)) ItemCode, " : "I.CODE ItemCode, ")
@@ -388,7 +389,7 @@ namespace GalneNor.Classes
                         + " LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I ON I.LOGICALREF = S.STOCKREF "
                         + " LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U ON U.LOGICALREF = S.Uomref "
                         + " LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION L ON L.LOGICALREF = E.locId "
-                        + " WHERE S.ORDFICHEREF = " + sipId.ToString() + " AND L.CODE IS NOT NULL "
+                        + " WHERE S.ORDFICHEREF = " + sipId.ToString() + " AND (L.CODE IS NOT NULL OR (S.LINETYPE = 2 AND (S.GLOBTRANS = 1 OR S.PARENTLNREF IN (SELECT sipLineID FROM " + clsGeneral.Ayarlar.AsTamDonem + "TOPLAMA_EMRI_LINE WHERE toplamaId=" + id.ToString() + ")))) "
                         + " ORDER BY S.LINENO_ ";
 
                     // The reader must be closed before the command runs again on the same
@@ -467,10 +468,17 @@ namespace GalneNor.Classes
             }
             catch (Exception exc)
             {
-                // On failure the caller gets null and the user is shown the message. The readers
-                // are not closed on this path.
+                // On failure the caller gets null and the user is shown the message. The reader
+                // is closed in the finally block on every path.
                 MessageBox.Show(exc.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (OrfRdr != null)
+                {
+                    OrfRdr.Close();
+                }
             }
         }
     }
