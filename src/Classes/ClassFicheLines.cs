@@ -307,6 +307,7 @@ namespace GalneNor.Classes
                 {
                     _Amount = value;
                     OnPropertyChanged("Amount");
+                    OnPropertyChanged("WaitAmount");
                     // The null check covers the case where nothing has subscribed. Handlers run
                     // synchronously inside the setter, after the property notice.
                     if (OnMiktarChange != null) OnMiktarChange();
