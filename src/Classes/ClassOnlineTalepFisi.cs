@@ -130,6 +130,7 @@ namespace GalneNor.Classes
         public static ClassOnlineDemandFiche Load(int id)
         {
             ClassOnlineDemandFiche ret = new ClassOnlineDemandFiche();
+            System.Data.SqlClient.SqlDataReader dr = null;
 
             try
             {
@@ -138,7 +139,7 @@ namespace GalneNor.Classes
                 c.CommandText = "select F.LOGICALREF, F.FICHENO, F.DOCODE, F.SPECODE, F.PROJECTREF, P.CODE AS ProjectCode, P.NAME as ProjectName, W.NAME SourceName, F.SOURCEINDEX FROM " + clsGeneral.Ayarlar.LogoTamDonem + "DEMANDFICHE F "
                                 + " LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "PROJECT P ON P.LOGICALREF=F.PROJECTREF "
                                 + " INNER JOIN L_CAPIWHOUSE W ON W.NR = F.SOURCEINDEX AND W.FIRMNR=" + clsGeneral.Ayarlar.Logo_Firma.ToString() + " WHERE F.LOGICALREF=" + id.ToString();
-                System.Data.SqlClient.SqlDataReader dr = c.ExecuteReader();
+                dr = c.ExecuteReader();
                 if (dr.Read())
                 {
                     ret.talepFisiID = (int)dr["LOGICALREF"];
@@ -209,6 +210,11 @@ namespace GalneNor.Classes
             {
                 MessageBox.Show(ex.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (dr != null)
+                    dr.Close();
             }
         }
         /// <summary>
