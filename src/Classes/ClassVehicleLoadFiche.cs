@@ -488,6 +488,7 @@ namespace GalneNor.Classes
         public static ClassVehicleLoadFiche Load(int id)
         {
             ClassVehicleLoadFiche ficheNew = new ClassVehicleLoadFiche();
+            SqlDataReader dr = null;
             try
             {
                 SqlCommand cmd = new SqlCommand();
@@ -507,7 +508,7 @@ namespace GalneNor.Classes
 
                 // The header reader has to be closed before the adapter below runs a command on
                 // the same connection, since only one open reader is allowed per connection.
-                SqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
                     ficheNew.toplamaKontrolFisiID = (int)dr["fisId"];
@@ -683,6 +684,11 @@ namespace GalneNor.Classes
             {
                 System.Windows.Forms.MessageBox.Show(exc.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
             }
         }
     }
