@@ -145,7 +145,7 @@ namespace GalneNor.Classes
                             o.detay[fic].SL.Add(l1);
                             // The track type comes from the line's item, not from the serial row,
                             // so every entry of a line shares it.
-                            l1.SeriLotType = (short)dr1["TrackType"];
+                            if (dr1["TrackType"] != DBNull.Value) l1.SeriLotType = (short)dr1["TrackType"];
                             l1.expDate = (DateTime)dr1s["expDate"];
                             l1.Amount = Convert.ToDouble(dr1s["amount"]);
                             l1.SeriLotNo = dr1s["slcode"].ToString();

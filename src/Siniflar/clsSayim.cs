@@ -159,9 +159,7 @@ namespace GalneNor.Siniflar
                             // rise exactly once per line read, or entries attach to the wrong
                             // line.
                             fayim.detay[s].SL.Add(sl);
-                            // The cast fails when TrackType is null, which sends the whole load to
-                            // the catch.
-                            sl.SeriLotType = (short)oku2["TrackType"];
+                            if (oku2["TrackType"] != DBNull.Value) sl.SeriLotType = (short)oku2["TrackType"];
                             sl.expDate = (DateTime)okuS["expDate"];
                             sl.miktar = Convert.ToDouble(okuS["amount"]);
                             sl.SeriLotNo = okuS["slcode"].ToString();
