@@ -108,6 +108,7 @@ namespace GalneNor.Classes
         public static clsUrerimMalzemeToplamaFisi Load(int id)
         {
             clsUrerimMalzemeToplamaFisi fiche = new clsUrerimMalzemeToplamaFisi();
+            SqlDataReader reader = null;
             try
             {
                 SqlCommand command = new SqlCommand();
@@ -119,7 +120,7 @@ namespace GalneNor.Classes
                                             "LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON (U.LOGICALREF=P.Uomref) " +
                                             "LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "PROJECT Q WITH(NOLOCK) ON (Q.LOGICALREF=P.PROJECTREF) " +
                                         "WHERE P.LOGICALREF=" + id.ToString();
-                SqlDataReader reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
                 if (reader.Read())
                 {
                     // The casts are unboxing and must match the column types exactly; int
@@ -185,7 +186,7 @@ namespace GalneNor.Classes
                         detay.DivUnit = (short)reader["DivUnit"];
                         // INSERTAMOUNT is 0 for items tracked by lot, serial or location and 1
                         // otherwise, as computed in the query.
-                        detay.InsertAmount = (short)reader["INSERTAMOUNT"];
+                        detay.InsertAmount = Convert.ToInt16(reader["INSERTAMOUNT"]);
                     }
                 }
                 // When no production order matches, an empty fiche is returned, not null; callers
@@ -196,6 +197,11 @@ namespace GalneNor.Classes
             {
                 MessageBox.Show(ex.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
             }
         }
     }
