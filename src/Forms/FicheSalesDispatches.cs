@@ -280,6 +280,7 @@ namespace GalneNor.Forms
         }
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            SqlCeTransaction tran = null;
             try
             {
                 if (MessageBox.Show("Satış " + (fis.iade == true ? "İade " : "") + "İrsaliyesini kayıt etmek istiyor musunuz?"
@@ -348,6 +349,8 @@ namespace GalneNor.Forms
                 {
                     SqlCeCommand cmd = new SqlCeCommand();
                     cmd.Connection = clsGeneral.ceConn;
+                    tran = clsGeneral.ceConn.BeginTransaction();
+                    cmd.Transaction = tran;
 
                     // Editing an existing note deletes its lines first, then its header, and
                     // reinserts both, so the saved note gets a new id.
@@ -438,6 +441,8 @@ namespace GalneNor.Forms
                         cmd.ExecuteNonQuery();
                     }
 
+                    tran.Commit();
+                    tran = null;
                     cmd.Dispose();
 
                     Cursor.Current = Cursors.Default;
@@ -446,6 +451,10 @@ namespace GalneNor.Forms
             }
             catch (Exception ex)
             {
+                if (tran != null)
+                {
+                    tran.Rollback();
+                }
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Hata: " + ex.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
@@ -870,7 +879,7 @@ namespace GalneNor.Forms
             tabSiparis.Dock = DockStyle.None;
             // The tab control is moved lower on wide screens, 40 instead of 20.
             tabSiparis.Top = clsFormUtils.wideScreen ? 40 : 20;
-            DepoDoldur(0);
+            DepoDoldur(fis.SourceIndex);
 
             // The table style mapping name must equal the list type name or the DataGrid ignores
             // the column styles.
@@ -1520,6 +1529,8 @@ namespace GalneNor.Forms
             this.textAltIndTutar.Name = "textAltIndTutar";
             this.textAltIndTutar.Size = new System.Drawing.Size(100, 23);
             this.textAltIndTutar.TabIndex = 59;
+            this.textAltIndTutar.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textAltIndTutar_KeyPress);
+            this.textAltIndTutar.LostFocus += new System.EventHandler(this.textAltIndTutar_LostFocus);
             // 
             // textAltIndYuzde
             // 
@@ -1527,6 +1538,8 @@ namespace GalneNor.Forms
             this.textAltIndYuzde.Name = "textAltIndYuzde";
             this.textAltIndYuzde.Size = new System.Drawing.Size(100, 23);
             this.textAltIndYuzde.TabIndex = 58;
+            this.textAltIndYuzde.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textAltIndYuzde_KeyPress);
+            this.textAltIndYuzde.LostFocus += new System.EventHandler(this.textAltIndYuzde_LostFocus);
             // 
             // label15
             // 
