@@ -404,8 +404,8 @@ namespace GalneNor.Forms
             try
             {
                 f.MesajGoster("Lütfen bekleyiniz.\nUzak sunucu bağlantısı yapılıyor...");
-                // Every step below throws on failure. The empty catch then skips all remaining
-                // steps without a message, so only a connection failure is reported to the user.
+                // Every step below throws on failure. The catch then skips all remaining steps
+                // and reports the error to the user.
                 // The completion message appears only when every enabled step succeeded.
                 if (!clsDatabase.StartSqlConnect())
                 {
@@ -526,8 +526,10 @@ namespace GalneNor.Forms
                 f.MesajGoster("");
                 MessageBox.Show("Güncelleme işlemi tamamlandı.", "GalneNor");
             }
-            catch
-            {}
+            catch (Exception exception)
+            {
+                clsError.Error(this, exception);
+            }
             finally
             {
                 // The finally block runs on every path, so a step that threw still gets the remote
