@@ -227,6 +227,7 @@ namespace GalneNor.Forms
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            SqlCeTransaction tran = null;
             try
             {
                 if (MessageBox.Show("Satış " + ((fis.iade == true) ? "İade " : "") + "İrsaliyesini kayıt etmek istiyor musunuz?", "Onay", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
@@ -287,6 +288,8 @@ namespace GalneNor.Forms
 
                     SqlCeCommand komut = new SqlCeCommand();
                     komut.Connection = clsGeneral.ceConn;
+                    tran = clsGeneral.ceConn.BeginTransaction();
+                    komut.Transaction = tran;
 
                     // satış iadesi güncelleme olsa, detay siliniyor
                     if (fis.satisIrsaliyeID > 0)
@@ -370,6 +373,9 @@ namespace GalneNor.Forms
                         komut.ExecuteNonQuery();
                     }
 
+                    tran.Commit();
+                    tran.Dispose();
+                    tran = null;
                     komut.Dispose();
 
                     Cursor.Current = Cursors.Default;
@@ -382,6 +388,11 @@ namespace GalneNor.Forms
             }
             catch (Exception ex)
             {
+                if (tran != null)
+                {
+                    tran.Rollback();
+                    tran.Dispose();
+                }
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Hata: " + ex.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
@@ -869,7 +880,7 @@ namespace GalneNor.Forms
             // of 20).
             tabSiparis.Dock = DockStyle.None;
             tabSiparis.Top = (clsFormUtils.wideScreen == true) ? 40 : 20;
-            this.DepoDoldur(0);
+            this.DepoDoldur(fis.depoID);
             // The table style only applies when its mapping name equals the bound list's type
             // name. Without it the configured columns are not shown.
             gridMalzeme.TableStyles[0].MappingName = fis.detay.GetType().Name;

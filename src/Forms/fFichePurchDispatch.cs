@@ -123,7 +123,7 @@ namespace GalneNor.Forms
             this.tabSiparis.Top = clsFormUtils.wideScreen ? 40 : 20;
             // Passing 0 selects a warehouse only if one has number 0; otherwise the combo starts
             // with no selection.
-            this.DepoDoldur(0);
+            this.DepoDoldur(fis.depoID);
             // A DataGrid applies a table style only when its MappingName matches the bound list's
             // type name, so this is set at run time from detay's actual type.
             this.gridMalzeme.TableStyles[0].MappingName = this.fis.detay.GetType().Name;
@@ -419,6 +419,7 @@ namespace GalneNor.Forms
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            SqlCeTransaction tran = null;
             try
             {
                 // Saving needs a Yes first. A note with no supplier (cariID 0) asks a second time,
@@ -463,6 +464,8 @@ namespace GalneNor.Forms
                     {
                         SqlCeCommand sqlCeCommand = new SqlCeCommand();
                         sqlCeCommand.Connection = clsGeneral.ceConn;
+                        tran = clsGeneral.ceConn.BeginTransaction();
+                        sqlCeCommand.Transaction = tran;
                         // An edited note is replaced, not updated: detail rows are deleted before
                         // the header, then both are inserted again, so the note gets a new id.
                         if (this.fis.alisIrsaliyeID > 0)
@@ -537,6 +540,8 @@ namespace GalneNor.Forms
                             sqlCeCommand.Parameters["@birim"].Value = (object)detay.birim;
                             sqlCeCommand.ExecuteNonQuery();
                         }
+                        tran.Commit();
+                        tran = null;
                         sqlCeCommand.Dispose();
                         Cursor.Current = Cursors.Default;
                         this.DialogResult = DialogResult.OK;
@@ -545,6 +550,10 @@ namespace GalneNor.Forms
             }
             catch (Exception ex)
             {
+                if (tran != null)
+                {
+                    tran.Rollback();
+                }
                 Cursor.Current = Cursors.Default;
                 int num = (int)MessageBox.Show("Hata: " + ex.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }

@@ -81,9 +81,15 @@ namespace GalneNor.Tests
             using (FormSatisIrsaliye f = new FormSatisIrsaliye(iade))
             {
                 Doldur(f, true, "B11", "B12", "B12");
+                // A 10 % discount typed on the totals page, through the box's own events.
+                TextBox yuzde = Ortam.Bul<TextBox>(f, "textAltIndYuzde");
+                Ortam.Cagir(yuzde, "OnKeyPress", new KeyPressEventArgs('1'));
+                yuzde.Text = "10";
+                Ortam.Cagir(yuzde, "OnLostFocus", EventArgs.Empty);
                 Kaydet(f);
                 Assert.Equal(DialogResult.OK, f.DialogResult);
             }
+            Assert.Equal(10.0, (double)Yerel("select altIndYuzde from satisIrsaliye"));
             Assert.Equal(iade, (bool)Yerel("select iade from satisIrsaliye where transfer=0 and cariID=5 and depoID=7"));
             Assert.Equal(50.0, (double)Yerel("select toplamTutar from satisIrsaliye"));
             Assert.Equal(2.0, (double)Yerel("select miktar from satisIrsaliyeSub where stokID=12"));
