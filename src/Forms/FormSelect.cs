@@ -172,7 +172,7 @@ namespace GalneNor.Forms
                     this.Text = "Raf Seçimi";
 					
                     this.SELECT_ISIM = "raf";
-                    this.SELECT_SQL = "select CODE from " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION ";
+                    this.SELECT_SQL = "select LOGICALREF as locId, CODE as locCode, NAME as locName from " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION ";
 					
                     this.cmdKod.Text = "Raf Kodu";
 					
