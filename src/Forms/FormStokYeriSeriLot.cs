@@ -539,11 +539,11 @@ namespace GalneNor.Forms
                         DataTable Table = new DataTable();
                         // Lists the shelves assigned to the item in the target warehouse, with how
                         // many line units still fit. LOADAMOUNT is free volume divided by unit
-                        // volume, floored. When a shelf has no open stock, KALAN is 0, so
+                        // volume, floored. When a shelf has no open stock, KALAN is null, so
                         // LOADAMOUNT falls back to the whole shelf volume over the unit volume.
                         // For example, 2000 over 50 gives 40.
                         Query_Cmd = "SELECT L.LOCREF, L.LOCCODE, L.LOCVOLUME, L.UNITVOLUME, ISNULL(K.TRANSAMOUNT,0)TRANSAMOUNT, " +
-"L.TRANSUNIT, CASE WHEN ISNULL(K.KALAN,0)=0 THEN L.LOCVOLUME/L.UNITVOLUME ELSE K.KALAN END LOADAMOUNT " +
+"L.TRANSUNIT, CASE WHEN K.KALAN IS NULL THEN L.LOCVOLUME/L.UNITVOLUME ELSE K.KALAN END LOADAMOUNT " +
 "FROM (SELECT L.LOGICALREF LOCREF, L.CODE LOCCODE, (L.WIDTH * L.LENGTH * L.HEIGHT) LOCVOLUME, M.VOLUME_ UNITVOLUME, U.CODE TRANSUNIT " +
 "FROM " + clsGeneral.Ayarlar.AsTamFirma + "ITEMSLOCASSIGN A WITH(NOLOCK) LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION L WITH(NOLOCK) ON L.LOGICALREF=A.locId " +
 "LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=A.itemId " +
@@ -551,8 +551,8 @@ namespace GalneNor.Forms
 "LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON (U.LOGICALREF=M.UNITLINEREF) " +
 "WHERE (I.LOGICALREF=@itemId) AND (U.CODE=@unitCode) " +
 (textStokYeri.Enabled ? textStokYeri.Text.Trim() != "" ? " AND L.CODE=@locCode " : "" : "") +
-(textLotNo.Enabled ? " AND S.CODE=@lotNo " : "") + "AND L.INVENNR=@depoNo ) L " +
-"LEFT JOIN ( SELECT LOCCODE, TRANSUNIT, TRANSAMOUNT, FLOOR(CAST(((LOCVOLUME-LOADEDVOLUME)/TRANSUNITVOLUME)AS VARCHAR)) KALAN " +
+"AND L.INVENNR=@depoNo ) L " +
+"LEFT JOIN ( SELECT LOCCODE, TRANSUNIT, SUM(TRANSAMOUNT) TRANSAMOUNT, FLOOR(CAST(((MAX(LOCVOLUME)-SUM(LOADEDVOLUME))/MAX(TRANSUNITVOLUME))AS VARCHAR)) KALAN " +
 "FROM (SELECT LOCCODE, FLOOR(CAST((X.REMAMOUNT*Z.TRANSCONV1/Z.TRANSCONV2)AS VARCHAR))TRANSAMOUNT, Z.TRANSUNIT, " +
 "LOCVOLUME, LOADEDVOLUME, TRANSUNITVOLUME FROM (SELECT T.ITEMREF, L.INVENNR, T.LOCREF SLTLOCREF, L.CODE LOCCODE, M.CONVFACT1 SLTRANSCONV1, M.CONVFACT2 SLTRANSCONV2, U.DIVUNIT, T.REMAMOUNT, T.AMOUNT SLTRANSAMOUNT, U.CODE SLTRANSUNIT, " +
 "(L.WIDTH*L.LENGTH*L.HEIGHT) LOCVOLUME, (T.UINFO7*T.AMOUNT)LOADEDVOLUME FROM " + clsGeneral.Ayarlar.LogoTamDonem + "SLTRANS T WITH(NOLOCK) " +
@@ -569,7 +569,7 @@ namespace GalneNor.Forms
 "LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON (U.LOGICALREF=N.UNITLINEREF) WHERE (U.MAINUNIT=1) AND (N.ITEMREF=@itemId) ) Y ON Y.ITEMREF=X.ITEMREF " +
 "LEFT JOIN (SELECT N.ITEMREF, U.CODE TRANSUNIT, N.CONVFACT1 TRANSCONV1, N.CONVFACT2 TRANSCONV2, N.VOLUME_ TRANSUNITVOLUME " +
 "FROM " + clsGeneral.Ayarlar.LogoTamFirma + "ITMUNITA N LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON (U.LOGICALREF=N.UNITLINEREF) WHERE (N.ITEMREF=@itemId) AND (U.CODE=@unitCode) ) Z ON Z.ITEMREF=X.ITEMREF " +
-") M WHERE TRANSAMOUNT>=1 " + "" +
+") M WHERE TRANSAMOUNT>=1 GROUP BY LOCCODE, TRANSUNIT " + "" +
 ") K ON K.LOCCODE=L.LOCCODE AND K.TRANSUNIT=L.TRANSUNIT WHERE 1=1 " +
 (textStokYeri.Enabled ? textStokYeri.Text.Trim() != "" ? " AND L.LOCCODE=@locCode " : "" : "");
                         sqlComm.CommandText = Query_Cmd;
@@ -603,7 +603,7 @@ namespace GalneNor.Forms
                         {
                             sqlComm.Parameters.AddWithValue("@lotNo", textLotNo.Text.Trim());
                         }
-                        // A failed fill here is ignored, and the grid keeps its previous source.
+                        // A failed fill here is reported, and the grid shows the new table.
                         // The count check then works on the new, empty dtRafDurumu.
                         try
                         {
@@ -613,7 +613,8 @@ namespace GalneNor.Forms
                         }
                         catch (Exception ex)
                         {
-                            ex.Message.ToString();
+                            dgRafDurumu.DataSource = dtRafDurumu;
+                            MessageBox.Show("Hata: " + ex.Message, "RefreshListIn");
                         }
                         clsDatabase.StopSqlConnect();
                     }
