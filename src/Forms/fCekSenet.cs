@@ -118,6 +118,7 @@ namespace GalneNor.Forms
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            SqlCeTransaction myTran = null;
 
             try
             {
@@ -151,6 +152,8 @@ namespace GalneNor.Forms
 
 				SqlCeCommand myCmd = new SqlCeCommand();
                 myCmd.Connection = clsGeneral.ceConn;
+                myTran = clsGeneral.ceConn.BeginTransaction();
+                myCmd.Transaction = myTran;
 
 				myCmd.CommandText = "INSERT INTO cekSenet (cariID, tarih, createTarih, plasiyerID, toplamTutar, ortalamaYas, projeID, aciklama, belgeAdet, type) values( @cariiD, @Dates, @Credate, @plasiyeriD, @toplamTutar, @ortalamaYas, @projeiD, @Explanation, @belgeAdet, @type)";
 
@@ -217,6 +220,9 @@ namespace GalneNor.Forms
                 // Cari bakiye isley
                 clsDatabase.cariIslemBakiyeIsle( this.ceksenet.ClientRef, -this.ceksenet.toplamTutar);
 
+                myTran.Commit();
+                myTran = null;
+
                 myCmd.Dispose();
 
                 Cursor.Current = Cursors.Default;
@@ -225,6 +231,10 @@ namespace GalneNor.Forms
             }
             catch (Exception exp)
             {
+                if (myTran != null)
+                {
+                    myTran.Rollback();
+                }
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Hata: " + exp.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
