@@ -329,6 +329,7 @@ namespace GalneNor.Forms
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            SqlCeTransaction trans = null;
             try
             {
                 if (MessageBox.Show("Konsinye Çıkış İrsaliyesini kayıt etmek istiyor musunuz?", "Onay", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes) { return; }
@@ -356,6 +357,8 @@ namespace GalneNor.Forms
 
                 SqlCeCommand cmd = new SqlCeCommand();
                 cmd.Connection = clsGeneral.ceConn;
+                trans = clsGeneral.ceConn.BeginTransaction();
+                cmd.Transaction = trans;
                 cmd.CommandText = "INSERT INTO konCikisIrsaliye (cariID, tarih, createTarih, plasiyerID, altIndType, altIndYuzde, altIndTutar, projeID, aciklama1, aciklama2, aciklama3, aciklama4, depoID, belgeNo, toplamTutar) values( @cariiD, @Dates, @Credate, @plasiyeriD, @altindType, @altindYuzde, @altindTutar, @projeiD, @Explanation1, @Explanation2, @Explanation3, @Explanation4, @depoiD, @DoCode, @toplamTutar)";
                 cmd.Parameters.AddWithValue("@cariiD", fis.ClientRef);
                 cmd.Parameters.AddWithValue("@Dates", fis.Dates);
@@ -382,8 +385,8 @@ namespace GalneNor.Forms
                 int clientinvoiceID = (int)cmd.ExecuteScalar();
 
                 // Each line refers to the header through that ID. The command is prepared once and
-                // only the parameter values change for each line. If any line fails, the lines
-                // already inserted and the header remain. No transaction wraps these inserts.
+                // only the parameter values change for each line. If any line fails, the header
+                // and the lines already inserted are rolled back together.
                 cmd.CommandText = "INSERT INTO konCikisIrsaliyeSub ( konCikisIrsaliyeID, stokID, varyantID, USREF, UOMREF, CON1, CON2, miktar, birimFiyat, kdv, indType1, indYuzde1, indTutar1, indType2, indYuzde2, indTutar2, birim) values ( @koncikisirsaliyeiD, @stokiD, @varyantiD, @Usref, @Uomref, @Conv1, @Conv2, @Amount, @Price, @Vat, @indType1, @indYuzde1, @indTutar1, @indType2, @indYuzde2, @indTutar2, @UnitCode)";
                 cmd.Parameters.AddWithValue("@konCikisirsaliyeiD", clientinvoiceID);
                 cmd.Parameters.Add("@stokiD", SqlDbType.Int);
@@ -426,6 +429,8 @@ namespace GalneNor.Forms
                     cmd.ExecuteNonQuery();
                 }
 
+                trans.Commit();
+                trans = null;
                 cmd.Dispose();
                 Cursor.Current = Cursors.Default;
                 // Setting DialogResult closes the modal form and reports success to the caller.
@@ -434,6 +439,7 @@ namespace GalneNor.Forms
             }
             catch (Exception ex)
             {
+                if (trans != null) { try { trans.Rollback(); } catch { } }
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Hata: " + ex.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
@@ -1334,11 +1340,15 @@ namespace GalneNor.Forms
             textAltIndTutar.Name = "textAltIndTutar";
             textAltIndTutar.Size = new Size(100, 23);
             textAltIndTutar.TabIndex = 59;
+            textAltIndTutar.KeyPress += new KeyPressEventHandler(textAltIndTutar_KeyPress);
+            textAltIndTutar.LostFocus += new EventHandler(textAltIndTutar_LostFocus);
 
             textAltIndYuzde.Location = new Point(125, 5);
             textAltIndYuzde.Name = "textAltIndYuzde";
             textAltIndYuzde.Size = new Size(100, 23);
             textAltIndYuzde.TabIndex = 58;
+            textAltIndYuzde.KeyPress += new KeyPressEventHandler(textAltIndYuzde_KeyPress);
+            textAltIndYuzde.LostFocus += new EventHandler(textAltIndYuzde_LostFocus);
 
             label15.Location = new Point(3, 6);
             label15.Name = "label15";

@@ -1428,6 +1428,8 @@ namespace GalneNor.Forms
             this.textAltIndTutar.Name = "textAltIndTutar";
             this.textAltIndTutar.Size = new System.Drawing.Size(100, 23);
             this.textAltIndTutar.TabIndex = 59;
+            this.textAltIndTutar.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textAltIndTutar_KeyPress);
+            this.textAltIndTutar.LostFocus += new System.EventHandler(this.textAltIndTutar_LostFocus);
             // 
             // textAltIndYuzde
             // 
@@ -1435,6 +1437,8 @@ namespace GalneNor.Forms
             this.textAltIndYuzde.Name = "textAltIndYuzde";
             this.textAltIndYuzde.Size = new System.Drawing.Size(100, 23);
             this.textAltIndYuzde.TabIndex = 58;
+            this.textAltIndYuzde.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textAltIndYuzde_KeyPress);
+            this.textAltIndYuzde.LostFocus += new System.EventHandler(this.textAltIndYuzde_LostFocus);
             // 
             // label15
             // 
