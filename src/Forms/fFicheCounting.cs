@@ -99,7 +99,8 @@ namespace GalneNor.Forms
             // The warehouse is taken from the combo before the lookup because the tracking dialog
             // below is given fis.depoID.
             General.clsCombo secilen = (General.clsCombo)cbDepo.SelectedItem;
-            fis.depoID = secilen.id;
+            if (secilen != null)
+                fis.depoID = secilen.id;
             Cursor.Current = Cursors.WaitCursor;
 
             try
@@ -559,11 +560,12 @@ namespace GalneNor.Forms
                             ceCommand2.Parameters.AddWithValue("@slcode", sl.SeriLotNo);
                             ceCommand2.Connection = General.clsGeneral.ceConn;
 
-                            // This lookup runs on its own command with no transaction assigned,
-                            // while the connection has one open. If several rows match, the last
-                            // id read is the one used.
+                            // This lookup runs on its own command inside the open save
+                            // transaction. If several rows match, the last id read is the one
+                            // used.
                             using (SqlCeCommand pc = new SqlCeCommand("select id from Serilot where stokid=@stokid and slcode=@slcode", General.clsGeneral.ceConn))
                             {
+                                pc.Transaction = MySqlCeTransaction;
                                 pc.Parameters.AddWithValue("@stokid", detay.stokID);
                                 pc.Parameters.AddWithValue("@slcode", sl.SeriLotNo.ToString());
                                 SqlCeDataReader pReader = pc.ExecuteReader();
