@@ -428,6 +428,7 @@ namespace GalneNor.Forms
                     }
                     catch (Exception ex)
                     {
+                        result = false;
                         MessageBox.Show(ex.Message, "Hata");
                     }
                 }
