@@ -126,6 +126,7 @@ namespace GalneNor.Forms
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            SqlCeTransaction tr = null;
             try
             {
                 if (MessageBox.Show("Devir Fişini kayıt etmek istiyor musunuz?", "Onay", MessageBoxButtons.YesNo, MessageBoxIcon.Question,
@@ -162,6 +163,8 @@ namespace GalneNor.Forms
                 }
                 SqlCeCommand cmd = new SqlCeCommand();
                 cmd.Connection = clsGeneral.ceConn;
+                tr = clsGeneral.ceConn.BeginTransaction();
+                cmd.Transaction = tr;
                 cmd.CommandText = "INSERT INTO devirFisi (tarih, createTarih, projeID, aciklama1, aciklama2, depoID, belgeNo, toplamTutar) values" +
                 "( @tarih, @createTarih, @projeiD, @aciklama1, @aciklama2, @depoiD, @belgeNo, @toplamTutar)";
                 cmd.Parameters.AddWithValue("@tarih", fis.tarih);
@@ -208,12 +211,19 @@ namespace GalneNor.Forms
                     cmd.Parameters["@birim"].Value = item.birim;
                     cmd.ExecuteNonQuery();
                 }
+                tr.Commit();
+                tr = null;
                 cmd.Dispose();
                 Cursor.Current = Cursors.Default;
                 DialogResult = DialogResult.OK;
             }
             catch (Exception xx)
             {
+                if (tr != null)
+                {
+                    try { tr.Rollback(); }
+                    catch { }
+                }
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Hata: " + xx.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
