@@ -23,6 +23,7 @@ namespace GalneNor.Forms
         public fFicheWhTransfer(int id)
         {
             InitializeComponent();
+            this.fis = new GalneNor.Siniflar.clsAmbarFisiOnline();
         }
 
         private void fFicheWhTransfer_Load(object sender, EventArgs e)
@@ -274,9 +275,9 @@ namespace GalneNor.Forms
                     throw new ApplicationException("Malzeme çekilirken hata");
                 }
 
-                // Here the serial/lot/shelf dialog opens only for LocTracking 1 or TrackType 1.
-                // The picker in cmdSec_Click also opens it for TrackType 2.
-                if (bulunan.LocTracking == 1 || bulunan.TrackType == 1) // Seri/Lot zorunlu olanlarda Dialog gelecek seçim yapılması için
+                // Here the serial/lot/shelf dialog opens for LocTracking 1 or TrackType 1 or 2,
+                // as in the picker in cmdSec_Click.
+                if (bulunan.LocTracking == 1 || bulunan.TrackType == 1 || bulunan.TrackType == 2) // Seri/Lot zorunlu olanlarda Dialog gelecek seçim yapılması için
                 {
                     GalneNor.Forms.fItemSerialLotLoc fSelectSL;
 
@@ -792,6 +793,11 @@ namespace GalneNor.Forms
 
             // The shelf list comes from the target warehouse for "Raftan Çekme" and from the
             // source warehouse for "Rafa Yükleme".
+            if ((rbOut.Checked ? cbGirisDepo : cbCikisDepo).SelectedIndex < 0)
+            {
+                MessageBox.Show("Depo seçiniz!", "Dikkat!");
+                return;
+            }
             int depoID = 0;
             if (rbOut.Checked)
                 depoID = ((clsCombo)cbGirisDepo.Items[cbGirisDepo.SelectedIndex]).id;
