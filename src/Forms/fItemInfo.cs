@@ -264,9 +264,9 @@ namespace GalneNor.Forms
 				textSpecode3.Text = "";
 				textSpecode4.Text = "";
 				textSpecode5.Text = "";
-				// Only the units grid is cleared here; the locations grid keeps its old rows until
-				// the next successful query replaces them.
+				// Both grids are cleared here; the next successful query fills them again.
 				dgUnits.DataSource = null;
+				dgLocation.DataSource = null;
 
 				// The KeyPress arguments are passed as the EventArgs; the search does not read
 				// them.
