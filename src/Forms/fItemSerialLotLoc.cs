@@ -560,7 +560,7 @@ WHERE TRANSAMOUNT>=1 " +
                     // For a transfer, the fixed LocCode passed in is preferred over the typed
                     // location.
                     if (girismi && !string.IsNullOrEmpty(LocCode)) cm.Parameters.AddWithValue("@locCode", LocCode);
-                    else if (!stokYeriGor && !string.IsNullOrEmpty(LocCode)) cm.Parameters.AddWithValue("@locCode", textStokYeri.Text.Trim());
+                    else if (!stokYeriGor) cm.Parameters.AddWithValue("@locCode", textStokYeri.Text.Trim());
                 }
                 else
                 {
@@ -634,7 +634,7 @@ WHERE TRANSAMOUNT>=1 " +
                 L.UNITVOLUME, 
                 ISNULL(K.TRANSAMOUNT,0)TRANSAMOUNT, 
                 L.TRANSUNIT, 
-                CASE WHEN ISNULL(K.KALAN,0)=0 THEN L.LOCVOLUME/L.UNITVOLUME ELSE K.KALAN END LOADAMOUNT
+                CASE WHEN K.KALAN IS NULL THEN L.LOCVOLUME/L.UNITVOLUME ELSE K.KALAN END LOADAMOUNT
                 FROM (
                 SELECT 
                 L.LOGICALREF LOCREF, 
@@ -646,8 +646,7 @@ WHERE TRANSAMOUNT>=1 " +
                 clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=A.itemId LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + @"ITMUNITA M WITH(NOLOCK) ON (M.ITEMREF=I.LOGICALREF) LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + @"UNITSETL U WITH(NOLOCK) ON 
        (U.LOGICALREF=M.UNITLINEREF) WHERE (I.LOGICALREF=@itemId) AND (U.CODE=@unitCode) " +
        (textStokYeri.Enabled ? textStokYeri.Text.Trim()!="" ? " AND L.CODE=@locCode " : "" : "") +
-       (textLotNo.Enabled ? " AND S.CODE=@lotNo " : "") +
-       @"AND L.INVENNR=@depoNo ) L LEFT JOIN (SELECT LOCCODE, TRANSUNIT, TRANSAMOUNT, FLOOR(CAST(((LOCVOLUME-LOADEDVOLUME)/TRANSUNITVOLUME)AS VARCHAR)) KALAN FROM (SELECT LOCCODE, FLOOR(CAST((X.REMAMOUNT*Z.TRANSCONV1/Z.TRANSCONV2)AS VARCHAR))TRANSAMOUNT, Z.TRANSUNIT, LOCVOLUME, LOADEDVOLUME, TRANSUNITVOLUME FROM (
+       @"AND L.INVENNR=@depoNo ) L LEFT JOIN (SELECT LOCCODE, TRANSUNIT, SUM(TRANSAMOUNT) TRANSAMOUNT, FLOOR(CAST(((MAX(LOCVOLUME)-SUM(LOADEDVOLUME))/MAX(TRANSUNITVOLUME))AS VARCHAR)) KALAN FROM (SELECT LOCCODE, FLOOR(CAST((X.REMAMOUNT*Z.TRANSCONV1/Z.TRANSCONV2)AS VARCHAR))TRANSAMOUNT, Z.TRANSUNIT, LOCVOLUME, LOADEDVOLUME, TRANSUNITVOLUME FROM (
       SELECT T.ITEMREF, T.INVENNO, T.LOCREF SLTLOCREF, L.CODE LOCCODE, M.CONVFACT1 SLTRANSCONV1, M.CONVFACT2 SLTRANSCONV2, U.DIVUNIT, T.REMAMOUNT, T.AMOUNT SLTRANSAMOUNT, U.CODE SLTRANSUNIT, (L.WIDTH*L.LENGTH*L.HEIGHT) LOCVOLUME, (T.UINFO7*T.AMOUNT)LOADEDVOLUME
       FROM " + clsGeneral.Ayarlar.LogoTamDonem + "SLTRANS T WITH(NOLOCK) LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + @"LOCATION L WITH(NOLOCK) ON (L.LOGICALREF=T.LOCREF) LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamDonem + @"SERILOTN S WITH(NOLOCK) ON (S.LOGICALREF=T.SLREF) 
        LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamDonem + @"STFICHE F WITH(NOLOCK) ON (F.LOGICALREF=T.STFICHEREF) LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + @"ITEMS I WITH(NOLOCK) ON (I.LOGICALREF=T.ITEMREF) 
@@ -656,7 +655,7 @@ WHERE TRANSAMOUNT>=1 " +
       ) X LEFT JOIN (SELECT N.ITEMREF, U.CODE MAINUNIT FROM " + clsGeneral.Ayarlar.LogoTamFirma + "ITMUNITA N LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + @"UNITSETL U WITH(NOLOCK) ON (U.LOGICALREF=N.UNITLINEREF) 
        WHERE (U.MAINUNIT=1) AND (N.ITEMREF=@itemId) ) Y ON Y.ITEMREF=X.ITEMREF LEFT JOIN (SELECT N.ITEMREF, U.CODE TRANSUNIT, N.CONVFACT1 TRANSCONV1, N.CONVFACT2 TRANSCONV2, N.VOLUME_ TRANSUNITVOLUME FROM " + clsGeneral.Ayarlar.LogoTamFirma + "ITMUNITA N" +
           " LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + @"UNITSETL U WITH(NOLOCK) ON (U.LOGICALREF=N.UNITLINEREF) 
-       WHERE (N.ITEMREF=@itemId) AND (U.CODE=@unitCode) ) Z ON Z.ITEMREF=X.ITEMREF ) M WHERE TRANSAMOUNT>=1 
+       WHERE (N.ITEMREF=@itemId) AND (U.CODE=@unitCode) ) Z ON Z.ITEMREF=X.ITEMREF ) M WHERE TRANSAMOUNT>=1 GROUP BY LOCCODE, TRANSUNIT
        ) K ON K.LOCCODE=L.LOCCODE AND K.TRANSUNIT=L.TRANSUNIT WHERE 1=1 " +
        (textStokYeri.Enabled ? textStokYeri.Text.Trim()!="" ? " AND L.LOCCODE=@locCode " : "" : "");
                 cm.CommandText = sqlQuery;
@@ -692,8 +691,8 @@ WHERE TRANSAMOUNT>=1 " +
                 {
                     cm.Parameters.AddWithValue("@lotNo", textLotNo.Text.Trim());
                 }
-                // A failure in filling the shelf grid is swallowed, and dtRafDurumu stays as a new
-                // empty table. The capacity check will then refuse every amount.
+                // A failure in filling the shelf grid is reported, and the grid shows the new,
+                // empty dtRafDurumu. The capacity check will then refuse every amount.
                 try
                 {
                     dtRafDurumu = new DataTable();
@@ -702,7 +701,8 @@ WHERE TRANSAMOUNT>=1 " +
                 }
                 catch (Exception er)
                 {
-                    string er3 = er.Message.ToString();
+                    dgRafDurumu.DataSource = dtRafDurumu;
+                    MessageBox.Show("Hata: " + er.Message, "RefreshListIn");
                 }
                 clsDatabase.StopSqlConnect();
             }
@@ -891,7 +891,7 @@ WHERE TRANSAMOUNT>=1 " +
                             seriLotNo.readDate = DateTime.Now;
                         }
                     }
-                    if (fisTipi == 5)
+                    else if (fisTipi == 5)
                     {
                         // isSelectRow is set by any cell change and cleared by Bırak. Without a
                         // selection, the count line gets zero source references and the expiry

@@ -307,6 +307,39 @@ namespace GalneNor.Tests
         }
 
         [Fact]
+        public void SerialLotLocation_IncomingLotLineShowsTheShelfsFreeRoom()
+        {
+            Ortam.Baslat();
+            using (Sunucu s = Sunucu.Erp())
+            {
+                ErpMalzeme(s, 1, 1);
+                s.Sql("update LG_001_ITMUNITA set VOLUME_=0.5 where LOGICALREF=301");
+                // Two lots already on the 2 m³ shelf, each taking 0.5 m³.
+                foreach (int lot in new[] { 61, 62 })
+                {
+                    s.Sql("insert into LG_001_01_SERILOTN(LOGICALREF, CODE, NAME, ITEMREF) values(@p0, @p1, @p1, 101)", lot, "L-" + lot);
+                    s.Sql("insert into LG_001_01_SLTRANS(LOGICALREF, ITEMREF, INVENNO, LOCREF, SLREF, STFICHEREF, STTRANSREF, UOMREF, REMAMOUNT, AMOUNT, EXPDATE, UINFO7, CANCELLED, LPRODSTAT, EXIMFCTYPE, STATUS, IOCODE, DATE_) values(@p0, 101, 0, 41, @p1, 71, 81, 23, 1, 1, @p2, 0.5, 0, 0, 0, 0, 1, @p2)", 440 + lot, lot, DateTime.Today.AddDays(-1));
+                }
+                KartGuncelleTests.Guncelle();
+
+                // As a purchase dispatch line for warehouse 0 does it.
+                clsAraBul bulunan = new clsAraBul();
+                Assert.True(clsFormUtils.BarkodAra("8690001000011", bulunan));
+                baseFicheDetail malzeme = new baseFicheDetail();
+                Assert.True(clsFormUtils.MalzemeBilgisiAl(bulunan, malzeme, true, true));
+                using (fItemSerialLotLoc f = new fItemSerialLotLoc(bulunan, malzeme, true, 16, 0, 0))
+                {
+                    f.Show();
+                    Application.DoEvents();
+                    DataRow raf = Tablo(f, "dgRafDurumu").Rows.Cast<DataRow>().Single();
+                    Assert.Equal("A-01", raf["LOCCODE"]);
+                    Assert.Equal(2.0, Convert.ToDouble(raf["LOADAMOUNT"]));
+                    f.Close();
+                }
+            }
+        }
+
+        [Fact]
         public void AmountInput_ReturnsWhatWasEntered()
         {
             Ortam.Baslat();
