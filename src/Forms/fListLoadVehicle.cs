@@ -25,8 +25,8 @@ namespace GalneNor.Forms
 
         private void textAra_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter in the search box behaves like the search button, which only reloads the whole
-            // list; the text is not used as a filter.
+            // Enter in the search box behaves like the search button, which reloads the list and
+            // keeps the rows that hold the text.
             if (e.KeyChar == '\r')
             {
                 cmdBul_Click(sender, e);
@@ -119,13 +119,15 @@ namespace GalneNor.Forms
                 // rows for the vehicle whose name equals its code.
                 cmd.Parameters.AddWithValue("@termCode", clsGeneral.Ayarlar.termCode);
                 da.Fill(dtb);
+                clsFormUtils.AramaSuz(dtb, textAra.Text);
                 gridSelect.DataSource = dtb;                
-                // Only reached on success; if the fill throws, the empty catch leaves the
+                // Only reached on success; if the fill throws, the catch reports the error but leaves the
                 // connection open and the grid showing its previous contents.
                 clsDatabase.StopSqlConnect();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -82,6 +82,25 @@ namespace GalneNor.General
         }
 
         /// <summary>
+        /// Keeps only the rows where some column contains the search text. An empty text keeps
+        /// every row.
+        /// </summary>
+        public static void AramaSuz(DataTable dt, string ara)
+        {
+            ara = ara.Trim().ToUpper();
+            if (ara.Length == 0) return;
+            for (int i = dt.Rows.Count - 1; i >= 0; i--)
+            {
+                bool bulundu = false;
+                foreach (object o in dt.Rows[i].ItemArray)
+                {
+                    if (o.ToString().ToUpper().IndexOf(ara) >= 0) { bulundu = true; break; }
+                }
+                if (!bulundu) dt.Rows.RemoveAt(i);
+            }
+        }
+
+        /// <summary>
         /// Every item must be a clsCombo. If no id matches depoNo, the current selection is kept.
         /// </summary>
         public static void DepoSec(ComboBox cb, int depoNo)
