@@ -317,15 +317,19 @@ namespace GalneNor.Forms
                 // table prefix. WITH(NOLOCK) means the list may show uncommitted rows.
                 cmd.CommandText = "SELECT P.LOGICALREF, P.DATE_, P.FICHENO, I.CODE, I.NAME, P.PLNAMOUNT, P.ACTAMOUNT, U.CODE UNIT, CASE WHEN P.STATUS=0 THEN 'Başlamadı' WHEN P.STATUS=1 THEN 'Devam Ediyor' WHEN P.STATUS=2 THEN 'Tamamlandı' WHEN P.STATUS=3 THEN 'Kapandı' ELSE 'Tanımsız' END STATUS "
                 + "FROM " + clsGeneral.Ayarlar.LogoTamFirma + "PRODORD P WITH(NOLOCK) LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=P.ITEMREF LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON (U.LOGICALREF=P.UOMREF) "
-                + "WHERE P.STATUS=0 AND P.CANCELLED=0 ORDER BY P.DATE_, P.FICHENO";
+                + "WHERE P.STATUS=0 AND P.CANCELLED=0 "
+                + (this.textAra.Text.Trim().Length > 0 ? "AND (I.CODE LIKE @ARA OR I.NAME LIKE @ARA OR P.FICHENO LIKE @ARA) " : "")
+                + "ORDER BY P.DATE_, P.FICHENO";
+                cmd.Parameters.Add("@ARA", SqlDbType.NVarChar).Value = "%" + this.textAra.Text.Trim() + "%";
                 dap.Fill(dt);
                 this.gridSelect.DataSource = dt;
-                // If Fill throws, this line is skipped and the empty catch hides the error. The
+                // If Fill throws, this line is skipped and the catch reports the error. The
                 // grid then keeps its previous data.
                 clsDatabase.StopSqlConnect();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
