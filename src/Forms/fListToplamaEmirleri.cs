@@ -47,8 +47,8 @@ namespace GalneNor.Forms {
         }
 
         private void cmdBul_Click(object sender, EventArgs e) {
-            // The search box text is not used by the query; Bul only reloads the list and returns
-            // focus to the box.
+            // Bul reloads the list, keeps the rows that hold the search text and returns focus to
+            // the box.
             try {
                 Cursor.Current = Cursors.WaitCursor;
                 this.RefreshListSelect();
@@ -89,11 +89,13 @@ namespace GalneNor.Forms {
                     // ("id", "sipId", "aracKod", "FICHENO", "SHIPADRCODE", "SHIPADRNAME", "tarih")
                     // must match these aliases exactly.
                     int num = (int)sqlDataAdapter.Fill(dataTable);
+                    clsFormUtils.AramaSuz(dataTable, this.textAra.Text);
                     this.gridSelect.DataSource = (object)dataTable;
                     clsDatabase.StopSqlConnect();
                 }
             }
-            catch {
+            catch(Exception ex) {
+                MessageBox.Show(ex.Message);
             }
         }
 
