@@ -201,13 +201,17 @@ namespace GalneNor.Forms
                     + " ON Y.LOGICALREF=X.sipId ";
 
                 adpt.Fill(dt);
+
+                clsFormUtils.AramaSuz(dt, textAra.Text);
+
                 gridSelect.DataSource = dt;
 
                 clsDatabase.StopSqlConnect();
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
 
             }
 
