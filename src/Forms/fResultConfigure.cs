@@ -429,8 +429,9 @@ namespace GalneNor.Forms
 
                 DialogResult = DialogResult.OK;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Ayarlar kaydedilemedi!\n" + ex.Message, "Dikkat");
             }
         }
 
