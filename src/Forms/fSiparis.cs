@@ -250,6 +250,7 @@ namespace GalneNor.Forms
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            SqlCeTransaction tr = null;
 
             try
             {
@@ -280,6 +281,8 @@ namespace GalneNor.Forms
                 // insert, all on the shared connection.
                 SqlCeCommand cmd = new SqlCeCommand();
                 cmd.Connection = clsGeneral.ceConn;
+                tr = clsGeneral.ceConn.BeginTransaction();
+                cmd.Transaction = tr;
                 cmd.CommandText = "INSERT INTO siparis (cariID, tarih, createTarih, plasiyerID, altIndType, altIndYuzde, altIndTutar, projeID, aciklama1, aciklama2, aciklama3, aciklama4, depoID, belgeNo, toplamTutar) " +
                 "values( @cariiD, @Dates, @Credate, @plasiyeriD, @altindType, @altindYuzde, @altindTutar, @projeiD, @Explanation1, @Explanation2, @Explanation3, @Explanation4, @depoiD, @DoCode, @toplamTutar)";
 
@@ -336,7 +339,7 @@ namespace GalneNor.Forms
                 cmd.Parameters.Add("@UnitCode", SqlDbType.NVarChar, 11);
 
                 // Each line is one insert; a failure partway through jumps to the catch below,
-                // after the header and any earlier lines have already been written.
+                // where the transaction is rolled back so the header and earlier lines are not kept.
                 foreach (var detail in fis.detay)
                 {
                     cmd.Parameters["@stokiD"].Value = detail.ItemRef;
@@ -359,6 +362,8 @@ namespace GalneNor.Forms
                     cmd.ExecuteNonQuery();
                 }
 
+                tr.Commit();
+                tr = null;
                 cmd.Dispose();
                 Cursor.Current = Cursors.Default;
                 // Setting DialogResult closes the modal form; it is reached only after every line
@@ -367,6 +372,7 @@ namespace GalneNor.Forms
             }
             catch (Exception ex)
             {
+                if (tr != null) tr.Rollback();
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Hata: " + ex.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
@@ -1368,6 +1374,8 @@ namespace GalneNor.Forms
             this.textAltIndTutar.Name = "textAltIndTutar";
             this.textAltIndTutar.Size = new System.Drawing.Size(100, 23);
             this.textAltIndTutar.TabIndex = 59;
+            this.textAltIndTutar.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textAltIndTutar_KeyPress);
+            this.textAltIndTutar.LostFocus += new System.EventHandler(this.textAltIndTutar_LostFocus);
             // 
             // textAltIndYuzde
             // 
@@ -1375,6 +1383,8 @@ namespace GalneNor.Forms
             this.textAltIndYuzde.Name = "textAltIndYuzde";
             this.textAltIndYuzde.Size = new System.Drawing.Size(100, 23);
             this.textAltIndYuzde.TabIndex = 58;
+            this.textAltIndYuzde.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textAltIndYuzde_KeyPress);
+            this.textAltIndYuzde.LostFocus += new System.EventHandler(this.textAltIndYuzde_LostFocus);
             // 
             // label15
             // 
