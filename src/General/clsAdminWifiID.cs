@@ -24,6 +24,8 @@ namespace GalneNor.General
             {
                 string text = clsGeneral.Ayarlar.SetPassword(clsIletisim.SerializeToString(this));
 
+                if (File.Exists(clsGeneral.AdminWifiIDFile))
+                    File.SetAttributes(clsGeneral.AdminWifiIDFile, FileAttributes.Normal);
                 TextWriter writer = File.CreateText(clsGeneral.AdminWifiIDFile);
                 writer.Write(text);
                 writer.Close();
