@@ -394,8 +394,12 @@ namespace GalneNor.General
                 {
                     mesaj.ProcGoster(true, 3);
                 }
-                // With cariID > 0 only that account is written, but its stamp still moves the
-                // shared watermark.
+                // With cariID > 0 only that account is written, and its stamp is left as it was,
+                // so the shared watermark does not move.
+                if (cariID > 0)
+                {
+                    sqlceLastDateCommand.CommandText = "UPDATE cari SET cariBakiye=@cariBakiye where cariID=@cariiD";
+                }
                 sqlceLastDateCommand.Parameters.Add("@cariiD", System.Data.SqlDbType.Int);
                 sqlceLastDateCommand.Parameters.Add("@cariBakiye", SqlDbType.Money);
                 sqlceLastDateCommand.Parameters.Add("@Tarih", SqlDbType.DateTime);
@@ -547,8 +551,8 @@ namespace GalneNor.General
                                          " INNER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I ON I.LOGICALREF=B.ITEMREF " +
                                          " INNER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL L ON B.UNITLINEREF=L.LOGICALREF " +
                                          " LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITBARCODE Z ON B.LOGICALREF = Z.ITMUNITAREF " +
-                                        " WHERE (I.CARDTYPE in (1,10,11,12,13) And I.ACTIVE = 0) " +
-                                        " ORDER BY LD.lastDate";
+                                        " WHERE (I.CARDTYPE in (1,10,11,12,13) And I.ACTIVE = 0) " + buyukTarih +
+                                        " ORDER BY LD.lastDate, B.LOGICALREF";
 
                 SqlDataReader dr;
                 dr = sqlAdetSelect.ExecuteReader();
@@ -575,12 +579,14 @@ namespace GalneNor.General
                 sqlceLastDateCommand.Parameters.Add("@tip", System.Data.SqlDbType.TinyInt);
                 sqlceLastDateCommand.Parameters.Add("@hane", System.Data.SqlDbType.TinyInt);
                 sqlceLastDateCommand.Parameters.Add("@varyantiD", System.Data.SqlDbType.Int);
+                object sonUnitID = null;
                 while (dr.Read())
                 {                  
-                    // On an incremental run each row first deletes any local row with the same
-                    // unitID, then inserts its own.
-                    if (buyukTarih != "")
+                    // On an incremental run the first row of each unitID deletes any local rows
+                    // with that unitID, then each row inserts its own.
+                    if (buyukTarih != "" && !dr["unitID"].Equals(sonUnitID))
                     {
+                        sonUnitID = dr["unitID"];
                         //daha önce gelmişse, önce silinir
                         sqlceLastDateCommand.CommandText = "delete from barkod where unitID=@unitiD";
                         sqlceLastDateCommand.Parameters["@unitiD"].Value = dr["unitID"];
