@@ -17,6 +17,7 @@ namespace GalneNor.General
         /// </summary>
         public static bool Update_Proje(fResultMessage mesaj)
         {
+            SqlDataReader dr = null;
             try
             {
                 // Rebuilds one datetime per row from the split stamp columns. DATEDIFF(dd, 0,
@@ -85,7 +86,7 @@ namespace GalneNor.General
                 comm.CommandText = "select LOGICALREF,CODE,NAME,SPECODE,"+modDate+" AS Tarih  from "+clsGeneral.Ayarlar.LogoTamFirma+"PROJECT C where(C.ACTIVE = 0)  " + lastDateFilter +" ORDER BY " + modDate ;
                 // The server reader stays open on sqlConn while the local table is written through
                 // ceConn, a separate connection.
-                SqlDataReader dr = comm.ExecuteReader();
+                dr = comm.ExecuteReader();
                 mesaj.ProcGoster(true, 3);
                 
                 // The full path clears the local table before inserting the whole active set.
@@ -126,8 +127,8 @@ namespace GalneNor.General
                     sayac++;
                     mesaj.ProcGoster(true, (int)(3 + (oran * sayac)));
                 }
-                // Reached only on success. An exception skips these closes and goes straight to
-                // the handlers.
+                // Reached only on success. An exception skips these and goes straight to the
+                // handlers; the reader is then closed in the finally block.
                 dr.Close();
                 comm.Dispose();
                 cmd.Dispose();
@@ -145,6 +146,10 @@ namespace GalneNor.General
             {
                 MessageBox.Show(ex.Message, "Hata");
             }
+            finally
+            {
+                if (dr != null) dr.Close();
+            }
             return false;
         }
 
@@ -153,6 +158,7 @@ namespace GalneNor.General
         /// </summary>
         public static bool Update_Kasa(fResultMessage mesaj)
         {
+            SqlDataReader dr = null;
             try
             {
                 // Same stamp expression as in Update_Proje: modified stamp if set, else the
@@ -197,7 +203,7 @@ namespace GalneNor.General
 
                 // Ordered oldest first so that an interrupted run resumes from max(LDate).
                 comm.CommandText = "select LOGICALREF,CODE,NAME,SPECODE," + modDate + " AS Tarih  from "+clsGeneral.Ayarlar.LogoTamFirma+"KSCARD C where(C.ACTIVE = 0)  " + lastDateFilter + " ORDER BY " + modDate;
-                SqlDataReader dr = comm.ExecuteReader();
+                dr = comm.ExecuteReader();
                 mesaj.ProcGoster(true, 3);
 
                 // The full path empties kasa before inserting the whole active set.
@@ -248,6 +254,10 @@ namespace GalneNor.General
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Hata");
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
             }
             return false;
         }
@@ -335,6 +345,7 @@ namespace GalneNor.General
                     }
                     else
                     {
+                        dr.Close();
                         faturaNo = IncBelgeNo(faturaNo, true, false);
                     }
 
