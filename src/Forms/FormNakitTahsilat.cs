@@ -71,6 +71,8 @@ namespace GalneNor.Forms
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
+            SqlCeTransaction myTran = null;
+
             try
             {
                 DialogResult dialogSonuc;
@@ -95,6 +97,8 @@ namespace GalneNor.Forms
 
                 SqlCeCommand myCmd = new SqlCeCommand();
                 myCmd.Connection = clsGeneral.ceConn;
+                myTran = clsGeneral.ceConn.BeginTransaction();
+                myCmd.Transaction = myTran;
 
                 myCmd.CommandText = "INSERT INTO nakitTahsilat (tarih, createTarih, cariID, plasiyerID, tutar, aciklama, genelAciklama, projeID, kasaID) values( @tarih, @createTarih, @cariID, @plasiyerID, @tutar, @aciklama, @genelAciklama, @projeID, @kasaID)";
 
@@ -114,12 +118,19 @@ namespace GalneNor.Forms
                 // Cari bakiye isley
                 clsDatabase.cariIslemBakiyeIsle(this.tahsilat.ClientRef, -this.tahsilat.tutar);
 
+                myTran.Commit();
+                myTran = null;
+
                 Cursor.Current = Cursors.Default;
 
                 this.DialogResult = DialogResult.OK;
             }
             catch (Exception exp)
             {
+                if (myTran != null)
+                {
+                    myTran.Rollback();
+                }
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Hata: " + exp.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }

@@ -428,6 +428,8 @@ namespace GalneNor.General
       }
       catch (Exception ex)
       {
+        if (clsGeneral.ceConn != null && clsGeneral.ceConn.State == System.Data.ConnectionState.Closed)
+          clsGeneral.ceConn = clsDatabase.CEConnect(clsGeneral.LocalDB);
         return false;
       }
       finally
@@ -458,6 +460,7 @@ namespace GalneNor.General
       catch (Exception ex)
       {
         MessageBox.Show("Hata: " + ex.Message);
+        throw;
       }
     }
 
@@ -608,6 +611,7 @@ namespace GalneNor.General
       catch (Exception ex)
       {
         MessageBox.Show("Hata: " + ex.Message);
+        throw;
       }
     }
 
