@@ -5,6 +5,7 @@ using GalneNor.Sistem;
 using GalneNor.Forms;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
+using System.Collections.Generic;
 
 namespace GalneNor.General
 {
@@ -30,8 +31,8 @@ namespace GalneNor.General
                 if (objDate != DBNull.Value && !clsGeneral.GuncelFull)
                 {
                     dateMax = (DateTime)objDate;
-                    // In incremental mode a non-empty sonTarih makes every row delete its old copy
-                    // by unitID before inserting.
+                    // In incremental mode a non-empty sonTarih makes the first row of each unit
+                    // delete its old copy by unitID before inserting.
                     sonTarih = " and LD.lastDate > @lastDate ";
                 }
                 mesaj.ProcGoster(true, 1);
@@ -150,6 +151,7 @@ namespace GalneNor.General
                 ceCmdMax.Parameters.Add("@tip", SqlDbType.SmallInt);
                 ceCmdMax.Parameters.Add("@hane", SqlDbType.SmallInt);
                 ceCmdMax.Parameters.Add("@varyantiD", SqlDbType.Int);
+                Dictionary<int, bool> silinenBirimler = new Dictionary<int, bool>();
 
                 while (dr.Read())
                 {
@@ -158,10 +160,11 @@ namespace GalneNor.General
                     // to come back as a smallint.
                     if ((short)dr["MAINUNIT"] == 1 || ((short)dr["MAINUNIT"] == 0 && dr["BARKOD"].ToString().Length > 0))
                     {
-                        if (sonTarih != "")
+                        if (sonTarih != "" && !silinenBirimler.ContainsKey((int)dr["unitID"]))
                         {
                             // Removes any earlier copy of this unit so that a unit sent again
                             // replaces its old row instead of duplicating it.
+                            silinenBirimler[(int)dr["unitID"]] = true;
                             ceCmdMax.CommandText = "delete from barkod where unitID=@unitiD";
                             ceCmdMax.Parameters["@unitiD"].Value = dr["unitID"];
                             ceCmdMax.ExecuteNonQuery();
@@ -299,10 +302,12 @@ namespace GalneNor.General
                 ceCmdMax.Parameters.Add("@endDate", SqlDbType.DateTime);
                 ceCmdMax.Parameters.Add("@stokiD", SqlDbType.Int);
                 ceCmdMax.Parameters.Add("@katsayi", SqlDbType.Float);
+                Dictionary<int, bool> silinenKampanyalar = new Dictionary<int, bool>();
                 while (dr.Read())
                 {
-                    if (sonTarih != "")
+                    if (sonTarih != "" && !silinenKampanyalar.ContainsKey((int)dr["kampanyaID"]))
                     {
+                        silinenKampanyalar[(int)dr["kampanyaID"]] = true;
                         ceCmdMax.CommandText = "delete from kampanya where kampanyaID=@kampanyaiD";
                         ceCmdMax.Parameters["@kampanyaiD"].Value = dr["kampanyaID"];
                         ceCmdMax.ExecuteNonQuery();
