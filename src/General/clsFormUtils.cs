@@ -165,8 +165,8 @@ namespace GalneNor.General
                                         INNER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + @"UNITSETL L ON B.UNITLINEREF=L.LOGICALREF 
                                         LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + @"UNITBARCODE Z ON B.LOGICALREF = Z.ITMUNITAREF 
                                         WHERE (I.CARDTYPE in (1,10,11,12,13) And I.ACTIVE = 0)
-                                        AND ( ISNULL(Z.TYP,0)=0 and ISNULL(Z.BARCODE,'') = @barkod ) 
-                                        or ( ISNULL(Z.TYP,0)=1 and ISNULL(Z.BARCODE,'') = @birimBarkod ) ";
+                                        AND (( ISNULL(Z.TYP,0)=0 and ISNULL(Z.BARCODE,'') = @barkod ) 
+                                        or ( ISNULL(Z.TYP,0)=1 and ISNULL(Z.BARCODE,'') = @birimBarkod )) ";
                     cmd.Parameters.AddWithValue("@barkod", barkod);
                     cmd.Parameters.AddWithValue("@birimBarkod", birimBarkod);
                     SqlDataReader sdr = cmd.ExecuteReader();
