@@ -186,6 +186,7 @@ namespace GalneNor.Siniflar
                 {
                     _miktar = value;
                     OnPropertyChanged("miktar");
+                    OnPropertyChanged("kalanMiktar");
                     // Runs after the miktar change notification, so handlers already see the new
                     // quantity.
                     if (ac != null) { ac(); }
