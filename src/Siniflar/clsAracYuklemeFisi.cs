@@ -665,6 +665,7 @@ namespace GalneNor.Siniflar
         /// <returns></returns>
         public static clsAracYuklemeFisi Load(int id)
         {
+            SqlDataReader _dr = null;
             try
             {
                 clsAracYuklemeFisi Fis = new clsAracYuklemeFisi();
@@ -741,7 +742,7 @@ namespace GalneNor.Siniflar
                 // Every following query reuses this same command and connection, so this reader
                 // must be closed before any adapter runs. That is why _dr.Close() comes after the
                 // CommandText is replaced.
-                SqlDataReader _dr = cmd.ExecuteReader();
+                _dr = cmd.ExecuteReader();
                 if (_dr.Read())
                 {
                     // Direct casts throw if the column is DBNULL. Any such field left empty on the
@@ -970,6 +971,11 @@ namespace GalneNor.Siniflar
             {
                 MessageBox.Show(hata.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (_dr != null && !_dr.IsClosed)
+                    _dr.Close();
             }
             
         }
