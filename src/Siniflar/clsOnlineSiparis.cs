@@ -232,7 +232,7 @@ namespace GalneNor.Siniflar
         {
             clsOnlineSiparis fis = new clsOnlineSiparis();
             SqlCommand myqu;
-            SqlDataReader reader;
+            SqlDataReader reader = null;
             clsDetay row;
 
             try
@@ -344,6 +344,11 @@ namespace GalneNor.Siniflar
             {
                 MessageBox.Show(ex.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
             }
         }
 

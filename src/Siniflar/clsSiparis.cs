@@ -140,7 +140,7 @@ namespace GalneNor.Siniflar
         {
             clsOnlineTalepFisi fis = new clsOnlineTalepFisi();
             SqlCommand myqu;
-            SqlDataReader reader;
+            SqlDataReader reader = null;
             clsDetay row;
 
             try
@@ -240,6 +240,11 @@ namespace GalneNor.Siniflar
             {
                 MessageBox.Show(ex.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
             }
         }
 
