@@ -354,6 +354,7 @@ public class clsToplamaFisi : clsBaseClass
         public static clsToplamaFisi Load(int id, int sipId)
         {
             clsToplamaFisi rfis = new clsToplamaFisi();
+            SqlDataReader dr = null;
             try
             {
                 SqlCommand cmd = new SqlCommand();
@@ -399,7 +400,7 @@ public class clsToplamaFisi : clsBaseClass
                 "INNER JOIN L_CAPIWHOUSE W ON W.NR=F.SOURCEINDEX AND W.FIRMNR=" + clsGeneral.Ayarlar.Logo_Firma.ToString() + " " +
                 "WHERE E.toplamaId=" + id.ToString() + " AND E.sipId=" + sipId.ToString();
 
-                SqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 if (dr.Read())
                 {
                     rfis.toplamaEmriID = (int)dr["toplamaId"];
@@ -465,7 +466,7 @@ public class clsToplamaFisi : clsBaseClass
                     "LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I ON I.LOGICALREF = S.STOCKREF " +
                     "LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U ON U.LOGICALREF = S.UOMREF " +
                     "LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION L ON L.LOGICALREF = E.locId " +
-                    "WHERE S.ORDFICHEREF = " + sipId.ToString() + " AND L.CODE IS NOT NULL " +
+                    "WHERE S.ORDFICHEREF = " + sipId.ToString() + " AND (L.CODE IS NOT NULL OR (S.LINETYPE = 2 AND (S.GLOBTRANS = 1 OR S.PARENTLNREF IN (SELECT sipLineID FROM " + clsGeneral.Ayarlar.AsTamDonem + "TOPLAMA_EMRI_LINE WHERE toplamaId=" + id.ToString() + ")))) " +
                     " ORDER BY S.LINENO_ ";
 
 
@@ -557,6 +558,10 @@ public class clsToplamaFisi : clsBaseClass
             {
                 MessageBox.Show(Ex.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
             }
         }
 
