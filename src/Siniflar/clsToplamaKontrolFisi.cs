@@ -425,6 +425,7 @@ namespace GalneNor.Siniflar
         public static clsToplamaKontrolFisi Load(int id)
         {
             clsToplamaKontrolFisi ser = new clsToplamaKontrolFisi();
+            SqlDataReader sr = null;
             
             try
             {
@@ -455,7 +456,7 @@ namespace GalneNor.Siniflar
                                 " INNER JOIN L_CAPIWHOUSE W ON W.NR=F.SOURCEINDEX AND W.FIRMNR=" + General.clsGeneral.Ayarlar.Logo_Firma.ToString() +
                                 " WHERE TL.fisId ="+id.ToString();
 
-                SqlDataReader sr = sq.ExecuteReader();
+                sr = sq.ExecuteReader();
                 if (sr.Read())
                 {
                     // These direct casts need the columns to be non-null and of exactly these SQL
@@ -491,7 +492,7 @@ namespace GalneNor.Siniflar
                     ser.islemDovizKodu = (Int16)sr["TRCURR"];
                     ser.islemDovizKuru = (Double)sr["TRRATE"];
                     ser.ReportRate = (Double)sr["REPORTRATE"];
-                    ser.isDoShip = Convert.ToInt32(sr["ISDOSHIP"]);
+                    ser.isDoShip = sr["ISDOSHIP"] == DBNull.Value ? 0 : Convert.ToInt32(sr["ISDOSHIP"]);
                     ser.TradingGrp = sr["TRADINGGRP"].ToString();
                     ser.CustOrdNo = sr["CUSTORDNO"].ToString();
                     ser.DocTrakingNr = sr["DOCTRACKINGNR"].ToString();
@@ -594,6 +595,10 @@ namespace GalneNor.Siniflar
             {
                 MessageBox.Show(ex.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
         /// <summary>
