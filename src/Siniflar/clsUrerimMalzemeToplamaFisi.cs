@@ -274,6 +274,7 @@ namespace GalneNor.Siniflar
         public static clsUrerimMalzemeToplamaFisi Load(int id)
         {
             clsUrerimMalzemeToplamaFisi result = new clsUrerimMalzemeToplamaFisi();
+            SqlDataReader reader = null;
             try
             {
                 SqlCommand command = new SqlCommand();
@@ -282,7 +283,7 @@ namespace GalneNor.Siniflar
                     "CASE WHEN P.STATUS=0 THEN 'Başlamadı' WHEN P.STATUS=1 THEN 'Devam Ediyor' WHEN P.STATUS=2 THEN 'Tamamlandı' WHEN P.STATUS=3 THEN 'Kapandı' ELSE 'Tanımsız' END STATUS " +
                     "FROM " + clsGeneral.Ayarlar.LogoTamFirma + "PRODORD P WITH(NOLOCK) LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I ON I.LOGICALREF=P.ITEMREF LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON (U.LOGICALREF=P.UOMREF) LEFT OUTER JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "PROJECT Q WITH(NOLOCK) ON (Q.LOGICALREF=P.PROJECTREF) " +
                     "WHERE P.LOGICALREF=" + id.ToString();
-                SqlDataReader reader = command.ExecuteReader();
+                reader = command.ExecuteReader();
                 if (reader.Read())
                 {
                     result.uretimID = (int)reader["LOGICALREF"];
@@ -321,7 +322,7 @@ namespace GalneNor.Siniflar
                         line.sipMiktar = (double)reader["AMOUNT"];
                         line.karMiktar = ((double)reader["AMOUNT"] / (double)reader["PLNAMOUNT"]) * (double)reader["ACTAMOUNT"];
                         line.DIVUNIT = (short)reader["DIVUNIT"];
-                        line.InsertAmount = (short)reader["INSERTAMOUNT"];
+                        line.InsertAmount = Convert.ToInt16(reader["INSERTAMOUNT"]);
                     }
                 }
                 return result;
@@ -330,6 +331,11 @@ namespace GalneNor.Siniflar
             {
                 MessageBox.Show(e.Message, "Hata");
                 return null;
+            }
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
             }
         }
 

@@ -346,10 +346,6 @@ namespace ErpServer
           if (branch != null) branch.Add(x);
         }
         if (t == ColType.Bit || t == ColType.TinyInt) t = ColType.Int;
-        // A CASE of small integer literals only (CASE WHEN … THEN 0 ELSE 1 END INSERTAMOUNT) is
-        // int on SQL Server, but every reader of such a column in the program takes it as a
-        // short ((short) or Convert.ToInt16), so it is sent as smallint.
-        if (t == ColType.Int && SmallLiteralsOnly(e)) t = ColType.SmallInt;
         return t;
       }
       if (f.Kind == TK.Word && e.Count >= 3 && e[1].IsOp("(") && TSql.MatchParen(e, 1) == e.Count - 1)
@@ -393,18 +389,6 @@ namespace ErpServer
         }
       }
       return ColType.Unknown;
-    }
-
-    static bool SmallLiteralsOnly(List<Tok> e)
-    {
-      for (int i = 1; i < e.Count; i++)
-      {
-        if (!e[i].IsAny("THEN", "ELSE")) continue;
-        int v;
-        if (i + 2 >= e.Count || e[i + 1].Kind != TK.Num || !e[i + 2].IsAny("WHEN", "ELSE", "END")
-            || !int.TryParse(e[i + 1].Text, out v) || v < short.MinValue || v > short.MaxValue) return false;
-      }
-      return true;
     }
 
     static List<List<Tok>> SplitArgs(List<Tok> e, int open)
