@@ -127,7 +127,7 @@ namespace GalneNor.Forms
             // A DataGrid applies a table style only when its MappingName matches the bound list's
             // type name, so this is set at run time from detay's actual type.
             this.gridMalzeme.TableStyles[0].MappingName = this.fis.detay.GetType().Name;
-            this.gridMalzeme.DataSource = (object)this.fis.detay;
+            this.gridMalzeme.DataSource = this.fis.detay;
             this.guncelle();
             clsGeneral.KolonGenislik(false, this.gridMalzeme, this.Name + "malzeme");
             clsFormUtils.SettingsApply(this.gridMalzeme);
@@ -142,7 +142,7 @@ namespace GalneNor.Forms
             }
             catch (Exception ex)
             {
-                clsError.Error((object)this, ex);
+                clsError.Error(this, ex);
             }
         }
 
@@ -212,37 +212,37 @@ namespace GalneNor.Forms
         {
             if (islem)
             {
-                this.textCariKod.DataBindings.Add("Text", (object)this.fis, "cariKod", true,
+                this.textCariKod.DataBindings.Add("Text", this.fis, "cariKod", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.textCariAdi.DataBindings.Add("Text", (object)this.fis, "cariAdi", true,
+                this.textCariAdi.DataBindings.Add("Text", this.fis, "cariAdi", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.labelCariBakiye.DataBindings.Add("Text", (object)this.fis, "cariBakiye", true,
-                    DataSourceUpdateMode.OnPropertyChanged, (object)null, "n2");
-                this.textProjeKod.DataBindings.Add("Text", (object)this.fis, "projeKod", true,
+                this.labelCariBakiye.DataBindings.Add("Text", this.fis, "cariBakiye", true,
+                    DataSourceUpdateMode.OnPropertyChanged, null, "n2");
+                this.textProjeKod.DataBindings.Add("Text", this.fis, "projeKod", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.textProjeAdi.DataBindings.Add("Text", (object)this.fis, "projeAdi", true,
+                this.textProjeAdi.DataBindings.Add("Text", this.fis, "projeAdi", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.textBelgeNo.DataBindings.Add("Text", (object)this.fis, "belgeNo", true,
+                this.textBelgeNo.DataBindings.Add("Text", this.fis, "belgeNo", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.dtTarih.DataBindings.Add("Value", (object)this.fis, "tarih", true, DataSourceUpdateMode.OnPropertyChanged);
-                this.textAciklama1.DataBindings.Add("Text", (object)this.fis, "aciklama1", true,
+                this.dtTarih.DataBindings.Add("Value", this.fis, "tarih", true, DataSourceUpdateMode.OnPropertyChanged);
+                this.textAciklama1.DataBindings.Add("Text", this.fis, "aciklama1", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.textAciklama2.DataBindings.Add("Text", (object)this.fis, "aciklama2", true,
+                this.textAciklama2.DataBindings.Add("Text", this.fis, "aciklama2", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.textAciklama3.DataBindings.Add("Text", (object)this.fis, "aciklama3", true,
+                this.textAciklama3.DataBindings.Add("Text", this.fis, "aciklama3", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.textAciklama4.DataBindings.Add("Text", (object)this.fis, "aciklama4", true,
+                this.textAciklama4.DataBindings.Add("Text", this.fis, "aciklama4", true,
                     DataSourceUpdateMode.OnPropertyChanged);
-                this.labelTutar.DataBindings.Add("Text", (object)this.fis, "toplamTutar", true,
-                    DataSourceUpdateMode.OnPropertyChanged, (object)0, "n2");
-                this.labelIndirim.DataBindings.Add("Text", (object)this.fis, "GenelIndirim", true,
-                    DataSourceUpdateMode.OnPropertyChanged, (object)0, "n2");
-                this.labelKdv.DataBindings.Add("Text", (object)this.fis, "toplamKdv", true,
-                    DataSourceUpdateMode.OnPropertyChanged, (object)0, "n2");
-                this.labelMiktar.DataBindings.Add("Text", (object)this.fis, "toplamMiktar", true,
-                    DataSourceUpdateMode.OnPropertyChanged, (object)0, "n0");
-                this.labelNET.DataBindings.Add("Text", (object)this.fis, "Net", true,
-                    DataSourceUpdateMode.OnPropertyChanged, (object)0, "n2");
+                this.labelTutar.DataBindings.Add("Text", this.fis, "toplamTutar", true,
+                    DataSourceUpdateMode.OnPropertyChanged, 0, "n2");
+                this.labelIndirim.DataBindings.Add("Text", this.fis, "GenelIndirim", true,
+                    DataSourceUpdateMode.OnPropertyChanged, 0, "n2");
+                this.labelKdv.DataBindings.Add("Text", this.fis, "toplamKdv", true,
+                    DataSourceUpdateMode.OnPropertyChanged, 0, "n2");
+                this.labelMiktar.DataBindings.Add("Text", this.fis, "toplamMiktar", true,
+                    DataSourceUpdateMode.OnPropertyChanged, 0, "n0");
+                this.labelNET.DataBindings.Add("Text", this.fis, "Net", true,
+                    DataSourceUpdateMode.OnPropertyChanged, 0, "n2");
             }
             else
             {
@@ -269,7 +269,7 @@ namespace GalneNor.Forms
         {
             if (e.KeyChar != '\r')
                 return;
-            this.cmdBul_Click(sender, (EventArgs)e);
+            this.cmdBul_Click(sender, e);
         }
 
         private void cmdBul_Click(object sender, EventArgs e)
@@ -339,7 +339,7 @@ namespace GalneNor.Forms
                 {
                     Cursor.Current = Cursors.Default;
                     Sound.ResourceSound(Properties.Resources.error, true);
-                    int num = (int)MessageBox.Show(ex.Message, "Dikkat");
+                    MessageBox.Show(ex.Message, "Dikkat");
                 }
                 finally
                 {
@@ -429,7 +429,7 @@ namespace GalneNor.Forms
                 // An empty note is never saved.
                 if (this.fis.detay.Count < 1)
                 {
-                    int num = (int)MessageBox.Show("Hiç bir Alış girilmedi", "Dikkat");
+                    MessageBox.Show("Hiç bir Alış girilmedi", "Dikkat");
                 }
                 else
                 {
@@ -455,7 +455,7 @@ namespace GalneNor.Forms
                         if (this.BilgiGonder())
                         {
                             Cursor.Current = Cursors.Default;
-                            int num = (int)MessageBox.Show("Alış " + (this.fis.iade ? "İade " : "") + "İrsaliyesi başarı ile kaydedildi.", "Dikkat");
+                            MessageBox.Show("Alış " + (this.fis.iade ? "İade " : "") + "İrsaliyesi başarı ile kaydedildi.", "Dikkat");
                             this.DialogResult = DialogResult.OK;
                         }
                         Cursor.Current = Cursors.Default;
@@ -470,7 +470,7 @@ namespace GalneNor.Forms
                         // the header, then both are inserted again, so the note gets a new id.
                         if (this.fis.alisIrsaliyeID > 0)
                         {
-                            sqlCeCommand.Parameters.AddWithValue("@alisIrsaliyeID", (object)this.fis.alisIrsaliyeID);
+                            sqlCeCommand.Parameters.AddWithValue("@alisIrsaliyeID", this.fis.alisIrsaliyeID);
                             sqlCeCommand.CommandText = "delete from alisIrsaliyeSub where alisIrsaliyeID=@alisIrsaliyeID";
                             sqlCeCommand.ExecuteNonQuery();
                             sqlCeCommand.CommandText = "delete from alisIrsaliye where id=@alisIrsaliyeID";
@@ -478,22 +478,22 @@ namespace GalneNor.Forms
                             sqlCeCommand.Parameters.Clear();
                         }
                         sqlCeCommand.CommandText = "INSERT INTO alisIrsaliye (iade, cariID, tarih, createTarih, plasiyerID, altIndType, altIndYuzde, altIndTutar, projeID, aciklama1, aciklama2, aciklama3, aciklama4, depoID, belgeNo, toplamTutar) values( @iade, @cariiD, @tarih, @createTarih, @plasiyeriD, @altindType, @altindYuzde, @altindTutar, @projeiD, @aciklama1, @aciklama2, @aciklama3, @aciklama4, @depoiD, @belgeNo, @toplamTutar)";
-                        sqlCeCommand.Parameters.AddWithValue("@iade", (object)this.fis.iade);
-                        sqlCeCommand.Parameters.AddWithValue("@cariiD", (object)this.fis.cariID);
-                        sqlCeCommand.Parameters.AddWithValue("@tarih", (object)this.fis.tarih);
-                        sqlCeCommand.Parameters.AddWithValue("@createTarih", (object)this.fis.createTarih);
-                        sqlCeCommand.Parameters.AddWithValue("@plasiyeriD", (object)clsGeneral.Ayarlar.plasiyerID);
-                        sqlCeCommand.Parameters.AddWithValue("@altindType", (object)this.fis.altIndType);
-                        sqlCeCommand.Parameters.AddWithValue("@altindYuzde", (object)this.fis.altIndYuzde);
-                        sqlCeCommand.Parameters.AddWithValue("@altindTutar", (object)this.fis.altIndTutar);
-                        sqlCeCommand.Parameters.AddWithValue("@projeiD", (object)this.fis.projeID);
-                        sqlCeCommand.Parameters.AddWithValue("@aciklama1", (object)this.fis.aciklama1);
-                        sqlCeCommand.Parameters.AddWithValue("@aciklama2", (object)this.fis.aciklama2);
-                        sqlCeCommand.Parameters.AddWithValue("@aciklama3", (object)this.fis.aciklama3);
-                        sqlCeCommand.Parameters.AddWithValue("@aciklama4", (object)this.fis.aciklama4);
-                        sqlCeCommand.Parameters.AddWithValue("@depoiD", (object)this.fis.depoID);
-                        sqlCeCommand.Parameters.AddWithValue("@belgeNo", (object)this.fis.belgeNo);
-                        sqlCeCommand.Parameters.AddWithValue("@toplamTutar", (object)this.fis.toplamTutar);
+                        sqlCeCommand.Parameters.AddWithValue("@iade", this.fis.iade);
+                        sqlCeCommand.Parameters.AddWithValue("@cariiD", this.fis.cariID);
+                        sqlCeCommand.Parameters.AddWithValue("@tarih", this.fis.tarih);
+                        sqlCeCommand.Parameters.AddWithValue("@createTarih", this.fis.createTarih);
+                        sqlCeCommand.Parameters.AddWithValue("@plasiyeriD", clsGeneral.Ayarlar.plasiyerID);
+                        sqlCeCommand.Parameters.AddWithValue("@altindType", this.fis.altIndType);
+                        sqlCeCommand.Parameters.AddWithValue("@altindYuzde", this.fis.altIndYuzde);
+                        sqlCeCommand.Parameters.AddWithValue("@altindTutar", this.fis.altIndTutar);
+                        sqlCeCommand.Parameters.AddWithValue("@projeiD", this.fis.projeID);
+                        sqlCeCommand.Parameters.AddWithValue("@aciklama1", this.fis.aciklama1);
+                        sqlCeCommand.Parameters.AddWithValue("@aciklama2", this.fis.aciklama2);
+                        sqlCeCommand.Parameters.AddWithValue("@aciklama3", this.fis.aciklama3);
+                        sqlCeCommand.Parameters.AddWithValue("@aciklama4", this.fis.aciklama4);
+                        sqlCeCommand.Parameters.AddWithValue("@depoiD", this.fis.depoID);
+                        sqlCeCommand.Parameters.AddWithValue("@belgeNo", this.fis.belgeNo);
+                        sqlCeCommand.Parameters.AddWithValue("@toplamTutar", this.fis.toplamTutar);
                         sqlCeCommand.ExecuteNonQuery();
                         sqlCeCommand.Parameters.Clear();
                         // @@identity is read on the same connection straight after the header
@@ -503,7 +503,7 @@ namespace GalneNor.Forms
                         // Parameters are declared once with fixed types and only their values
                         // change per line; birim is limited to 11 characters.
                         sqlCeCommand.CommandText = "INSERT INTO alisIrsaliyeSub ( alisIrsaliyeID, stokID, varyantID, USREF, UOMREF, CON1, CON2, miktar, birimFiyat, kdv, indType1, indYuzde1, indTutar1, indType2, indYuzde2, indTutar2, birim) values ( @alisirsaliyeiD, @stokiD, @varyantiD, @USREF, @UOMREF, @CON1, @CON2, @miktar, @birimFiyat, @kdv, @indType1, @indYuzde1, @indTutar1, @indType2, @indYuzde2, @indTutar2, @birim)";
-                        sqlCeCommand.Parameters.AddWithValue("@alisirsaliyeiD", (object)alisIrsaliyeId);
+                        sqlCeCommand.Parameters.AddWithValue("@alisirsaliyeiD", alisIrsaliyeId);
                         sqlCeCommand.Parameters.Add("@stokiD", SqlDbType.Int);
                         sqlCeCommand.Parameters.Add("@varyantiD", SqlDbType.Int);
                         sqlCeCommand.Parameters.Add("@USREF", SqlDbType.Int);
@@ -522,22 +522,22 @@ namespace GalneNor.Forms
                         sqlCeCommand.Parameters.Add("@birim", SqlDbType.NVarChar, 11);
                         foreach (clsAlisIrsaliye.clsDetay detay in (Collection<clsAlisIrsaliye.clsDetay>)this.fis.detay)
                         {
-                            sqlCeCommand.Parameters["@stokiD"].Value = (object)detay.stokID;
-                            sqlCeCommand.Parameters["@varyantiD"].Value = (object)detay.varyantID;
-                            sqlCeCommand.Parameters["@USREF"].Value = (object)detay.USREF;
-                            sqlCeCommand.Parameters["@UOMREF"].Value = (object)detay.UOMREF;
-                            sqlCeCommand.Parameters["@CON1"].Value = (object)detay.CON1;
-                            sqlCeCommand.Parameters["@CON2"].Value = (object)detay.CON2;
-                            sqlCeCommand.Parameters["@miktar"].Value = (object)detay.miktar;
-                            sqlCeCommand.Parameters["@birimFiyat"].Value = (object)detay.birimFiyat;
-                            sqlCeCommand.Parameters["@kdv"].Value = (object)detay.kdv;
-                            sqlCeCommand.Parameters["@indType1"].Value = (object)detay.indType1;
-                            sqlCeCommand.Parameters["@indYuzde1"].Value = (object)detay.indYuzde1;
-                            sqlCeCommand.Parameters["@indTutar1"].Value = (object)detay.indTutar1;
-                            sqlCeCommand.Parameters["@indType2"].Value = (object)detay.indType2;
-                            sqlCeCommand.Parameters["@indYuzde2"].Value = (object)detay.indYuzde2;
-                            sqlCeCommand.Parameters["@indTutar2"].Value = (object)detay.indTutar2;
-                            sqlCeCommand.Parameters["@birim"].Value = (object)detay.birim;
+                            sqlCeCommand.Parameters["@stokiD"].Value = detay.stokID;
+                            sqlCeCommand.Parameters["@varyantiD"].Value = detay.varyantID;
+                            sqlCeCommand.Parameters["@USREF"].Value = detay.USREF;
+                            sqlCeCommand.Parameters["@UOMREF"].Value = detay.UOMREF;
+                            sqlCeCommand.Parameters["@CON1"].Value = detay.CON1;
+                            sqlCeCommand.Parameters["@CON2"].Value = detay.CON2;
+                            sqlCeCommand.Parameters["@miktar"].Value = detay.miktar;
+                            sqlCeCommand.Parameters["@birimFiyat"].Value = detay.birimFiyat;
+                            sqlCeCommand.Parameters["@kdv"].Value = detay.kdv;
+                            sqlCeCommand.Parameters["@indType1"].Value = detay.indType1;
+                            sqlCeCommand.Parameters["@indYuzde1"].Value = detay.indYuzde1;
+                            sqlCeCommand.Parameters["@indTutar1"].Value = detay.indTutar1;
+                            sqlCeCommand.Parameters["@indType2"].Value = detay.indType2;
+                            sqlCeCommand.Parameters["@indYuzde2"].Value = detay.indYuzde2;
+                            sqlCeCommand.Parameters["@indTutar2"].Value = detay.indTutar2;
+                            sqlCeCommand.Parameters["@birim"].Value = detay.birim;
                             sqlCeCommand.ExecuteNonQuery();
                         }
                         tran.Commit();
@@ -555,7 +555,7 @@ namespace GalneNor.Forms
                     tran.Rollback();
                 }
                 Cursor.Current = Cursors.Default;
-                int num = (int)MessageBox.Show("Hata: " + ex.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                MessageBox.Show("Hata: " + ex.Message, "Dikkat", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -573,7 +573,7 @@ namespace GalneNor.Forms
                 fresultMessage.MesajGoster("Lütfen bekleyiniz.\nUzak sunucu bağlantısı yapılıyor...");
                 if (!clsLogoObject.StartLObjectConnect())
                 {
-                    int num = (int)MessageBox.Show("Uzak servera bağlanılamadı!", "Dikkat");
+                    MessageBox.Show("Uzak servera bağlanılamadı!", "Dikkat");
                     throw new ArgumentException("Bağlantı hatası", "original");
                 }
                 fresultMessage.MesajGoster("Alış " + (this.fis.iade ? "İade " : "") + "İrsaliyesi gönderiliyor...");
@@ -631,7 +631,7 @@ namespace GalneNor.Forms
                 catch (Exception ex)
                 {
                     Cursor.Current = Cursors.Default;
-                    int num = (int)MessageBox.Show(ex.Message, "Dikkat");
+                    MessageBox.Show(ex.Message, "Dikkat");
                 }
                 finally
                 {
@@ -689,7 +689,7 @@ namespace GalneNor.Forms
                 // edited directly.
                 if (detay.SL.Count > 0)
                 {
-                    int num = (int)MessageBox.Show("Stok yerli üründe miktar değişimi kapalı", "Dikkat");
+                    MessageBox.Show("Stok yerli üründe miktar değişimi kapalı", "Dikkat");
                 }
                 else
                 {
@@ -888,7 +888,7 @@ namespace GalneNor.Forms
                 this.cbDepo.Items.Clear();
                 while (dr.Read())
                 {
-                    this.cbDepo.Items.Add((object)new clsCombo((int)dr[0], ((int)dr[0]).ToString("000 ") + dr[1].ToString()));
+                    this.cbDepo.Items.Add(new clsCombo((int)dr[0], ((int)dr[0]).ToString("000 ") + dr[1].ToString()));
                     if (id == (int)dr[0])
                         this.cbDepo.SelectedIndex = this.cbDepo.Items.Count - 1;
                 }

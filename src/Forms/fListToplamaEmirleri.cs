@@ -37,13 +37,13 @@ namespace GalneNor.Forms {
             // The rows are loaded before the saved widths are applied, so the widths are applied
             // to the grid after its table style is in use.
             RefreshListSelect();
-            clsGeneral.KolonGenislik(false, (Control)this.gridSelect, this.Name + "Select");
+            clsGeneral.KolonGenislik(false, this.gridSelect, this.Name + "Select");
             Cursor.Current = Cursors.Default;
         }
 
         private void textAra_KeyPress(object sender, KeyPressEventArgs e) {
             if (e.KeyChar == '\r')
-                this.cmdBul_Click(sender, (EventArgs)e);
+                this.cmdBul_Click(sender, e);
         }
 
         private void cmdBul_Click(object sender, EventArgs e) {
@@ -65,7 +65,7 @@ namespace GalneNor.Forms {
         private void RefreshListSelect() {
             try {
                 if (!clsDatabase.StartSqlConnect()) {
-                    int num = (int)MessageBox.Show("Bağlantı sağlamadı !", "Dikkat");
+                    MessageBox.Show("Bağlantı sağlamadı !", "Dikkat");
                 }
                 else {
                     SqlCommand sqlCommand = new SqlCommand();
@@ -84,13 +84,13 @@ namespace GalneNor.Forms {
                     // The terminal code is passed as a parameter, but the table prefixes from
                     // Ayarlar are concatenated into the SQL text, so they must hold a valid
                     // schema/table prefix.
-                    sqlCommand.Parameters.AddWithValue("@termCode", (object)clsGeneral.Ayarlar.termCode);
+                    sqlCommand.Parameters.AddWithValue("@termCode", clsGeneral.Ayarlar.termCode);
                     // Fill sets the DataTable column names, and the grid's MappingName values
                     // ("id", "sipId", "aracKod", "FICHENO", "SHIPADRCODE", "SHIPADRNAME", "tarih")
                     // must match these aliases exactly.
-                    int num = (int)sqlDataAdapter.Fill(dataTable);
+                    sqlDataAdapter.Fill(dataTable);
                     clsFormUtils.AramaSuz(dataTable, this.textAra.Text);
-                    this.gridSelect.DataSource = (object)dataTable;
+                    this.gridSelect.DataSource = dataTable;
                     clsDatabase.StopSqlConnect();
                 }
             }
@@ -122,21 +122,21 @@ namespace GalneNor.Forms {
         private void cmdTopla_Click(object sender, EventArgs e) {
             try {
                 if (this.gridSelect.CurrentRowIndex < 0) {
-                    int num1 = (int)MessageBox.Show("Lütfen bir Toplama Emri seçiniz!", "Dikkat");
+                    MessageBox.Show("Lütfen bir Toplama Emri seçiniz!", "Dikkat");
                 }
                 else {
                     // Column 0 maps to "id" and column 1 to "sipId" because the table style adds
                     // kolonId and kolonSipId first; reordering the column styles changes which
                     // values reach fFicheToplama.
                     int rowId = (int)this.gridSelect[this.gridSelect.CurrentRowIndex, 0];
-                    int num2 = (int)this.gridSelect[this.gridSelect.CurrentRowIndex, 1];
+                    int sipId = (int)this.gridSelect[this.gridSelect.CurrentRowIndex, 1];
                     if (!clsDatabase.StartSqlConnect()) {
-                        int num3 = (int)MessageBox.Show("Bağlantı sağlamadı !", "Dikkat");
+                        MessageBox.Show("Bağlantı sağlamadı !", "Dikkat");
                     }
                     else {
                         SqlCommand sqlCommand = new SqlCommand();
                         sqlCommand.Connection = clsGeneral.sqlConn;
-                        fFicheToplama fficheToplama = new fFicheToplama(rowId, num2);
+                        fFicheToplama fficheToplama = new fFicheToplama(rowId, sipId);
                         Cursor.Current = Cursors.WaitCursor;
                         // The list is reloaded only when the picking screen returns OK; the
                         // connection is opened before the dialog and closed after it.
@@ -159,7 +159,7 @@ namespace GalneNor.Forms {
         private void fListToplamaEmirleri_Closing(object sender, CancelEventArgs e) {
             // Column widths are saved under the same key used on load, the form name plus
             // "Select".
-            clsGeneral.KolonGenislik(true, (Control)this.gridSelect, this.Name + "Select");
+            clsGeneral.KolonGenislik(true, this.gridSelect, this.Name + "Select");
         }
 
         protected override void Dispose(bool disposing) {
@@ -278,15 +278,15 @@ namespace GalneNor.Forms {
             this.AutoScaleDimensions = new SizeF(96f, 96f);
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.ClientSize = new Size(240, 320);
-            this.Controls.Add((Control)this.textTermCode);
-            this.Controls.Add((Control)this.label2);
-            this.Controls.Add((Control)this.cmdRefresh);
-            this.Controls.Add((Control)this.cmdTopla);
-            this.Controls.Add((Control)this.cmdKod);
-            this.Controls.Add((Control)this.cmdBul);
-            this.Controls.Add((Control)this.textAra);
-            this.Controls.Add((Control)this.cmdCancel);
-            this.Controls.Add((Control)this.gridSelect);
+            this.Controls.Add(this.textTermCode);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.cmdRefresh);
+            this.Controls.Add(this.cmdTopla);
+            this.Controls.Add(this.cmdKod);
+            this.Controls.Add(this.cmdBul);
+            this.Controls.Add(this.textAra);
+            this.Controls.Add(this.cmdCancel);
+            this.Controls.Add(this.gridSelect);
             this.Name = "fListToplamaEmirleri";
             this.Text = "Toplama Emirleri";
             this.Load += new EventHandler(this.fListToplamaEmirleri_Load);
