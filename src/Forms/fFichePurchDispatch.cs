@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlServerCe;
@@ -359,7 +358,7 @@ namespace GalneNor.Forms
         /// </summary>
         public bool MalzemeArttir(clsAraBul bulunan, baseFicheDetail malzeme)
         {
-            bool flag = false;
+            bool bulundu = false;
             // With main-unit conversion on, both the new line and the search result are switched
             // to the main unit before matching, so a scan in another unit still merges into the
             // main-unit line.
@@ -381,19 +380,18 @@ namespace GalneNor.Forms
                     // entries.
                     if (malzeme != null && malzeme.SL.Count > 0)
                     {
-                        foreach (baseSerialLot item in (Collection<baseSerialLot>)malzeme.SL)
+                        foreach (baseSerialLot item in malzeme.SL)
                         {
                             BindingList<baseSerialLot> sl = this.fis.detay[index].SL;
-                            List<baseSerialLot> list = sl.Where<baseSerialLot>((Func<baseSerialLot, bool>)(c =>
+                            List<baseSerialLot> list = sl.Where(c =>
                             {
                                 if (c.sourceLineRef == item.sourceLineRef && c.sourceSLRef == item.sourceSLRef)
                                     return c.stokYeri == item.stokYeri;
                                 return false;
-                            })).ToList<baseSerialLot>();
+                            }).ToList();
                             if (list.Count > 0)
                             {
-                                List<baseSerialLot> baseSerialLotList = list;
-                                baseSerialLotList.ForEach((Action<baseSerialLot>)(c => c.miktar += item.miktar));
+                                list.ForEach(c => c.miktar += item.miktar);
                                 this.fis.detay[index].miktar += item.miktar;
                             }
                             else
@@ -410,11 +408,11 @@ namespace GalneNor.Forms
                         this.fis.detay[index].miktar += bulunan.birimliMiktar ? bulunan.miktar : 1.0;
                     }
                     this.gridMalzeme.CurrentRowIndex = index;
-                    flag = true;
+                    bulundu = true;
                     break;
                 }
             }
-            return flag;
+            return bulundu;
         }
 
         private void cmdSave_Click(object sender, EventArgs e)
@@ -439,18 +437,18 @@ namespace GalneNor.Forms
                     int depoId = ((clsCombo)this.cbDepo.SelectedItem).id;
                     this.fis.depoID = depoId;
                     this.fis.createTarih = DateTime.Now;
-                    bool flag = false;
+                    bool serialLotContains = false;
                     // One tracked line is enough to send the whole note to the ERP server; only
                     // notes without any serial, lot or location entries are stored locally.
-                    foreach (clsAlisIrsaliye.clsDetay satir in (Collection<clsAlisIrsaliye.clsDetay>)this.fis.detay)
+                    foreach (clsAlisIrsaliye.clsDetay satir in this.fis.detay)
                     {
                         if (satir.SL.Count > 0)
                         {
-                            flag = true;
+                            serialLotContains = true;
                             break;
                         }
                     }
-                    if (flag)
+                    if (serialLotContains)
                     {
                         if (this.BilgiGonder())
                         {
@@ -520,7 +518,7 @@ namespace GalneNor.Forms
                         sqlCeCommand.Parameters.Add("@indYuzde2", SqlDbType.Float);
                         sqlCeCommand.Parameters.Add("@indTutar2", SqlDbType.Float);
                         sqlCeCommand.Parameters.Add("@birim", SqlDbType.NVarChar, 11);
-                        foreach (clsAlisIrsaliye.clsDetay detay in (Collection<clsAlisIrsaliye.clsDetay>)this.fis.detay)
+                        foreach (clsAlisIrsaliye.clsDetay detay in this.fis.detay)
                         {
                             sqlCeCommand.Parameters["@stokiD"].Value = detay.stokID;
                             sqlCeCommand.Parameters["@varyantiD"].Value = detay.varyantID;
@@ -565,7 +563,7 @@ namespace GalneNor.Forms
         /// </summary>
         private bool BilgiGonder()
         {
-            bool flag = false;
+            bool sonuc = false;
             fResultMessage fresultMessage = new fResultMessage("Gönderim", true, 1);
             fresultMessage.Show();
             try
@@ -580,7 +578,7 @@ namespace GalneNor.Forms
                 if (!clsLogoObject.SendAlisIrsaliyeToServerObject(this.fis))
                     throw new ArgumentException("Alış " + (this.fis.iade ? "İade " : "") + "İrsaliyesi hatası", "original");
                 fresultMessage.MesajGoster("");
-                flag = true;
+                sonuc = true;
             }
             catch
             {
@@ -597,7 +595,7 @@ namespace GalneNor.Forms
             }
             fresultMessage.Close();
             fresultMessage.Dispose();
-            return flag;
+            return sonuc;
         }
 
         /// <summary>
