@@ -121,8 +121,8 @@ namespace GalneNor.Forms
                 da.Fill(dtb);
                 clsFormUtils.AramaSuz(dtb, textAra.Text);
                 gridSelect.DataSource = dtb;                
-                // Only reached on success; if the fill throws, the catch reports the error but leaves the
-                // connection open and the grid showing its previous contents.
+                // Only reached on success; if the fill throws, the catch reports the error but
+                // leaves the connection open and the grid showing its previous contents.
                 clsDatabase.StopSqlConnect();
             }
             catch (Exception ex)

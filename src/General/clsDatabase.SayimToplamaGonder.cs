@@ -156,7 +156,6 @@ namespace GalneNor.General
                                 cmdS.Parameters.AddWithValue("@loccode", sltransO["loccode"]);
                                 cmdS.Parameters.AddWithValue("@amount", sltransO["amount"]);
                                 cmdS.Parameters.AddWithValue("@unitlineref", sltransO["unitlineref"]);
-                                if (sltransO["expDate"] != DBNull.Value) Convert.ToDateTime(sltransO["expDate"]);
                                
                                 cmdS.Parameters.AddWithValue("@expDate",sltransO["expDate"]);
                                 cmdS.Parameters.AddWithValue("@stlineref", sltransO["stlineref"]);
