@@ -34,6 +34,9 @@ namespace GalneNor.Tests
             clsGeneral.Ayarlar = null;
             clsGeneral.aktifKullanici = null;
             clsGeneral.kullanicilar = null;
+            // The shelf and lot dialog starts with the last ones chosen; a new start has none.
+            GalneNor.Siniflar.clsAraBul.stokYeri = "";
+            GalneNor.Siniflar.clsAraBul.lotNo = "";
             Assert.True(clsGeneral.Baslangic());
             return klasor;
         }
