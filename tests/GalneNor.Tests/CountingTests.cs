@@ -17,8 +17,8 @@ namespace GalneNor.Tests
     public class CountingTests
     {
         /// <summary>
-        /// Warehouse 1, item 101 (barcode 111, untracked) and item 102 (barcode 222, lot-tracked)
-        /// in the local cards.
+        /// Warehouse 1, item 101 (barcode 111, untracked), item 102 (barcode 222, lot-tracked) and
+        /// item 103 (barcode 333, shelf-tracked) in the local cards.
         /// </summary>
         private static void YerelKartlar()
         {
@@ -27,13 +27,18 @@ namespace GalneNor.Tests
             Yerel("insert into stok (stokID, stokKod, stokAdi, kdv, TrackType, LocTracking) values (102, 'L1', 'Boya', 18, 1, 0)");
             Yerel("insert into barkod (USREF, UOMREF, birim, barkod, stokID, CON1, CON2, sira) values (5, 23, 'ADET', '111', 101, 1, 1, 1)");
             Yerel("insert into barkod (USREF, UOMREF, birim, barkod, stokID, CON1, CON2, sira) values (5, 23, 'ADET', '222', 102, 1, 1, 1)");
+            Yerel("insert into stok (stokID, stokKod, stokAdi, kdv, TrackType, LocTracking) values (103, 'R1', 'Civata', 18, 0, 1)");
+            Yerel("insert into barkod (USREF, UOMREF, birim, barkod, stokID, CON1, CON2, sira) values (5, 23, 'ADET', '333', 103, 1, 1, 1)");
         }
 
         /// <summary>
-        /// Enters a count through the list's "Yeni": 3 of item 101 and lot LOT7 of item 102 twice.
+        /// Enters a count through the list's "Yeni", scanning each barcode in turn; "222:LOT7" takes
+        /// lot LOT7 and "333@A1" shelf A1 in the dialog. By default 3 of item 101 and LOT7 twice.
         /// </summary>
-        private static void SayimGir(fListCounting liste)
+        private static void SayimGir(fListCounting liste, params string[] okutulanlar)
         {
+            if (okutulanlar.Length == 0)
+                okutulanlar = new[] { "111", "111", "111", "222:LOT7", "222:LOT7" };
             Ortam.Sonraki(f =>
             {
                 if (!(f is fFicheCounting)) return false;
@@ -41,17 +46,18 @@ namespace GalneNor.Tests
                 Ortam.Bul<ComboBox>(f, "cbDepo").SelectedIndex = 0;
                 Ortam.Bul<TabControl>(f, "tabSiparis").SelectedIndex = 1;
                 TextBox ara = Ortam.Bul<TextBox>(f, "textAra");
-                foreach (string barkod in new[] { "111", "111", "111", "222", "222" })
+                foreach (string okutulan in okutulanlar)
                 {
-                    if (barkod == "222")
+                    string[] p = okutulan.Split(':', '@');
+                    if (p.Length > 1)
                         Ortam.Sonraki(s =>
                         {
                             if (!(s is fItemSerialLotLoc)) return false;
-                            Ortam.Bul<TextBox>(s, "textLotNo").Text = "LOT7";
+                            Ortam.Bul<TextBox>(s, okutulan.Contains("@") ? "textStokYeri" : "textLotNo").Text = p[1];
                             Ortam.Cagir(s, "cmdTamam_Click", null, EventArgs.Empty);
                             return true;
                         });
-                    ara.Text = barkod;
+                    ara.Text = p[0];
                     ara.Select(0, 0);
                     Ortam.Cagir(f, "cmdBul_Click", null, EventArgs.Empty);
                 }
@@ -62,8 +68,8 @@ namespace GalneNor.Tests
         }
 
         /// <summary>
-        /// The same items in the ERP, as of yesterday in warehouse 1: 5 of item 101 and 1 of lot
-        /// LOT7 of item 102.
+        /// The same items in the ERP, as of yesterday in warehouse 1: 5 of item 101, 1 of lot LOT7
+        /// and two stock lines of 2 of lot LOT9 of item 102, and 3 of item 103 on shelf A1.
         /// </summary>
         private static void ErpStok(Sunucu s)
         {
@@ -76,6 +82,13 @@ namespace GalneNor.Tests
             s.Sql("insert into LG_001_01_SERILOTN (LOGICALREF, CODE, NAME, ITEMREF) values (9, 'LOT7', 'LOT7', 102)");
             s.Sql("insert into LG_001_01_SLTRANS (ITEMREF, INVENNO, LOCREF, SLREF, STFICHEREF, STTRANSREF, UOMREF, REMAMOUNT, AMOUNT, EXPDATE, CANCELLED, LPRODSTAT, EXIMFCTYPE, STATUS, IOCODE, DATE_) " +
                 "values (102, 1, 0, 9, 70, 71, 23, 1, 1, @p0, 0, 0, 0, 0, 1, @p0)", DateTime.Today.AddDays(-1));
+            s.Sql("insert into LG_001_ITEMS (LOGICALREF, CODE, NAME, CARDTYPE, ACTIVE, TRACKTYPE, LOCTRACKING, VAT, UNITSETREF) values (103, 'R1', 'Civata', 1, 0, 0, 1, 18, 5)");
+            s.Sql("insert into LG_001_ITMUNITA (ITEMREF, UNITLINEREF, LINENR, CONVFACT1, CONVFACT2) values (103, 23, 1, 1, 1)");
+            s.Sql("insert into LG_001_LOCATION (LOGICALREF, CODE, NAME, INVENNR) values (12, 'A1', 'Raf A1', 1)");
+            s.Sql("insert into LG_001_01_SERILOTN (LOGICALREF, CODE, NAME, ITEMREF) values (10, 'LOT9', 'LOT9', 102)");
+            foreach (object[] satir in new[] { new object[] { 102, 0, 10, 2 }, new object[] { 102, 0, 10, 2 }, new object[] { 103, 12, 0, 3 } })
+                s.Sql("insert into LG_001_01_SLTRANS (ITEMREF, INVENNO, LOCREF, SLREF, STFICHEREF, STTRANSREF, UOMREF, REMAMOUNT, AMOUNT, EXPDATE, CANCELLED, LPRODSTAT, EXIMFCTYPE, STATUS, IOCODE, DATE_) " +
+                    "values (@p0, 1, @p1, @p2, 70, 71, 23, @p3, @p3, @p4, 0, 0, 0, 0, 1, @p4)", satir[0], satir[1], satir[2], satir[3], DateTime.Today.AddDays(-1));
         }
 
         [Fact]
@@ -141,7 +154,7 @@ namespace GalneNor.Tests
                 fListCounting liste = new fListCounting();
                 liste.Show();
                 Application.DoEvents();
-                SayimGir(liste);
+                SayimGir(liste, "111", "111", "111", "222:LOT7", "222:LOT7", "222:LOT9", "222:LOT9", "222:LOT8", "333@A1", "333@A1", "333@A1");
                 DataTable tablo = (DataTable)Ortam.Bul<DataGrid>(liste, "gridSelect").DataSource;
                 Assert.Equal("Raf 1", tablo.Rows.Cast<DataRow>().Single()["aciklama"]);
                 Assert.Equal("Merkez", tablo.Rows[0]["depoAdi"]);
@@ -163,7 +176,7 @@ namespace GalneNor.Tests
                 Assert.True(clsDatabase.SendSayimToServer(id));
                 clsDatabase.StopSqlConnect();
                 Assert.Equal(1, erp.Sql("select count(*) from AS_LG_001_01_MSAYIM"));
-                Assert.Equal(2, erp.Sql("select count(*) from AS_LG_001_01_MSAYIMLINE"));
+                Assert.Equal(3, erp.Sql("select count(*) from AS_LG_001_01_MSAYIMLINE"));
 
                 DataTable sonuc = null;
                 Ortam.Sonraki(f =>
@@ -185,6 +198,12 @@ namespace GalneNor.Tests
                 Assert.Equal(1m, boya["ONHAND"]);
                 Assert.Equal(2m, boya["SAYIM"]);
                 Assert.Equal(1m, boya["FAZLA"]);
+                // The count of a lot on two stock lines fills the first and leaves the second short.
+                Assert.Equal(new[] { "2/2/0", "2/0/2" }, sonuc.Select("SLCODE='LOT9'").Select(r => r["ONHAND"] + "/" + r["SAYIM"] + "/" + r["EKSIK"]));
+                // A counted lot with no stock line, and a shelf-only item, each come once.
+                Assert.Equal("0/1/1", sonuc.Select("SLCODE='LOT8'").Select(r => r["ONHAND"] + "/" + r["SAYIM"] + "/" + r["FAZLA"]).Single());
+                Assert.Equal("3/3/0/0", sonuc.Select("CODE='R1'").Select(r => r["ONHAND"] + "/" + r["SAYIM"] + "/" + r["FAZLA"] + "/" + r["EKSIK"]).Single());
+                Assert.Contains(Ortam.Mesajlar, m => m.Contains("Sayım Eksiği Gönderildi"));
                 string[] belgeler = lobj.Belgeler();
                 Assert.Equal(2, belgeler.Length);
                 Assert.EndsWith("_sayimEmail.xml", belgeler[0]);
@@ -193,7 +212,7 @@ namespace GalneNor.Tests
                 Assert.Contains("<Email>depo@ornek.com</Email>", email);
                 // The results wait in a tempdb table that the e-mail names.
                 string sonucTablo = System.Text.RegularExpressions.Regex.Match(email, "<tablo>(.*)</tablo>").Groups[1].Value;
-                Assert.Equal(2.0, erp.Sql("select sum(eksik) from " + sonucTablo));
+                Assert.Equal(4.0, erp.Sql("select sum(eksik) from " + sonucTablo));
                 Assert.Contains("<depoID>1</depoID>", System.IO.File.ReadAllText(belgeler[1]));
 
                 // Only the counted: the lot line against its stock line.
@@ -206,9 +225,22 @@ namespace GalneNor.Tests
                     return true;
                 });
                 Ortam.Cagir(liste, "cmdSonuc_Click", null, EventArgs.Empty);
-                boya = sonuc.Rows.Cast<DataRow>().Single();
-                Assert.Equal("LOT7", boya["SLCODE"]);
+                boya = sonuc.Select("SLCODE='LOT7'").Single();
                 Assert.Equal(1m, boya["FAZLA"]);
+
+                // With the object server down, a slip is not reported as sent.
+                lobj.Dispose();
+                Ortam.Mesajlar.Clear();
+                Ortam.Sonraki(f =>
+                {
+                    if (!(f is fReportCounting)) return false;
+                    Ortam.Cagir(f, "cmdSayimFazlaGonder_Click", null, EventArgs.Empty);
+                    Ortam.Cagir(f, "cmdClose_Click", null, EventArgs.Empty);
+                    return true;
+                });
+                Ortam.Cagir(liste, "cmdSonuc_Click", null, EventArgs.Empty);
+                Assert.Contains(Ortam.Mesajlar, m => m.Contains("bağlanılamadı"));
+                Assert.DoesNotContain(Ortam.Mesajlar, m => m.Contains("Gönderildi"));
                 liste.Close();
             }
         }
