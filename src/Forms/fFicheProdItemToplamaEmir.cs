@@ -271,10 +271,11 @@ namespace GalneNor.Forms
         }
 
         /// <summary>
-        /// Adds the lot or location entries chosen for the scanned item to the first slip line with
-        /// the same stokID and varyantID that still has a remaining quantity. It returns true only
-        /// when the quantities were added. isMevcut reports that a matching line with room was
-        /// reached. isFazla reports that the scan would overfill a line.
+        /// Adds the lot or location entries chosen for the scanned item (for an untracked item, its
+        /// scanned amount) to the first slip line with the same stokID and varyantID that still has
+        /// a remaining quantity. It returns true only when the quantities were added. isMevcut
+        /// reports that a matching line with room was reached. isFazla reports that the scan would
+        /// overfill a line.
         /// </summary>
         bool KontrolluMalzemeArttir(GalneNor.Siniflar.clsAraBul bulunan, GalneNor.Siniflar.baseFicheDetail malzeme, ref bool isMevcut, ref bool isFazla)
         {
@@ -289,10 +290,11 @@ namespace GalneNor.Forms
                     if (fis.detay[satir].kalanMiktar > 0)
                     {
                         isMevcut = true;
-                        // The amount being added is the sum of all SL entries on the scanned item.
-                        // For example, with kalanMiktar 5 and lots of 3 and 4, the total is 7, so
-                        // nothing is added and isFazla is set.
-                        double total = 0;
+                        // The amount being added is the sum of all SL entries on the scanned item,
+                        // or its scanned amount when it has none (an untracked item). For example,
+                        // with kalanMiktar 5 and lots of 3 and 4, the total is 7, so nothing is
+                        // added and isFazla is set.
+                        double total = (malzeme.SL.Count == 0) ? malzeme.miktar : 0;
                         foreach (GalneNor.Siniflar.baseSerialLot item in malzeme.SL)
                         {
                             total = total + item.miktar;
@@ -305,6 +307,10 @@ namespace GalneNor.Forms
                         }
                         else
                         {
+                            if (malzeme.SL.Count == 0)
+                            {
+                                fis.detay[satir].miktar += total;
+                            }
                             foreach (Siniflar.baseSerialLot item in malzeme.SL)
                             {
                                 // An entry merges into an existing one only when sourceLineRef,
