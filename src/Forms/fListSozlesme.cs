@@ -208,10 +208,7 @@ namespace GalneNor.Forms
                 string docNo = (gridSelect[gridSelect.CurrentRowIndex, 6]).ToString();
                 string cariKodu = (gridSelect[gridSelect.CurrentRowIndex, 7]).ToString();
                 string cariAdi = (gridSelect[gridSelect.CurrentRowIndex, 5]).ToString();
-                // Column 4 maps to NETTOTAL, which the list query leaves out for users flagged
-                // siparisGenelFiyatGoremez, so the cell lookup and cast depend on that column
-                // being present.
-                double toplam = (double)gridSelect[gridSelect.CurrentRowIndex, 4];
+                double toplam = clsGeneral.aktifKullanici.siparisGenelFiyatGoremez ? 0 : (double)gridSelect[gridSelect.CurrentRowIndex, 4];
                 string fiskNo = (gridSelect[gridSelect.CurrentRowIndex, 2]).ToString();
                 DateTime fiskTarih = (DateTime)gridSelect[gridSelect.CurrentRowIndex, 3];
 

@@ -155,10 +155,13 @@ insert into LG_001_01_ORFLINE(LOGICALREF, ORDFICHEREF, STOCKREF, VARIANTREF, LIN
             }
         }
 
-        [Fact]
-        public void PurchaseOrder_NotShippable_IsRefused_AndApprovalWritesItsStatusToTheErp()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PurchaseOrder_NotShippable_IsRefused_AndApprovalWritesItsStatusToTheErp(bool fiyatGoremez)
         {
             Kartlar();
+            clsGeneral.aktifKullanici.siparisGenelFiyatGoremez = fiyatGoremez;
             using (Sunucu erp = Sunucu.Erp())
             {
                 Siparisler(erp);
@@ -173,6 +176,7 @@ insert into LG_001_01_ORFLINE(LOGICALREF, ORDFICHEREF, STOCKREF, VARIANTREF, LIN
                     Sonra<fResultOrderOkey>(d =>
                     {
                         Assert.Equal("C1", Ortam.Bul<TextBox>(d, "textCariKod").Text);
+                        Assert.Equal((fiyatGoremez ? 0.0 : 50.0).ToString("n2"), Ortam.Bul<TextBox>(d, "textTutar").Text);
                         Ortam.Bul<RadioButton>(d, "rbSevkedilebilir").Checked = true;
                         Ortam.Cagir(d, "cmdTamam_Click", null, EventArgs.Empty);
                     });
