@@ -68,6 +68,26 @@ namespace GalneNor.Tests
         }
 
         /// <summary>
+        /// Opens the results from the list's "Sonuç", presses the given buttons and closes them; the
+        /// rows they showed come back.
+        /// </summary>
+        private static DataTable Sonuc(fListCounting liste, params string[] dugmeler)
+        {
+            DataTable sonuc = null;
+            Ortam.Sonraki(f =>
+            {
+                if (!(f is fReportCounting)) return false;
+                sonuc = (DataTable)Ortam.Bul<DataGrid>(f, "gridSayimSonucu").DataSource;
+                foreach (string dugme in dugmeler)
+                    Ortam.Cagir(f, dugme, null, EventArgs.Empty);
+                Ortam.Cagir(f, "cmdClose_Click", null, EventArgs.Empty);
+                return true;
+            });
+            Ortam.Cagir(liste, "cmdSonuc_Click", null, EventArgs.Empty);
+            return sonuc;
+        }
+
+        /// <summary>
         /// The same items in the ERP, as of yesterday in warehouse 1: 5 of item 101, 1 of lot LOT7
         /// and two stock lines of 2 of lot LOT9 of item 102, and 3 of item 103 on shelf A1.
         /// </summary>
@@ -178,17 +198,7 @@ namespace GalneNor.Tests
                 Assert.Equal(1, erp.Sql("select count(*) from AS_LG_001_01_MSAYIM"));
                 Assert.Equal(3, erp.Sql("select count(*) from AS_LG_001_01_MSAYIMLINE"));
 
-                DataTable sonuc = null;
-                Ortam.Sonraki(f =>
-                {
-                    if (!(f is fReportCounting)) return false;
-                    sonuc = (DataTable)Ortam.Bul<DataGrid>(f, "gridSayimSonucu").DataSource;
-                    Ortam.Cagir(f, "cmdEmailGonder_Click", null, EventArgs.Empty);
-                    Ortam.Cagir(f, "cmdSayimEksikGonder_Click", null, EventArgs.Empty);
-                    Ortam.Cagir(f, "cmdClose_Click", null, EventArgs.Empty);
-                    return true;
-                });
-                Ortam.Cagir(liste, "cmdSonuc_Click", null, EventArgs.Empty);
+                DataTable sonuc = Sonuc(liste, "cmdEmailGonder_Click", "cmdSayimEksikGonder_Click");
 
                 DataRow vida = sonuc.Select("CODE='A1'").Single();
                 Assert.Equal(5m, vida["ONHAND"]);
@@ -217,28 +227,13 @@ namespace GalneNor.Tests
 
                 // Only the counted: the lot line against its stock line.
                 Ortam.Bul<CheckBox>(liste, "chkSayilan").Checked = true;
-                Ortam.Sonraki(f =>
-                {
-                    if (!(f is fReportCounting)) return false;
-                    sonuc = (DataTable)Ortam.Bul<DataGrid>(f, "gridSayimSonucu").DataSource;
-                    Ortam.Cagir(f, "cmdClose_Click", null, EventArgs.Empty);
-                    return true;
-                });
-                Ortam.Cagir(liste, "cmdSonuc_Click", null, EventArgs.Empty);
-                boya = sonuc.Select("SLCODE='LOT7'").Single();
+                boya = Sonuc(liste).Select("SLCODE='LOT7'").Single();
                 Assert.Equal(1m, boya["FAZLA"]);
 
                 // With the object server down, a slip is not reported as sent.
                 lobj.Dispose();
                 Ortam.Mesajlar.Clear();
-                Ortam.Sonraki(f =>
-                {
-                    if (!(f is fReportCounting)) return false;
-                    Ortam.Cagir(f, "cmdSayimFazlaGonder_Click", null, EventArgs.Empty);
-                    Ortam.Cagir(f, "cmdClose_Click", null, EventArgs.Empty);
-                    return true;
-                });
-                Ortam.Cagir(liste, "cmdSonuc_Click", null, EventArgs.Empty);
+                Sonuc(liste, "cmdSayimFazlaGonder_Click");
                 Assert.Contains(Ortam.Mesajlar, m => m.Contains("bağlanılamadı"));
                 Assert.DoesNotContain(Ortam.Mesajlar, m => m.Contains("Gönderildi"));
                 liste.Close();
