@@ -88,7 +88,7 @@ namespace GalneNor.Forms
                 {
 
                     //sayimli tüm sayimSLtranslari mssql den topla
-                    sqlComm1.CommandText = "SELECT L.stokID LOGICALREF, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, L.varyantID VREF, T.slcode SLCODE, ISNULL(T.loccode,'')LOCCODE, L.USREF, L.UOMREF, L.birim BIRIM, SUM(T.amount) SAYIM, expDate EXPDATE, stlineref STLINEREF, sltransref SLTRANSREF FROM AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIMSLTRANS T WITH(NOLOCK) LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIMLINE L WITH(NOLOCK) ON L.id=T.sayimid LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIM Y WITH(NOLOCK) ON Y.id=L.sayimID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=L.stokID WHERE (1=1) " + belge.sayimlar + "GROUP BY L.stokID, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, L.varyantID, T.slcode, T.loccode, L.USREF, L.UOMREF, L.birim, T.expDate";
+                    sqlComm1.CommandText = "SELECT L.stokID LOGICALREF, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, L.varyantID VREF, T.slcode SLCODE, ISNULL(T.loccode,'')LOCCODE, L.USREF, L.UOMREF, L.birim BIRIM, SUM(T.amount) SAYIM, expDate EXPDATE, stlineref STLINEREF, sltransref SLTRANSREF FROM AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIMSLTRANS T WITH(NOLOCK) LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIMLINE L WITH(NOLOCK) ON L.id=T.sayimlineid LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIM Y WITH(NOLOCK) ON Y.id=L.sayimID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=L.stokID WHERE (1=1) " + belge.sayimlar + "GROUP BY L.stokID, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, L.varyantID, T.slcode, T.loccode, L.USREF, L.UOMREF, L.birim, T.expDate, T.stlineref, T.sltransref";
                     SqlDataAdapter get = new SqlDataAdapter(sqlComm1); DataTable dt = new DataTable();
                     get.Fill(dt);
                     foreach (DataRow dr in dt.Rows)
@@ -114,7 +114,7 @@ namespace GalneNor.Forms
                         }
                         else
                         {
-                            sqlComm2.CommandText = "SELECT I.LOGICALREF, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, ISNULL(V.LOGICALREF,0) VREF, ISNULL(V.CODE,'') VCODE, ISNULL(V.NAME,'') VNAME, (CASE WHEN V.LOGICALREF IS NULL THEN (SELECT ISNULL(SUM(S.ONHAND),0) FROM " + viewTamDonem + "STINVTOT S WITH(NOLOCK)  WHERE (S.INVENNO=" + belge.depoID + ") AND DATE_<=" + clsDatabase.sStartDate(belge.tarih) + " AND (S.STOCKREF=I.LOGICALREF)) ELSE (SELECT ISNULL(SUM(SV.ONHAND),0) FROM " + viewTamDonem + "VRNTINVTOT SV WITH(NOLOCK)  WHERE (SV.INVENNO=" + belge.depoID + ") AND DATE_<=" + clsDatabase.sStartDate(belge.tarih) + " AND (SV.STOCKREF=I.LOGICALREF) AND (SV.VARIANTREF=V.LOGICALREF)) END) ONHAND, 0 STLINEREF, 0 SLTRANSREF FROM " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF  WHERE I.CARDTYPE<>22 AND I.TRACKTYPE=0 AND I.LOCTRACKING=0";
+                            sqlComm2.CommandText = "SELECT I.LOGICALREF, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, ISNULL(V.LOGICALREF,0) VREF, ISNULL(V.CODE,'') VCODE, ISNULL(V.NAME,'') VNAME, CAST(0.0 as float) FIYAT, (CASE WHEN V.LOGICALREF IS NULL THEN (SELECT ISNULL(SUM(S.ONHAND),0) FROM " + viewTamDonem + "STINVTOT S WITH(NOLOCK)  WHERE (S.INVENNO=" + belge.depoID + ") AND DATE_<=" + clsDatabase.sStartDate(belge.tarih) + " AND (S.STOCKREF=I.LOGICALREF)) ELSE (SELECT ISNULL(SUM(SV.ONHAND),0) FROM " + viewTamDonem + "VRNTINVTOT SV WITH(NOLOCK)  WHERE (SV.INVENNO=" + belge.depoID + ") AND DATE_<=" + clsDatabase.sStartDate(belge.tarih) + " AND (SV.STOCKREF=I.LOGICALREF) AND (SV.VARIANTREF=V.LOGICALREF)) END) ONHAND, 0 STLINEREF, 0 SLTRANSREF FROM " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF AND V.LOGICALREF=" + dr["VREF"].ToString() + "  WHERE I.CARDTYPE<>22 AND I.TRACKTYPE=0 AND I.LOCTRACKING=0 AND I.LOGICALREF=" + dr["LOGICALREF"].ToString();
                             SqlDataAdapter get2 = new SqlDataAdapter(sqlComm2); DataTable dt2 = new DataTable();
                             get2.Fill(dt2);
                             foreach (DataRow dr2 in dt2.Rows)
@@ -127,7 +127,7 @@ namespace GalneNor.Forms
                 {
                     #region sayilmayanlari gerideki fisten çek,sayilanlara ekle (serilotlu,yerli olanlar),sonra kalan seriloccu olanlari ekle
                     //sayilanlar
-                    sqlComm1.CommandText = "SELECT L.stokID LOGICALREF, I.CARDTYPE, I.CODE, I.NAME, L.varyantID VREF, ISNULL(V.CODE,'') VCODE, ISNULL(V.NAME,'') VNAME, I.TRACKTYPE, I.LOCTRACKING, L.USREF, L.UOMREF, L.birim BIRIM, U.DIVUNIT, SUM(L.miktar) SAYIM,    (CASE        WHEN V.LOGICALREF IS NULL THEN (SELECT ISNULL(SUM(S.ONHAND),0) FROM " + viewTamDonem + "STINVTOT S WITH(NOLOCK)  WHERE (S.INVENNO=" + belge.depoID + ") AND DATE_<=" + clsDatabase.sStartDate(belge.tarih) + " AND (S.STOCKREF=I.LOGICALREF))        ELSE (SELECT ISNULL(SUM(SV.ONHAND),0) FROM " + viewTamDonem + "VRNTINVTOT SV WITH(NOLOCK)  WHERE (SV.INVENNO=" + belge.depoID + ") AND DATE_<=" + clsDatabase.sStartDate(belge.tarih) + " AND (SV.STOCKREF=I.LOGICALREF) AND (SV.VARIANTREF=V.LOGICALREF)) END)    ONHAND, 0 FIYAT, CONVERT(DATE,GETDATE()) EXPDATE FROM AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIMLINE L WITH(NOLOCK) LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIM Y WITH(NOLOCK) ON Y.id=L.sayimID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=L.stokID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON U.LOGICALREF=L.UOMREF WHERE (1=1) " + belge.sayimlar + "GROUP BY L.stokID, I.LOGICALREF, V.LOGICALREF, V.CODE, V.NAME, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, L.varyantID, L.USREF, L.UOMREF, L.birim, U.DIVUNIT ORDER BY TRACKTYPE, LOCTRACKING, I.CODE";
+                    sqlComm1.CommandText = "SELECT L.stokID LOGICALREF, I.CARDTYPE, I.CODE, I.NAME, L.varyantID VREF, ISNULL(V.CODE,'') VCODE, ISNULL(V.NAME,'') VNAME, I.TRACKTYPE, I.LOCTRACKING, L.USREF, L.UOMREF, L.birim BIRIM, U.DIVUNIT, SUM(L.miktar) SAYIM,    (CASE        WHEN V.LOGICALREF IS NULL THEN (SELECT ISNULL(SUM(S.ONHAND),0) FROM " + viewTamDonem + "STINVTOT S WITH(NOLOCK)  WHERE (S.INVENNO=" + belge.depoID + ") AND DATE_<=" + clsDatabase.sStartDate(belge.tarih) + " AND (S.STOCKREF=I.LOGICALREF))        ELSE (SELECT ISNULL(SUM(SV.ONHAND),0) FROM " + viewTamDonem + "VRNTINVTOT SV WITH(NOLOCK)  WHERE (SV.INVENNO=" + belge.depoID + ") AND DATE_<=" + clsDatabase.sStartDate(belge.tarih) + " AND (SV.STOCKREF=I.LOGICALREF) AND (SV.VARIANTREF=V.LOGICALREF)) END)    ONHAND, 0 FIYAT, CONVERT(DATE,GETDATE()) EXPDATE FROM AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIMLINE L WITH(NOLOCK) LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIM Y WITH(NOLOCK) ON Y.id=L.sayimID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=L.stokID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF AND V.LOGICALREF=L.varyantID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON U.LOGICALREF=L.UOMREF WHERE (1=1) " + belge.sayimlar + "GROUP BY L.stokID, I.LOGICALREF, V.LOGICALREF, V.CODE, V.NAME, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, L.varyantID, L.USREF, L.UOMREF, L.birim, U.DIVUNIT ORDER BY TRACKTYPE, LOCTRACKING, I.CODE";
                     sqlComm2.CommandText = sqlComm1.CommandText;
                     SqlDataAdapter get = new SqlDataAdapter(sqlComm2); 
                     DataTable dt = new DataTable(); dt.Clear();
@@ -145,7 +145,7 @@ namespace GalneNor.Forms
                                 //bu kodun yazildiklari gecici olarak skt sayim icin 20171217 de yapildi. upd 20171225
                                 sqlComm1.CommandText = @"SELECT 
      A.LOGICALREF, A.CARDTYPE, A.TRACKTYPE, A.LOCTRACKING, A.CODE, A.NAME, A.VREF, A.VCODE, 
-      A.VNAME, A.SLCODE, A.LOCCODE, A.USREF, A.UOMREF, A.ONHAND, ISNULL(B.SAYIM,0)SAYIM, A.BIRIM, A.FIYAT,       A.EXPDATE,       A.STLINEREF, A.SLTRANSREF, ''SLCARDCODE, ''LOCCARDCODE  FROM   (      SELECT           T.ITEMREF LOGICALREF, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, ISNULL(V.LOGICALREF,0) VREF, ISNULL(V.CODE,'') VCODE,           ISNULL(V.NAME,'') VNAME, ISNULL(S.CODE,'') SLCODE, ISNULL(L.CODE,'') LOCCODE, I.UNITSETREF USREF, T.UOMREF, U.CODE BIRIM,           T.REMAMOUNT ONHAND, CAST(0.0 as float) FIYAT,           T.STTRANSREF STLINEREF, T.LOGICALREF SLTRANSREF, T.EXPDATE      FROM  " + clsGeneral.Ayarlar.LogoTamDonem + "SLTRANS T WITH(NOLOCK)           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamDonem + "SERILOTN S WITH(NOLOCK) ON S.LOGICALREF=T.SLREF           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION L WITH(NOLOCK) ON L.LOGICALREF=T.LOCREF           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=T.ITEMREF           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON U.LOGICALREF=T.UOMREF      WHERE           (T.CANCELLED=0) AND (T.LPRODSTAT=0) AND (T.EXIMFCTYPE IN (0,4,7)) AND (T.STATUS=0) AND (T.REMAMOUNT>0) AND (T.IOCODE IN(1,2))           AND (T.DATE_<=" + clsDatabase.sStartDate(belge.tarih) + ") AND (T.INVENNO IN(" + belge.depoID + "))           AND S.ITEMREF IN           (              SELECT L.stokID               FROM                   AS_" + clsGeneral.Ayarlar.LogoTamDonem + @"MSAYIMSLTRANS T
+      A.VNAME, A.SLCODE, A.LOCCODE, A.USREF, A.UOMREF, A.ONHAND, ISNULL(B.SAYIM,0)SAYIM, A.BIRIM, A.FIYAT,       A.EXPDATE,       A.STLINEREF, A.SLTRANSREF, ''SLCARDCODE, ''LOCCARDCODE  FROM   (      SELECT           T.ITEMREF LOGICALREF, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, ISNULL(V.LOGICALREF,0) VREF, ISNULL(V.CODE,'') VCODE,           ISNULL(V.NAME,'') VNAME, ISNULL(S.CODE,'') SLCODE, ISNULL(L.CODE,'') LOCCODE, I.UNITSETREF USREF, T.UOMREF, U.CODE BIRIM,           T.REMAMOUNT ONHAND, CAST(0.0 as float) FIYAT,           T.STTRANSREF STLINEREF, T.LOGICALREF SLTRANSREF, T.EXPDATE      FROM  " + clsGeneral.Ayarlar.LogoTamDonem + "SLTRANS T WITH(NOLOCK)           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamDonem + "SERILOTN S WITH(NOLOCK) ON S.LOGICALREF=T.SLREF           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "LOCATION L WITH(NOLOCK) ON L.LOGICALREF=T.LOCREF           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=T.ITEMREF           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF           LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON U.LOGICALREF=T.UOMREF      WHERE           I.LOGICALREF=" + dr["LOGICALREF"].ToString() + " AND (T.CANCELLED=0) AND (T.LPRODSTAT=0) AND (T.EXIMFCTYPE IN (0,4,7)) AND (T.STATUS=0) AND (T.REMAMOUNT>0) AND (T.IOCODE IN(1,2))           AND (T.DATE_<=" + clsDatabase.sStartDate(belge.tarih) + ") AND (T.INVENNO IN(" + belge.depoID + "))           AND T.ITEMREF IN           (              SELECT L.stokID               FROM                   AS_" + clsGeneral.Ayarlar.LogoTamDonem + @"MSAYIMSLTRANS T
                    LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + @"MSAYIMLINE L ON L.id=T.sayimlineid
                    LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + @"MSAYIM Y ON Y.id=L.sayimID 
                    LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma +  @"ITEMS I ON I.LOGICALREF=L.stokID              WHERE                   (I.TRACKTYPE IN (1,2,3) OR I.LOCTRACKING=1) " + belge.sayimlar + 
@@ -177,7 +177,7 @@ namespace GalneNor.Forms
   dtrowcount = rows.Count(); rowsay = 0; 
                                         foreach (DataRow dr2 in rows)
                                             {
-                                            if (sayimkalan == 0)
+                                            if (rowsay == 0)
                                             {
                                                 //ilk defa kusurlariini alirken sayimi del miktarka esitleniyor
                                                 sayimkalan = Convert.ToDouble(dr2["SAYIM"]);
@@ -255,7 +255,7 @@ sfazla = 0; sfark = 0;
                                     get3.Fill(dt3);
                                     foreach (DataRow dr3 in dt3.Rows)
                                     {
-                                        dtResult.Rows.Add(Convert.ToInt32(dr["LOGICALREF"]), Convert.ToInt32(dr["CARDTYPE"]), Convert.ToInt32(dr["TRACKTYPE"]), Convert.ToInt32(dr["LOCTRACKING"]), dr["CODE"].ToString(), dr["NAME"].ToString(), Convert.ToInt32(dr["VREF"]), dr["VCODE"].ToString(), dr["VNAME"].ToString(), dr3["SLCODE"].ToString(), dr3["LOCCODE"].ToString(), 0, Convert.ToDouble(dr3["ONHAND"]),Convert.ToDouble(dr["SAYIM"]), Convert.ToDouble(dr["ONHAND"]) < Convert.ToDouble(dr["SAYIM"]) ? Convert.ToDouble(dr["SAYIM"]) - Convert.ToDouble(dr["ONHAND"]) : 0, Convert.ToDouble(dr["ONHAND"]) > Convert.ToDouble(dr["SAYIM"]) ? Convert.ToDouble(dr["ONHAND"]) - Convert.ToDouble(dr["SAYIM"]) : 0, dr["BIRIM"].ToString(), Convert.ToDateTime(dr3["EXPDATE"].ToString()), 0, 0, dr3["SLCODE"].ToString(), dr3["LOCCODE"].ToString());
+                                        dtResult.Rows.Add(Convert.ToInt32(dr["LOGICALREF"]), Convert.ToInt32(dr["CARDTYPE"]), Convert.ToInt32(dr["TRACKTYPE"]), Convert.ToInt32(dr["LOCTRACKING"]), dr["CODE"].ToString(), dr["NAME"].ToString(), Convert.ToInt32(dr["VREF"]), dr["VCODE"].ToString(), dr["VNAME"].ToString(), dr3["SLCODE"].ToString(), dr3["LOCCODE"].ToString(), 0, Convert.ToDouble(dr3["ONHAND"]),Convert.ToDouble(dr3["SAYIM"]), Convert.ToDouble(dr3["ONHAND"]) < Convert.ToDouble(dr3["SAYIM"]) ? Convert.ToDouble(dr3["SAYIM"]) - Convert.ToDouble(dr3["ONHAND"]) : 0, Convert.ToDouble(dr3["ONHAND"]) > Convert.ToDouble(dr3["SAYIM"]) ? Convert.ToDouble(dr3["ONHAND"]) - Convert.ToDouble(dr3["SAYIM"]) : 0, dr["BIRIM"].ToString(), Convert.ToDateTime(dr3["EXPDATE"].ToString()), 0, 0, dr3["SLCODE"].ToString(), dr3["LOCCODE"].ToString());
                                     }
                                 }
 
@@ -680,10 +680,9 @@ AND (T.DATE_<=" + clsDatabase.sStartDate(belge.tarih) + ") AND (T.INVENNO IN(" +
             if (sayimEmail != null)
             {
                 sayimEmail.depoID = belge.depoID;
-                BilgiGonder(sayimEmail, clsIletisim.enumType.sayimFazlaFisi);
+                if (BilgiGonder(sayimEmail, clsIletisim.enumType.sayimFazlaFisi))
+                    MessageBox.Show("Sayım Fazlası Gönderildi", "Bilgi");
             }
-
-            MessageBox.Show("Sayım Fazlası Gönderildi", "Bilgi");
         }
 
         private void cmdSayimEksikGonder_Click(object sender, EventArgs e)
@@ -697,10 +696,9 @@ AND (T.DATE_<=" + clsDatabase.sStartDate(belge.tarih) + ") AND (T.INVENNO IN(" +
             if (sayimEmail != null)
             {
                 sayimEmail.depoID = belge.depoID;
-                BilgiGonder(sayimEmail, clsIletisim.enumType.sayimEksikFisi);
+                if (BilgiGonder(sayimEmail, clsIletisim.enumType.sayimEksikFisi))
+                    MessageBox.Show("Sayım Eksiği Gönderildi", "Bilgi");
             }
-
-            MessageBox.Show("Sayım Eksiği Gönderildi", "Bilgi");
         }
     }
 }

@@ -468,9 +468,8 @@ namespace GalneNor.Forms
                 }
                 else
                 {
-                    // This query has no item filter and does not select FIYAT, although the rows
-                    // below read stokRow["FIYAT"].
-                    cmdText = "SELECT I.LOGICALREF, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, ISNULL(V.LOGICALREF,0) VREF, ISNULL(V.CODE,'') VCODE, ISNULL(V.NAME,'') VNAME, (CASE WHEN V.LOGICALREF IS NULL THEN (SELECT ISNULL(SUM(S.ONHAND),0) FROM " + viewDonem + "STINVTOT S WITH(NOLOCK)  WHERE (S.INVENNO=" + this.belge.depoID.ToString() + ") AND DATE_<=" + clsDatabase.sStartDate(this.belge.tarih) + " AND (S.STOCKREF=I.LOGICALREF)) ELSE (SELECT ISNULL(SUM(SV.ONHAND),0) FROM " + viewDonem + "VRNTINVTOT SV WITH(NOLOCK)  WHERE (SV.INVENNO=" + this.belge.depoID.ToString() + ") AND DATE_<=" + clsDatabase.sStartDate(this.belge.tarih) + " AND (SV.STOCKREF=I.LOGICALREF) AND (SV.VARIANTREF=V.LOGICALREF)) END) ONHAND, 0 STLINEREF, 0 SLTRANSREF FROM " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF  WHERE I.CARDTYPE<>22 AND I.TRACKTYPE=0 AND I.LOCTRACKING=0";
+                    // The counted item's on-hand, on its counted variant when it has one.
+                    cmdText = "SELECT I.LOGICALREF, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, ISNULL(V.LOGICALREF,0) VREF, ISNULL(V.CODE,'') VCODE, ISNULL(V.NAME,'') VNAME, CAST(0.0 as float) FIYAT, (CASE WHEN V.LOGICALREF IS NULL THEN (SELECT ISNULL(SUM(S.ONHAND),0) FROM " + viewDonem + "STINVTOT S WITH(NOLOCK)  WHERE (S.INVENNO=" + this.belge.depoID.ToString() + ") AND DATE_<=" + clsDatabase.sStartDate(this.belge.tarih) + " AND (S.STOCKREF=I.LOGICALREF)) ELSE (SELECT ISNULL(SUM(SV.ONHAND),0) FROM " + viewDonem + "VRNTINVTOT SV WITH(NOLOCK)  WHERE (SV.INVENNO=" + this.belge.depoID.ToString() + ") AND DATE_<=" + clsDatabase.sStartDate(this.belge.tarih) + " AND (SV.STOCKREF=I.LOGICALREF) AND (SV.VARIANTREF=V.LOGICALREF)) END) ONHAND, 0 STLINEREF, 0 SLTRANSREF FROM " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF AND V.LOGICALREF=" + sayimRow["VREF"].ToString() + "  WHERE I.CARDTYPE<>22 AND I.TRACKTYPE=0 AND I.LOCTRACKING=0 AND I.LOGICALREF=" + sayimRow["LOGICALREF"].ToString();
                     command3.CommandText = cmdText;
                     command3.Parameters.Clear();
                     SqlDataAdapter stokAdapter = new SqlDataAdapter(command3);
@@ -631,7 +630,7 @@ namespace GalneNor.Forms
                 {
                     // The rows are ordered by TRACKTYPE and LOCTRACKING, so untracked items (0, 0)
                     // come first and are handled inline by the loop below.
-                    cmdText = "SELECT L.stokID LOGICALREF, I.CARDTYPE, I.CODE, I.NAME, L.varyantID VREF, ISNULL(V.CODE,'') VCODE, ISNULL(V.NAME,'') VNAME, I.TRACKTYPE, I.LOCTRACKING, L.USREF, L.UOMREF, L.birim BIRIM, U.DIVUNIT, SUM(L.miktar) SAYIM,    (CASE        WHEN V.LOGICALREF IS NULL THEN (SELECT ISNULL(SUM(S.ONHAND),0) FROM " + viewDonem + "STINVTOT S WITH(NOLOCK)  WHERE (S.INVENNO=" + this.belge.depoID.ToString() + ") AND DATE_<=" + clsDatabase.sStartDate(this.belge.tarih) + " AND (S.STOCKREF=I.LOGICALREF))        ELSE (SELECT ISNULL(SUM(SV.ONHAND),0) FROM " + viewDonem + "VRNTINVTOT SV WITH(NOLOCK)  WHERE (SV.INVENNO=" + this.belge.depoID.ToString() + ") AND DATE_<=" + clsDatabase.sStartDate(this.belge.tarih) + " AND (SV.STOCKREF=I.LOGICALREF) AND (SV.VARIANTREF=V.LOGICALREF)) END)    ONHAND, 0 FIYAT, CONVERT(DATE,GETDATE()) EXPDATE FROM AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIMLINE L WITH(NOLOCK) LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIM Y WITH(NOLOCK) ON Y.id=L.sayimID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=L.stokID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON U.LOGICALREF=L.UOMREF WHERE (1=1) " + this.belge.sayimlar + "GROUP BY L.stokID, I.LOGICALREF, V.LOGICALREF, V.CODE, V.NAME, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, L.varyantID, L.USREF, L.UOMREF, L.birim, U.DIVUNIT ORDER BY TRACKTYPE, LOCTRACKING, I.CODE";
+                    cmdText = "SELECT L.stokID LOGICALREF, I.CARDTYPE, I.CODE, I.NAME, L.varyantID VREF, ISNULL(V.CODE,'') VCODE, ISNULL(V.NAME,'') VNAME, I.TRACKTYPE, I.LOCTRACKING, L.USREF, L.UOMREF, L.birim BIRIM, U.DIVUNIT, SUM(L.miktar) SAYIM,    (CASE        WHEN V.LOGICALREF IS NULL THEN (SELECT ISNULL(SUM(S.ONHAND),0) FROM " + viewDonem + "STINVTOT S WITH(NOLOCK)  WHERE (S.INVENNO=" + this.belge.depoID.ToString() + ") AND DATE_<=" + clsDatabase.sStartDate(this.belge.tarih) + " AND (S.STOCKREF=I.LOGICALREF))        ELSE (SELECT ISNULL(SUM(SV.ONHAND),0) FROM " + viewDonem + "VRNTINVTOT SV WITH(NOLOCK)  WHERE (SV.INVENNO=" + this.belge.depoID.ToString() + ") AND DATE_<=" + clsDatabase.sStartDate(this.belge.tarih) + " AND (SV.STOCKREF=I.LOGICALREF) AND (SV.VARIANTREF=V.LOGICALREF)) END)    ONHAND, 0 FIYAT, CONVERT(DATE,GETDATE()) EXPDATE FROM AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIMLINE L WITH(NOLOCK) LEFT JOIN AS_" + clsGeneral.Ayarlar.LogoTamDonem + "MSAYIM Y WITH(NOLOCK) ON Y.id=L.sayimID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "ITEMS I WITH(NOLOCK) ON I.LOGICALREF=L.stokID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "VARIANT V WITH(NOLOCK) ON I.LOGICALREF=V.ITEMREF AND V.LOGICALREF=L.varyantID LEFT JOIN " + clsGeneral.Ayarlar.LogoTamFirma + "UNITSETL U WITH(NOLOCK) ON U.LOGICALREF=L.UOMREF WHERE (1=1) " + this.belge.sayimlar + "GROUP BY L.stokID, I.LOGICALREF, V.LOGICALREF, V.CODE, V.NAME, I.CARDTYPE, I.TRACKTYPE, I.LOCTRACKING, I.CODE, I.NAME, L.varyantID, L.USREF, L.UOMREF, L.birim, U.DIVUNIT ORDER BY TRACKTYPE, LOCTRACKING, I.CODE";
                     try
                     {
                         hataYeri = "";
@@ -1177,8 +1176,8 @@ namespace GalneNor.Forms
                         expDate = new DateTime?(time);
                         stLineRef = (int)this.gridSayimSonucu[i, 0x12];
                         slTransRef = (int)this.gridSayimSonucu[i, 0x13];
-                        slCardCode = (string)this.gridSayimSonucu[i, 20];
-                        locCardCode = (string)this.gridSayimSonucu[i, 0x15];
+                        slCardCode = this.gridSayimSonucu[i, 20].ToString();
+                        locCardCode = this.gridSayimSonucu[i, 0x15].ToString();
                         command.Parameters["@ref"].Value = logicalRef;
                         command.Parameters["@type"].Value = cardType;
                         command.Parameters["@tracktype"].Value = trackType;
@@ -1197,9 +1196,9 @@ namespace GalneNor.Forms
                         command.Parameters["@sltransref"].Value = slTransRef;
                         command.Parameters["@slcardcode"].Value = slCardCode;
                         command.Parameters["@loccardcode"].Value = locCardCode;
-                        // This loops until the shared connection is open again, with no limit on
-                        // attempts.
-                        while (clsGeneral.sqlConn.State != ConnectionState.Open)
+                        // A closed shared connection is reopened once; if it stays closed, the
+                        // insert throws.
+                        if (clsGeneral.sqlConn.State != ConnectionState.Open)
                         {
                             clsDatabase.StartSqlConnect();
                         }
@@ -1208,7 +1207,7 @@ namespace GalneNor.Forms
                     catch (Exception exception)
                     {
                         MessageBox.Show("Say:" + exception.Message.ToString());
-                        while (clsGeneral.sqlConn.State != ConnectionState.Open)
+                        if (clsGeneral.sqlConn.State != ConnectionState.Open)
                         {
                             clsDatabase.StartSqlConnect();
                         }

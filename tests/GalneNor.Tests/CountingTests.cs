@@ -89,7 +89,8 @@ namespace GalneNor.Tests
 
         /// <summary>
         /// The same items in the ERP, as of yesterday in warehouse 1: 5 of item 101, 1 of lot LOT7
-        /// and two stock lines of 2 of lot LOT9 of item 102, and 3 of item 103 on shelf A1.
+        /// and two stock lines of 2 of lot LOT9 of item 102, 3 of item 103 on shelf A1, and 5 of
+        /// variant KIR and 4 of variant MAV of item 104.
         /// </summary>
         private static void ErpStok(Sunucu s)
         {
@@ -109,6 +110,9 @@ namespace GalneNor.Tests
             foreach (object[] satir in new[] { new object[] { 102, 0, 10, 2 }, new object[] { 102, 0, 10, 2 }, new object[] { 103, 12, 0, 3 } })
                 s.Sql("insert into LG_001_01_SLTRANS (ITEMREF, INVENNO, LOCREF, SLREF, STFICHEREF, STTRANSREF, UOMREF, REMAMOUNT, AMOUNT, EXPDATE, CANCELLED, LPRODSTAT, EXIMFCTYPE, STATUS, IOCODE, DATE_) " +
                     "values (@p0, 1, @p1, @p2, 70, 71, 23, @p3, @p3, @p4, 0, 0, 0, 0, 1, @p4)", satir[0], satir[1], satir[2], satir[3], DateTime.Today.AddDays(-1));
+            s.Sql("insert into LG_001_ITEMS (LOGICALREF, CODE, NAME, CARDTYPE, ACTIVE, TRACKTYPE, LOCTRACKING, VAT, UNITSETREF) values (104, 'V1', 'Gömlek', 1, 0, 0, 0, 18, 5)");
+            s.Sql("insert into LG_001_VARIANT (LOGICALREF, ITEMREF, CODE, NAME) values (31, 104, 'KIR', 'Kırmızı'), (32, 104, 'MAV', 'Mavi')");
+            s.Sql("insert into LG_001_01_VRNTINVTOT (STOCKREF, VARIANTREF, INVENNO, DATE_, ONHAND) values (104, 31, 1, @p0, 5), (104, 32, 1, @p0, 4)", DateTime.Today.AddDays(-1));
         }
 
         [Fact]
@@ -197,6 +201,8 @@ namespace GalneNor.Tests
                 clsDatabase.StopSqlConnect();
                 Assert.Equal(1, erp.Sql("select count(*) from AS_LG_001_01_MSAYIM"));
                 Assert.Equal(3, erp.Sql("select count(*) from AS_LG_001_01_MSAYIMLINE"));
+                // A line of the same count for item 104, counted on its variant KIR.
+                erp.Sql("insert into AS_LG_001_01_MSAYIMLINE (sayimID, stokID, varyantID, miktar, birim, CON1, CON2, USREF, UOMREF) select sayimID, 104, 31, 2, birim, 1, 1, 5, 23 from AS_LG_001_01_MSAYIMLINE where stokID=101");
 
                 DataTable sonuc = Sonuc(liste, "cmdEmailGonder_Click", "cmdSayimEksikGonder_Click");
 
@@ -213,6 +219,8 @@ namespace GalneNor.Tests
                 // A counted lot with no stock line, and a shelf-only item, each come once.
                 Assert.Equal("0/1/1", sonuc.Select("SLCODE='LOT8'").Select(r => r["ONHAND"] + "/" + r["SAYIM"] + "/" + r["FAZLA"]).Single());
                 Assert.Equal("3/3/0/0", sonuc.Select("CODE='R1'").Select(r => r["ONHAND"] + "/" + r["SAYIM"] + "/" + r["FAZLA"] + "/" + r["EKSIK"]).Single());
+                // An item counted on one variant is compared with that variant's stock only.
+                Assert.Equal("KIR/5/2/3", sonuc.Select("CODE='V1'").Select(r => r["VCODE"] + "/" + r["ONHAND"] + "/" + r["SAYIM"] + "/" + r["EKSIK"]).Single());
                 Assert.Contains(Ortam.Mesajlar, m => m.Contains("Sayım Eksiği Gönderildi"));
                 string[] belgeler = lobj.Belgeler();
                 Assert.Equal(2, belgeler.Length);
@@ -222,7 +230,7 @@ namespace GalneNor.Tests
                 Assert.Contains("<Email>depo@ornek.com</Email>", email);
                 // The results wait in a tempdb table that the e-mail names.
                 string sonucTablo = System.Text.RegularExpressions.Regex.Match(email, "<tablo>(.*)</tablo>").Groups[1].Value;
-                Assert.Equal(4.0, erp.Sql("select sum(eksik) from " + sonucTablo));
+                Assert.Equal(7.0, erp.Sql("select sum(eksik) from " + sonucTablo));
                 Assert.Contains("<depoID>1</depoID>", System.IO.File.ReadAllText(belgeler[1]));
 
                 // Only the counted: the lot line against its stock line.
