@@ -399,6 +399,7 @@ namespace GalneNor.General
                      {
                          case clsGeneral.INDIRIM_YOK:
                              mIndirimAlt = 0;
+                             mIndirimAltToplam = 0;
                              break;
                          case clsGeneral.INDIRIM_YUZDE:
                              // For a percentage footer discount the rate is kept as entered, and

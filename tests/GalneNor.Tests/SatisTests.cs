@@ -152,14 +152,22 @@ namespace GalneNor.Tests
             Assert.Equal(10.0, (double)Yerel("select indYuzde1 from siparisSub where stokID=12 and indType1=1"));
             Assert.Equal(2, Convert.ToInt32(Yerel("select count(*) from siparisSub")));
 
+            // A footer discount of 3 on it, and after it a copy for warehouse 8 with none.
+            Yerel("update siparis set altIndType=2, altIndTutar=3");
+            Yerel("insert into siparis (tarih, createTarih, cariID, plasiyerID, belgeNo, depoID, projeID, toplamTutar) select tarih, createTarih, cariID, plasiyerID, belgeNo, 8, projeID, toplamTutar from siparis");
+            Yerel("insert into siparisSub (siparisID, stokID, miktar, birimFiyat, kdv, indType1, indYuzde1, indTutar1, indType2, indYuzde2, indTutar2, birim, CON1, CON2, USREF, UOMREF) " +
+                "select 2, stokID, miktar, birimFiyat, kdv, 0, 0, 0, 0, 0, 0, birim, CON1, CON2, USREF, UOMREF from siparisSub");
+
             // Send info: the order goes to ORFICHE/ORFLINE, its discount as a line of its own.
             using (Sunucu s = Sunucu.Erp())
             {
                 Assert.True(clsDatabase.StartSqlConnect());
                 Assert.True(clsDatabase.SendSiparisToServer());
+                Assert.Equal(3.0, Convert.ToDouble(s.Sql("select ADDDISCOUNTS from LG_001_01_ORFICHE where SOURCEINDEX=7")));
+                Assert.Equal(0.0, Convert.ToDouble(s.Sql("select ADDDISCOUNTS from LG_001_01_ORFICHE where SOURCEINDEX=8")));
                 Assert.Equal(30.0, Convert.ToDouble(s.Sql("select GROSSTOTAL from LG_001_01_ORFICHE where TRCODE=1 and CLIENTREF=5 and SOURCEINDEX=7")));
-                Assert.Equal(2, Convert.ToInt32(s.Sql("select count(*) from LG_001_01_ORFLINE where LINETYPE=0")));
-                Assert.Equal(2.0, Convert.ToDouble(s.Sql("select TOTAL from LG_001_01_ORFLINE where LINETYPE=2")));
+                Assert.Equal(2, Convert.ToInt32(s.Sql("select count(*) from LG_001_01_ORFLINE where LINETYPE=0 and SOURCEINDEX=7")));
+                Assert.Equal(2.0, Convert.ToDouble(s.Sql("select TOTAL from LG_001_01_ORFLINE where LINETYPE=2 and SOURCEINDEX=7")));
             }
             Assert.True((bool)Yerel("select transfer from siparis"));
         }
