@@ -419,9 +419,8 @@ namespace GalneNor.Forms
                             this.Birim = gridSelect[gridSelect.CurrentRowIndex, 3].ToString();
                             this.Sira = (int)this.gridSelect[gridSelect.CurrentRowIndex, 4];
                             // These casts expect the stok columns to arrive as Int16 (and sira as
-                            // Int32). Any mismatch or null throws into the empty catch below.
-                            // Fields assigned before the failing one keep their new values, and
-                            // the rest keep their old ones, yet DialogResult is still set to OK.
+                            // Int32). Any mismatch or null is shown by the catch below, and the
+                            // dialog stays open rather than returning a half-read row.
                             this.varyantli = (short)this.gridSelect[gridSelect.CurrentRowIndex, 5] == 1 ? true : false;
                             this.Tracktype = (short)this.gridSelect[gridSelect.CurrentRowIndex, 6];
                             this.Loctracking = (short)this.gridSelect[gridSelect.CurrentRowIndex, 7];
@@ -435,7 +434,11 @@ namespace GalneNor.Forms
                                 this.Fiyat = (double)gridSelect[gridSelect.CurrentRowIndex, 10];
                             }
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            clsError.Error(this, ex);
+                            return;
+                        }
                         break;
                 }
                 this.DialogResult = DialogResult.OK;
@@ -619,7 +622,7 @@ namespace GalneNor.Forms
                 DataTable tbl = new DataTable();
                 if (tip == enumSecimTipi.raf)
                 {
-                    sqlCommand.CommandText = SELECT_SQL + " where " + (tip == enumSecimTipi.stok ? " tip=0 " : " 1=1 ") + sqlWhile + " order by " + kolon;
+                    sqlCommand.CommandText = SELECT_SQL + " where INVENNR=" + depoId.ToString() + sqlWhile + " order by " + kolon;
                     SqlDataAdapter da = new SqlDataAdapter(sqlCommand);
                     da.Fill(tbl);
                 }

@@ -388,9 +388,8 @@ namespace GalneNor.Forms
                         catch { }; break;
                     case enumSecimTipi.stok:
                         // The indexes 3 to 9 match the stok column-style order: birim, sira,
-                        // varyantli, TrackType, LocTracking, hane, tip. A failing cast stops here,
-                        // so the fields assigned before it keep their new values and the rest keep
-                        // their old ones.
+                        // varyantli, TrackType, LocTracking, hane, tip. A failing cast is shown,
+                        // and the dialog stays open rather than returning a half-read row.
                         try { 
                             Birim = gridSelect[gridSelect.CurrentRowIndex, 3].ToString();
                             Sira = (int)gridSelect[gridSelect.CurrentRowIndex, 4];
@@ -407,7 +406,7 @@ namespace GalneNor.Forms
                                 Fiyat = (double)gridSelect[gridSelect.CurrentRowIndex, 10];
                             }
                         }
-                        catch { }; break;
+                        catch (Exception ex) { clsError.Error(this, ex); return; }; break;
                 }
                 this.DialogResult = DialogResult.OK;
             }
@@ -569,9 +568,10 @@ namespace GalneNor.Forms
                         
                     }
 
-                // Stock rows are limited to barkod rows with tip=0. The "1=1" for the other types
-                // lets every further filter start with " and".
-                String stib = (tip == enumSecimTipi.stok) ? " tip=0 " : " 1=1 ";
+                // Stock rows are limited to barkod rows with tip=0, and shelves to the given
+                // warehouse. The "1=1" for the other types lets every further filter start with
+                // " and".
+                String stib = (tip == enumSecimTipi.stok) ? " tip=0 " : (tip == enumSecimTipi.raf) ? " INVENNR=" + depoId.ToString() + " " : " 1=1 ";
                 if(tip == enumSecimTipi.raf)
                 {
                     

@@ -192,6 +192,9 @@ namespace GalneNor.Tests
                 {
                     f.Show();
                     Application.DoEvents();
+                    // An empty search lists this warehouse's shelves too.
+                    Ara(f, "");
+                    Assert.Single(Tablo(f, "gridSelect").Rows.Cast<DataRow>());
                     Ara(f, "A-");
                     Assert.Single(Tablo(f, "gridSelect").Rows.Cast<DataRow>());
                     Ortam.Cagir(f, "cmdSec_Click", null, EventArgs.Empty);
