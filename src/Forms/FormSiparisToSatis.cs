@@ -491,7 +491,8 @@ namespace GalneNor.Forms
         /// <summary>
         /// Opens a connection for the configured send type, sends the document, and closes the
         /// connection. It returns true only if every step got through without an exception. The
-        /// progress window is always closed before returning.
+        /// database type has no sender for this document, so it sends nothing and returns false.
+        /// The progress window is always closed before returning.
         /// </summary>
         private bool BilgiGonder()
         {
@@ -519,7 +520,7 @@ namespace GalneNor.Forms
                             }
 
                             sonuc.MesajGoster("");
-                            gonderim = true;
+                            MessageBox.Show("Bu belge veri tabanı ile gönderilemez!", "Dikkat");
                         }
                         catch (Exception)
                         {

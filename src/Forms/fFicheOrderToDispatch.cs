@@ -416,8 +416,8 @@ namespace GalneNor.Forms
         }
         /// <summary>
         /// Returns true only if the chosen send path runs to its end. Any failure is swallowed here
-        /// and reported as false, so the form stays open. A send type other than the two handled
-        /// also returns false.
+        /// and reported as false, so the form stays open. The database type has no sender for this
+        /// document, and a send type other than the two handled also returns false.
         /// </summary>
         private bool BilgiGonder()
         {
@@ -440,7 +440,7 @@ namespace GalneNor.Forms
                         // sqlConn first, so it can run on every path.
                         if (General.clsGeneral.sqlConn != null) { f.MesajGoster("Uzak sunucu bağlantısı kapatılıyor..."); GalneNor.General.clsDatabase.StopSqlConnect(); }
                         f.MesajGoster("");
-                        sonuc = true;
+                        MessageBox.Show("Bu belge veri tabanı ile gönderilemez!", "Dikkat");
 
                     }
                     catch (Exception)

@@ -107,11 +107,17 @@ insert into LG_001_01_ORFLINE(LOGICALREF, ORDFICHEREF, STOCKREF, VARIANTREF, LIN
                         Ortam.Bul<TabControl>(f, "tabSiparis").SelectedIndex = 1;
                         Application.DoEvents();
                         Okut(f, "B11"); Okut(f, "B11"); Okut(f, "B12");
+                        // With the send type database nothing is sent, so the form stays open.
+                        clsGeneral.Ayarlar.gonderimTipi = clsAyarlar.enumGonderimTipi.Database;
+                        Ortam.Cagir(f, "cmdSave_Click", null, EventArgs.Empty);
+                        Assert.Equal(DialogResult.None, f.DialogResult);
+                        clsGeneral.Ayarlar.gonderimTipi = clsAyarlar.enumGonderimTipi.LogoObject;
                         Ortam.Cagir(f, "cmdSave_Click", null, EventArgs.Empty);
                     });
                     Cagir(liste, "cmdAlisaCevir_Click");
                 }
-                Assert.Equal(new[] { (satis ? "Satışı" : "Alışı") + " kayıt etmek istiyor musunuz?   Onay" }, Ortam.Mesajlar);
+                string onay = (satis ? "Satışı" : "Alışı") + " kayıt etmek istiyor musunuz?   Onay";
+                Assert.Equal(new[] { onay, "Bu belge veri tabanı ile gönderilemez!   Dikkat", onay }, Ortam.Mesajlar);
                 string[] belgeler = lobj.Belgeler();
                 Assert.Single(belgeler);
                 Assert.EndsWith(satis ? "_SiparisSatis.xml" : "_SiparisAlis.xml", belgeler[0]);
