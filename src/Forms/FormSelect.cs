@@ -578,10 +578,7 @@ namespace GalneNor.Forms
 		
                 if (this.textAra.Text.Trim() != "")
                 {
-                    if (this.tip == enumSecimTipi.raf)
-                        sqlWhile += " and INVENNR=" + depoId.ToString() + " and " + kolon + " like @ara";
-                    else
-                        sqlWhile += " and " + kolon + " like @ara";
+                    sqlWhile += " and " + kolon + " like @ara";
 
                     if (this.tip == enumSecimTipi.raf)
                     {
@@ -602,10 +599,7 @@ namespace GalneNor.Forms
                 {
                     foreach (clsParam p in parametreler)
                     {
-                        if (this.tip == enumSecimTipi.raf)
-                            sqlWhile += " and INVENNR=" + depoId.ToString() + " and " + p.sqlWhile + " " + p.Name;
-                        else
-                            sqlWhile += " and " + p.sqlWhile + " " + p.Name;
+                        sqlWhile += " and " + p.sqlWhile + " " + p.Name;
 
                         if (this.tip == enumSecimTipi.raf)
                         {

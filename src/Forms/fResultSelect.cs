@@ -524,14 +524,7 @@ namespace GalneNor.Forms
                 if (textAra.Text.Trim() != "")
                 {
                     
-                    if (tip == enumSecimTipi.raf)
-                    {
-                        whileStr += " and INVENNR=" + depoId.ToString() + " and " + str + " like @ara";
-                    }
-                    else
-                    {
-                        whileStr += " and " + str + " like @ara";
-                    }
+                    whileStr += " and " + str + " like @ara";
 
                     // Only raf queries the server. Every parameter must go on the command that is
                     // actually executed, or @ara will be unbound.
@@ -549,14 +542,7 @@ namespace GalneNor.Forms
                 if (parametreler != null)
                     foreach (clsParam cl in parametreler)
                     {
-                        if (tip == enumSecimTipi.raf)
-                        {
-                            whileStr += " and INVENNR=" + depoId.ToString() + " and " + cl.sqlWhile + " " + cl.Name;
-                        }
-                        else
-                        {
-                            whileStr += " and " + cl.sqlWhile + " " + cl.Name;
-                        }
+                        whileStr += " and " + cl.sqlWhile + " " + cl.Name;
                         if (tip == enumSecimTipi.raf)
                         {
                             mySqlCommand.Parameters.AddWithValue(cl.Name, cl.Value);
